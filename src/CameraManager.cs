@@ -1,0 +1,128 @@
+using UnityEngine;
+
+public class CameraManager : MonoBehaviour
+{
+	private void Awake()
+	{
+	}
+
+	private void Start()
+	{
+	}
+
+	public void VideoRecord_ON()
+	{
+	}
+
+	public void VideoRecord_OFF()
+	{
+	}
+
+	public void SetCameraDefault()
+	{
+	}
+
+	private void ShakeCameraUpdate()
+	{
+	}
+
+	public void ShakeCamera(float _time)
+	{
+	}
+
+	private void FixedUpdate()
+	{
+	}
+
+	private void LateUpdate()
+	{
+	}
+
+	public void Show_RunGame()
+	{
+	}
+
+	public void Show_StartGame()
+	{
+	}
+
+	public void Show_EndGame()
+	{
+	}
+
+	public void Envi_Fly(bool _b)
+	{
+	}
+
+	/// <summary>
+	/// _isDead is optional and defaults to false, so calls passing only _b are treated as not dead.
+	/// </summary>
+	public void Envi_Fly_Booster(bool _b, bool _isDead = false)
+	{
+	}
+
+	public void Follow(bool b)
+	{
+	}
+
+	/// <summary>
+	/// Static field shared by every CameraManager in the scene; nothing shown assigns it.
+	/// </summary>
+	public static CameraManager instance;
+
+	public Transform player;
+
+	private bool isShake;
+
+	public Vector3 distance;
+
+	public Vector3 distanceEnd;
+
+	public Vector3 distanceStart;
+
+	public Vector3 distanceRun;
+
+	private Vector3 distanceRunBooster;
+
+	public Vector3 distanceVideo;
+
+	public Vector3 rotaVideo;
+
+	public float speed;
+
+	public float speedVideo;
+
+	private Vector3 velSmooth;
+
+	private Vector3 rotaSmooth;
+
+	public Vector3 rotaRun;
+
+	public Vector3 rotaEnd;
+
+	private bool isVideo;
+
+	private Vector3 tempRota;
+
+	/// <summary>
+	/// Private but serialized, so the reference is assigned in the Inspector rather than from other
+	/// scripts.
+	/// </summary>
+	[SerializeField]
+	private GameObject envi_fx_Fly;
+
+	[SerializeField]
+	private GameObject envi_fx_Fly_Booster;
+
+	private bool isFollow;
+
+	private float elapsed;
+
+	private float duration;
+
+	private float magnitude;
+
+	private float durationDefault;
+
+	private float _timeEnd;
+}

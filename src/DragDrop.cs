@@ -1,0 +1,385 @@
+using System;
+using System.Collections.Generic;
+using DG.Tweening;
+using PathCreation;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+using Random = UnityEngine.Random;
+
+/// <summary>
+/// Drag-and-drop controller: picks a brick from the inventory with a physics ray, moves it under
+/// the pointer, and either places it on a free bridge slot or tweens it back.
+/// </summary>
+public class DragDrop : MonoBehaviour
+{
+    public static DragDrop Instance;
+
+    public LayerMask ITEM_LAYER;
+    public LayerMask ITEM_LAYER_HIDE;
+
+    private bool isBlockMove;
+    LegoItem item;
+    LegoHide itemHide;
+    Area AreaItem;
+    Vector3 startPos;
+
+    [SerializeField] private GameObject prefabBridge;
+
+    private List<GameObject> inventory;
+    [SerializeField] private Transform inventoryTrans;
+    Vector3 _posInven;
+
+    //----------------------
+
+    public bool isDrag;
+    public bool isTut;
+    float timeplayed;
+
+    UserData UserData;
+    bool isCheckPoint = false;
+    
+    const int levelMax = 16;
+
+    //-----------------------
+
+    public void Game_Start()
+    {
+        Show.Instance.Gameplay();
+    }
+
+    public void Game_Complete()
+    {
+    }
+
+    public void Game_Fail()
+    {
+    }
+
+    private void Awake()
+    {
+    }
+
+    private void Update()
+    {
+        // Any UI element under the pointer blocks all dragging this frame, so buttons and panels
+        // never start or drop a drag.
+        PointerEventData eventDataCurrentPosition = new PointerEventData(EventSystem.current);
+        eventDataCurrentPosition.position = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
+        List<RaycastResult> results = new List<RaycastResult>();
+        
+        EventSystem.current.RaycastAll(eventDataCurrentPosition, results);
+
+        if (results.Count == 0)
+        {
+            if (isTut)
+            {
+                // While the tutorial is on, its level-one check can swallow the input before any
+                // drag logic runs.
+                if (TutorialManager.Instance.Level_1())
+                {
+                    return;
+                }
+            }
+
+            if (Input.GetMouseButtonDown(0))
+            {
+                Vector3 _pos = GetWorldPosition();
+
+                // Vector3.zero is treated as "no position", so a pointer that maps exactly to the
+                // world origin is ignored.
+                if (_pos != Vector3.zero)
+                {
+                    RaycastHit hit;
+
+                    // Only one brick can be held; a new press is ignored until the previous one is
+                    // placed or its return tween finishes.
+                    if (item == null)
+                    {
+                        if (Physics.Raycast(_pos, Camera.main.transform.forward, out hit, 200, ITEM_LAYER))
+                        {
+                            item = hit.collider.GetComponent<LegoItem>();
+                            item.isDrag = true;
+                            item.Start_Drag();
+                            // The held brick's collider is turned off so the drop ray in
+                            // CheckBridge is not blocked by the brick itself.
+                            item.coll.enabled = false;
+                            startPos = _pos;
+
+                            Show.Instance.Camera_Follow_Start(true);
+                            // Remembered so a failed drop can tween the brick back to where it was
+                            // picked up.
+                            _posInven = item.transform.position;
+
+                            AreaItem = GetArea(item);
+
+                            // The area the brick came from stops accepting drags and hides its
+                            // board until the brick is placed or returned.
+                            if (AreaItem != null)
+                            {
+                                AreaItem.isDrag = false;
+                                AreaItem.board.SetActive(false);
+                            }
+                        }
+                    }
+                }
+            }
+            else if (Input.GetMouseButton(0))
+            {
+                Vector3 _pos = GetWorldPosition();
+                
+                if (_pos != Vector3.zero)
+                {
+                    if (item != null)
+                    {
+                        item.isDrag = true;
+                        isDrag = true;
+
+                        // Keeps the dragged brick on the z = 0 plane, whatever depth
+                        // GetWorldPosition produced.
+                        _pos.z = 0;
+                        startPos.z = 0;
+
+                        item.transform.position = _pos;
+                    }
+                }
+            }
+            else if (Input.GetMouseButtonUp(0))
+            {
+                if (item != null)
+                {
+                    item.coll.enabled = true;
+                    item.isDrag = false;
+                    // Set on every release, whether or not a slot is found.
+                    item.isDead = true;
+                    item.Start_Drop();
+                    isDrag = false;
+
+                    Show.Instance.Camera_Follow_End();
+                    
+                    
+                    itemHide = CheckBridge();
+                    
+                    // Only a slot not yet filled (isDrop false) counts; otherwise the brick goes
+                    // back to its pickup position.
+                    if (itemHide != null)
+                    {
+                        // The brick leaves the inventory list before being handed to the slot, so
+                        // it cannot be counted twice.
+                        inventory.Remove(item.gameObject);
+                        
+                        int index = itemHide.index;
+                        Vector3 vectorY = itemHide.transform.position;
+                        Quaternion quaternion  = itemHide.transform.rotation;
+                        
+                        GameObject _bridge = Instantiate(prefabBridge, vectorY, quaternion);
+                        
+                        itemHide.Load_Bridge(item.gameObject, _bridge.transform.GetComponent<LegoBridge>(), index);
+                        //Drop item
+                        if (AreaItem != null)
+                        {
+                            AreaItem.isDrag = true;
+                            AreaItem.board.SetActive(true);
+                        }
+                    }
+                    else
+                    {
+                        // item is cleared only when the 0.4 s tween ends, so a new press during
+                        // the return is ignored.
+                        item.transform.DOMove(_posInven, 0.4f).OnComplete((() =>
+                        {
+                            item.Start_StopDrop();
+                    
+                            item = null;
+                            itemHide = null;
+
+                            if (AreaItem != null)
+                            {
+                                AreaItem.isDrag = true;
+                                AreaItem.board.SetActive(true);
+                            }
+                        }));
+                    }
+                }
+
+                // Also cleared when nothing was held, so a release always ends the drag flag.
+                isDrag = false;
+            }
+        }
+    }
+
+    /// <summary>
+    /// Projects the pointer at a fixed depth of near clip plane plus 5. Example: near 0.3 and
+    /// camera z -10 give depth 5.3, distance 15.3, and z truncated to 5.
+    /// </summary>
+    public Vector3 GetWorldPosition()
+    {
+        Vector3 vec = Vector3.zero;
+
+        float previousDepth = Camera.main.nearClipPlane + 5;
+        float dist = previousDepth - Camera.main.transform.position.z;
+        
+        Vector3 pos = new Vector3(Input.mousePosition.x, Input.mousePosition.y, dist); 
+        vec = Camera.main.ScreenToWorldPoint(pos); 
+
+        vec.z = (int)previousDepth;
+        
+        return vec;
+    }
+
+    /// <summary>
+    /// Returns null while a brick is already held, so a second one cannot be picked.
+    /// </summary>
+    LegoItem GetItemRayPoint()
+    {
+        Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+        RaycastHit hitInfo = new RaycastHit();
+
+        if (Physics.Raycast(ray, out hitInfo, 80, ITEM_LAYER))
+        {
+            if (item != null)
+            {
+                return null;
+            }
+            return hitInfo.collider.GetComponent<LegoItem>();
+        }
+
+        return null;
+    }
+
+    /// <summary>
+    /// Returns the free bridge slot under the pointer, or null for no hit, no LegoHide, or an
+    /// already filled slot.
+    /// </summary>
+    LegoHide CheckBridge()
+    {
+        Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+        RaycastHit hitInfo = new RaycastHit();
+
+        if (Physics.Raycast(ray, out hitInfo, 80, ITEM_LAYER_HIDE))
+        {
+            if (hitInfo.collider != null)
+            {
+                LegoHide _hide = hitInfo.collider.GetComponent<LegoHide>();
+
+                if (_hide != null)
+                {
+                    if (!_hide.isDrop)
+                    {
+                        return _hide;
+                    }
+                }
+            }
+        }
+
+        return null;
+    }
+
+    [ContextMenu("Inventory_Bridge")]
+    public void Inventory_Bridge()
+    {
+        GameObject clone = Instantiate(prefabBridge, inventoryTrans);
+        // Each inventory copy faces the camera.
+        clone.transform.LookAt(Camera.main.transform);
+
+        inventory.Add(clone);
+    }
+
+    [ContextMenu("Inventory_Clear")]
+    public void Inventory_Clear()
+    {
+        // Random.Range is evaluated again on every loop test, so the count is not a single draw
+        // from 1 to 7.
+        for (int i = 0; i < Random.Range(1,8); i++) 
+        {
+            Inventory_Bridge();
+        }
+    }
+
+    //---------------------
+    public void Button_Level_Next(int _gold)
+    {
+    }
+    
+    public void Button_Level_Next_NoAds()
+    {
+        DataManager.Instance.ShowReward(() => {
+            
+            UI_Manager.Instance.UI_End_Reset(true);
+            
+            Game_Start();
+            
+        }, false);
+    }
+    
+    public void Button_Level_Next_Ads()
+    {
+        DataManager.Instance.ShowReward(() => {
+            
+            UI_Manager.Instance.UI_End_Reset(true);
+            
+            Game_Start();
+            
+        }, false);
+    }
+    
+    void Reward_Ads_x3()
+    {
+    }
+    
+    public void Button_Level_Reset()
+    {
+    }
+    
+    public void Button_Level_Pre()
+    {
+    }
+    
+    /// <summary>
+    /// Same placement as a mouse release, but the new bridge uses identity rotation instead of the
+    /// slot's rotation.
+    /// </summary>
+    public void Button_Move()
+    {
+        isTut = false;
+        
+        itemHide = CheckBridge();
+                    
+        if (itemHide != null)
+        {
+            // Needs a held item; item is read here without a null check.
+            inventory.Remove(item.gameObject);
+
+            int index = itemHide.index;
+            Vector3 vectorY = itemHide.transform.position;
+                        
+            GameObject _bridge = Instantiate(prefabBridge, vectorY, Quaternion.identity);
+                        
+            itemHide.Load_Bridge(item.gameObject, _bridge.transform.GetComponent<LegoBridge>(), index);
+            //Drop item
+            if (AreaItem != null)
+            {
+                AreaItem.isDrag = true;
+                AreaItem.board.SetActive(true);
+            }
+        }
+        else
+        {
+            item.transform.DOMove(_posInven, 0.4f).OnComplete((() =>
+            {
+                item.Start_StopDrop();
+                    
+                item = null;
+                itemHide = null;
+
+                if (AreaItem != null)
+                {
+                    AreaItem.isDrag = true;
+                    AreaItem.board.SetActive(true);
+                }
+            }));
+        }
+    }
+    
+    
+}

@@ -1,0 +1,212 @@
+using System.Runtime.CompilerServices;
+using EasyMobile;
+using UnityEngine;
+using UnityEngine.UI;
+
+public class HatItem : MonoBehaviour
+{
+    [SerializeField]
+    private Image imgItem;
+
+    [SerializeField]
+    private Text txtGold;
+
+    [SerializeField]
+    private Text txtAds;
+
+    [SerializeField]
+    private GameObject groupBuy;
+
+    [SerializeField]
+    private Image btnEquip;
+
+    [SerializeField]
+    private Text txtEquip;
+
+    [SerializeField]
+    private RectTransform recTrans;
+
+    [SerializeField]
+    private Sprite sprEquip;
+
+    [SerializeField]
+    private Sprite sprUnequip;
+
+    [SerializeField]
+    private GameObject imgEquip;
+
+    public HatData hatData;
+
+    public HatPlayer hatPlayer;
+
+    private SkinManager skinManager;
+
+    /// <summary>
+    /// Fills the shop row from _hatData. It derives the lock and equip state from saved data, not
+    /// from the flags passed in.
+    /// </summary>
+    public void CreateNew(HatData _hatData, SkinManager _skinManager)
+    {
+        this.hatData = _hatData;
+        this.skinManager = _skinManager;
+        this.imgItem.sprite = this.hatData.spr;
+        // A price of zero or less shows "Free".
+        this.txtGold.text = ((this.hatData.priceGold <= 0) ? "Free" : this.hatData.priceGold.ToString());
+        this.txtAds.text = ((this.hatData.priceAds <= 0) ? "Free" : this.hatData.priceAds.ToString());
+        // The saved equip ID is compared against this hat's hatSave value.
+        this.hatData.isEquip = (SaveKeys.loaded_EquipHat_ID == (int)this.hatData.hatSave);
+        bool flag = this.hatData.priceGold == 0 && this.hatData.priceAds == 0;
+        if (flag)
+        {
+            this.hatData.isLock = false;
+        }
+        else
+        {
+            // A priced hat is unlocked only when its id is recorded as purchased. Buy_Success
+            // records the same id.
+            bool flag2 = !EM_IAPConstants.IsIAPProductPurchased(this.hatData.id);
+            if (flag2)
+            {
+                this.hatData.isLock = true;
+            }
+            else
+            {
+                this.hatData.isLock = false;
+            }
+        }
+        bool isLock = this.hatData.isLock;
+        if (isLock)
+        {
+            this.btnEquip.sprite = this.sprUnequip;
+            this.txtEquip.text = "Buy";
+            bool flag3 = this.hatData.priceAds > 0;
+            if (flag3)
+            {
+                // A locked ad hat shows the ads still needed out of 10. For example, with 3
+                // watched the label shows 7.
+                this.txtAds.text = (10 - this.hatData.adsWatched).ToString();
+            }
+        }
+        else
+        {
+            bool isEquip = this.hatData.isEquip;
+            if (isEquip)
+            {
+                this.btnEquip.sprite = this.sprEquip;
+                this.txtEquip.text = "Equip";
+            }
+            else
+            {
+                this.btnEquip.sprite = this.sprUnequip;
+                this.txtEquip.text = "UnEquip";
+            }
+        }
+    }
+
+    public void Pick()
+    {
+        // Picking the hat that is already equipped does nothing.
+        bool isEquip = this.hatData.isEquip;
+        if (isEquip)
+        {
+            return;
+        }
+        bool isLock = this.hatData.isLock;
+        if (isLock)
+        {
+            // A locked hat clears the manager's selection instead of equipping.
+            this.skinManager.hatEquip = null;
+        }
+        else
+        {
+            bool flag = this.skinManager.hatEquip != null;
+            if (flag)
+            {
+                // The previous hat must be unequipped before Hat_Equip. UnEquip writes -1 to the
+                // saved ID, and Hat_Equip then overwrites it with this hat's value.
+                this.skinManager.hatEquip.UnEquip();
+                this.hatPlayer.exitMode = ExitMode.EndWithCustomAction;
+                this.hatPlayer.Play();
+            }
+            this.skinManager.hatEquip = this;
+            this.Hat_Equip();
+        }
+    }
+
+    public void Button_Buy_Gold()
+    {
+        // The purchase happens only when gold covers the full price.
+        bool flag = SaveKeys.Gold >= this.hatData.priceGold;
+        if (flag)
+        {
+            SaveKeys.Gold -= this.hatData.priceGold;
+            bool flag2 = UIControl.Instance != null;
+            if (flag2)
+            {
+                // Passing 0 refreshes the gold label without adding gold or playing the gold
+                // animation.
+                UIControl.Instance.Update_Gold(0);
+            }
+            // Buy_Success clears isLock first, so the Pick call that follows equips the hat
+            // instead of treating it as locked.
+            this.Buy_Success();
+            this.Pick();
+            AudioManager.Instance.Play_OtherSFX(AudioManager.EnumSoundOther.tap);
+            AnalyticsManager.Instance.LogSpentCurrency("Gold", this.hatData.id.ToString(), "priceGold", (long)this.hatData.priceGold, EnumPlacement.Shop, 0);
+        }
+    }
+
+    public void Button_Buy_Ads()
+    {
+        // An ad purchase needs 10 completed ads.
+        bool flag = this.hatData.adsWatched >= 10;
+        if (flag)
+        {
+            this.Buy_Success();
+            this.Pick();
+            AudioManager.Instance.Play_OtherSFX(AudioManager.EnumSoundOther.tap);
+        }
+    }
+
+    private void Watch_ads_Complete()
+    {
+        // Each completed ad lowers the remaining count. Reaching 10 buys and equips the hat
+        // automatically.
+        this.hatData.adsWatched++;
+        this.txtAds.text = (10 - this.hatData.adsWatched).ToString();
+        bool flag = this.hatData.adsWatched >= 10;
+        if (flag)
+        {
+            this.Button_Buy_Ads();
+        }
+    }
+
+    public void Buy_Success()
+    {
+        this.hatData.isLock = false;
+        // The hat is recorded as a non-consumable product under its id. CreateNew reads that id to
+        // restore the unlock.
+        EasyMobileSample.Instance.ExecuteNonConsumableProduct(this.hatData.id);
+    }
+
+    public void Hat_Equip()
+    {
+        this.hatData.isEquip = true;
+        this.btnEquip.sprite = this.sprEquip;
+        this.txtEquip.text = "Equip";
+        this.imgEquip.SetActive(true);
+        // This stores the choice so CreateNew can restore the equipped hat.
+        SaveKeys.loaded_EquipHat_ID = (int)this.hatData.hatSave;
+    }
+
+    public void UnEquip()
+    {
+        this.hatData.isEquip = false;
+        this.btnEquip.sprite = this.sprUnequip;
+        this.txtEquip.text = "UnEquip";
+        this.imgEquip.SetActive(false);
+        // -1 is written as the saved ID. CreateNew marks a hat equipped only when its hatSave
+        // matches the saved value.
+        SaveKeys.loaded_EquipHat_ID = -1;
+    }
+}

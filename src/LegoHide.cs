@@ -1,0 +1,82 @@
+using UnityEngine;
+
+// Token: 0x02000093 RID: 147
+public class LegoHide : MonoBehaviour
+{
+	[SerializeField]
+	private GameObject objActiveWhite;
+
+	[SerializeField]
+	private GameObject objActiveRed;
+
+	[SerializeField]
+	private GameObject objDeactive;
+
+	public bool isBridge;
+
+	// Token: 0x060002DB RID: 731
+	public void Lego_Active()
+	{
+		Debug.Log("레고 세우기");
+		// Standing block: shows both coloured parts, hides the inactive one.
+		this.objDeactive.SetActive(false);
+		this.objActiveWhite.SetActive(true);
+		this.objActiveRed.SetActive(true);
+	}
+
+	// Token: 0x060002DC RID: 732
+	public void Bridge_Is_True()
+	{
+		// Marks the bridge as built without showing any block part.
+		this.isBridge = true;
+		this.objDeactive.SetActive(false);
+		this.objActiveWhite.SetActive(false);
+		this.objActiveRed.SetActive(false);
+	}
+
+	// Token: 0x060002DD RID: 733
+	public void Bridge_Out()
+	{
+		// Removes the bridge and returns to the inactive block look.
+		this.isBridge = false;
+		this.objDeactive.SetActive(true);
+		this.objActiveWhite.SetActive(false);
+		this.objActiveRed.SetActive(false);
+	}
+
+	// Token: 0x060002DE RID: 734
+	public void Bridge_Out_Ray()
+	{
+		// Like Bridge_Out but hides every part, inactive look included.
+		this.isBridge = false;
+		this.objDeactive.SetActive(false);
+		this.objActiveWhite.SetActive(false);
+		this.objActiveRed.SetActive(false);
+	}
+
+	// Token: 0x060002DF RID: 735
+	public bool Bridge_In(LegoItem _legoItem)
+	{
+		// True only when a bridge was already there; a new purchase returns false.
+		if (this.isBridge)
+		{
+			return true;
+		}
+		// Needs at least one gold; with zero or less nothing changes.
+		if (GameManager.Instance.legoGold <= 0)
+		{
+			return false;
+		}
+		this.isBridge = true;
+		// Each new bridge costs exactly one gold, e.g. 5 becomes 4.
+		GameManager.Instance.legoGold--;
+		PopupManager.PopupCoin_Give();
+		AudioManager.Instance.Task_ItemActive();
+		this.objDeactive.SetActive(false);
+		// The picked-up item is hidden once spent on this block.
+		_legoItem.gameObject.SetActive(false);
+		this.objActiveWhite.SetActive(true);
+		this.objActiveRed.SetActive(true);
+		return false;
+	}
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+// Token: 0x02000095 RID: 149
+public class LegoKeyManager : MonoBehaviour
+{
+	// Token: 0x060002E3 RID: 739
+	private void Start()
+	{
+	}
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class Lego_Brick : MonoBehaviour
+{
+    /// <summary>
+    /// When the player touches a brick, its bullet is disabled.
+    /// </summary>
+    private void OnTriggerEnter(Collider other)
+    {
+        if (other.gameObject.CompareTag("Player"))
+        {
+            other.GetComponent<Player>().DisableBullet();
+        }
+    }
+}

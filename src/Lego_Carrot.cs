@@ -1,0 +1,55 @@
+using System;
+using UnityEngine;
+
+// Token: 0x0200008A RID: 138
+public class Lego_Carrot : MonoBehaviour
+{
+	[SerializeField]
+	private GameObject objON;
+
+	[SerializeField]
+	private GameObject objOFF;
+
+	[SerializeField]
+	private int life;
+
+	[SerializeField]
+	private Animation anim;
+
+	[SerializeField]
+	private Collider hitBox;
+
+	public CarrotType type;
+
+	private Action actionStart;
+
+	private Action actionEnd;
+
+	private Action actionDrag;
+
+	private Action actionDrop;
+
+	// Token: 0x060002BE RID: 702
+	public void Event_End()
+	{
+		// The end callback may be null; the clip is stopped whether or not one is set.
+		this.anim.Stop();
+		if (this.actionEnd != null)
+		{
+			this.actionEnd();
+		}
+	}
+
+	// Token: 0x060002C2 RID: 706
+	public void Character_Farm(Action _actionStart, Action _actionEnd, Action _actionDrag, Action _actionDrop)
+	{
+		// All four callbacks are overwritten together, so a later call drops the earlier handlers.
+		this.actionStart = _actionStart;
+		this.actionEnd = _actionEnd;
+		this.actionDrag = _actionDrag;
+		this.actionDrop = _actionDrop;
+		// Hammer and drop run as two coroutines side by side, not one after the other.
+		base.StartCoroutine(this.IE_Hammer());
+		base.StartCoroutine(this.IE_Drop());
+	}
+}

@@ -1,0 +1,10 @@
+/// <summary>
+/// Serialized by index, so reordering changes what saved rewards mean.
+/// </summary>
+[System.Serializable]
+public enum LuckyReward
+{
+    None,
+    Gold
+    
+}

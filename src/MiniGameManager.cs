@@ -1,0 +1,184 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Hub behind the minigame spin button: the button is locked below level lvUnlock, spins once per
+/// opening, and toggles the spin panel through its UI_ScaleTween.
+/// </summary>
+public class MiniGameManager : MonoBehaviour
+{
+    [SerializeField]
+    private List<Sprite> sprMode;
+    [SerializeField]
+    private Animation animSpin;
+    [SerializeField]
+    private Image imgModeCur;
+    [SerializeField]
+    private CanvasGroup groupSpin;
+    [SerializeField]
+    private Image imgModeBtn;
+    [SerializeField]
+    private GameObject objLock;
+    [SerializeField]
+    private Text txtLv;
+
+    private int lvUnlock = 5;
+    private bool isSpin;
+    private bool isShow;
+    private bool isLock;
+
+    public static MiniGameManager Instance;
+
+    [SerializeField]
+    private List<MinigameItem> minigame;
+
+    [ContextMenu("Random")]
+    public void Button_Spin()
+    {
+        // A spin already in progress or a level below lvUnlock ignores the press. isSpin is never
+        // cleared here, so only one spin happens per instance.
+        if (isSpin || TaltanexManager.Instance.LvNow < lvUnlock)
+        {
+            return;
+        }
+        isSpin = true;
+        // The roll draws from sprMode.Count, but the switch reads only indices 0 to 2. Roll 0
+        // shows mode 1, roll 1 shows mode 2, and any other roll shows mode 0. sprMode and minigame
+        // need at least three entries each.
+        int num = UnityEngine.Random.Range(0, sprMode.Count);
+        switch (num)
+        {
+            case 0:
+                imgModeCur.sprite = sprMode[1];
+                UnityEngine.Object.Instantiate<GameObject>(minigame[1].objEff);
+                break;
+            case 1:
+                imgModeCur.sprite = sprMode[2];
+                UnityEngine.Object.Instantiate<GameObject>(minigame[2].objEff);
+                break;
+            default:
+                imgModeCur.sprite = sprMode[0];
+                UnityEngine.Object.Instantiate<GameObject>(minigame[0].objEff);
+                break;
+        }
+        Analytics.Instance.LogScreenView("RotationMinigameFullScreen");
+        this.animSpin.Play();
+        // Randomly mirrors the spin animation on X. Rolls 0 to 5 keep scale 1 and rolls 6 to 9
+        // flip it, so about 60% of spins are not mirrored.
+        this.animSpin.transform.localScale = new Vector3((float)((UnityEngine.Random.Range(0, 10) <= 5) ? 1 : -1), 1f, 1f);
+        UI_ScaleTween component = this.groupSpin.GetComponent<UI_ScaleTween>();
+        // A spin started while the panel is open closes the panel, which keeps isShow in step with
+        // the canvas.
+        if (isShow)
+        {
+            isShow = false;
+            component.Canvas_UnActive();
+        }
+    }
+
+    private void Awake()
+    {
+        Instance = this;
+    }
+
+    public void Close()
+    {
+        // Canvas indices 11 and 1 are resolved by CanvasManager. The hub canvas is hidden before
+        // canvas 1 is shown.
+        CanvasManager.Instance.DeActive(11);
+        CanvasManager.Instance.Active(1);
+        Singleton<Bottom>.Instance.On_Show_Bottom();
+        Singleton<Bottom>.Instance.Check_Quest_Active_Minigame();
+        Analytics.Instance.LogScreenView("RotationMinigameFullScreen");
+    }
+
+    /// <summary>
+    /// Refreshes the lock visuals only when the lock state changes, then toggles the spin panel
+    /// once the level is reached.
+    /// </summary>
+    public void Open_Mode()
+    {
+        UI_ScaleTween component = groupSpin.GetComponent<UI_ScaleTween>();
+        if (TaltanexManager.Instance.LvNow < lvUnlock)
+        {
+            if (!isLock)
+            {
+                isLock = true;
+                imgModeBtn.color = Color.gray;
+                imgModeBtn.GetComponent<RectTransform>().localScale = new Vector3(0.93f, 0.93f, 1f);
+                objLock.SetActive(true);
+                txtLv.text = string.Format(Localization.Get("KEY_QUEST_MINGAME_BUTTON", true), lvUnlock);
+            }
+        }
+        else
+        {
+            if (isLock)
+            {
+                isLock = false;
+                imgModeBtn.color = Color.white;
+                imgModeBtn.GetComponent<RectTransform>().localScale = new Vector3(1.1f, 1.1f, 1f);
+                objLock.SetActive(false);
+                // Icon cycling starts only when the button goes from locked to unlocked. isLock
+                // starts false, so a player already at lvUnlock on the first call never starts it.
+                StartCoroutine(IE_RandomIcon());
+            }
+            // After a spin, the panel toggle is disabled for good.
+            if (!isSpin)
+            {
+                if (!isShow)
+                {
+                    isShow = true;
+                    component.Canvas_Active();
+                }
+                else
+                {
+                    isShow = false;
+                    component.Canvas_UnActive();
+                }
+            }
+        }
+    }
+
+    /// <summary>
+    /// Runs until the component is disabled or destroyed, swapping the icon every 0.5 s with the
+    /// same index mapping as Button_Spin.
+    /// </summary>
+    private IEnumerator IE_RandomIcon()
+    {
+        while (true)
+        {
+            int num = UnityEngine.Random.Range(0, sprMode.Count);
+            switch (num)
+            {
+                case 0:
+                    imgModeCur.sprite = sprMode[1];
+                    break;
+                case 1:
+                    imgModeCur.sprite = sprMode[2];
+                    break;
+                default:
+                    imgModeCur.sprite = sprMode[0];
+                    break;
+            }
+            yield return new WaitForSeconds(0.5f);
+        }
+    }
+
+    public void Button_Close()
+    {
+        UI_ScaleTween component = this.groupSpin.GetComponent<UI_ScaleTween>();
+        if (isShow)
+        {
+            isShow = false;
+            component.Canvas_UnActive();
+        }
+    }
+
+    private IEnumerator IE_Start()
+    {
+        yield break;
+    }
+}

@@ -1,0 +1,19 @@
+namespace MoreMountains.NiceVibrations
+{
+    /// <summary>
+    /// Types of haptics
+    /// </summary>
+    public enum HapticTypes
+    {
+        /// <summary>
+        /// Values are explicit so their numbers stay fixed if entries are reordered.
+        /// </summary>
+        Selection = 0,
+        Success = 1,
+        Warning = 2,
+        Failure = 3,
+        LightImpact = 4,
+        MediumImpact = 5,
+        HeavyImpact = 6
+    }
+}

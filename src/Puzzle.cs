@@ -1,0 +1,14 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class Puzzle : MonoBehaviour
+{
+    public bool isHit = false;
+
+    /// <summary>
+    /// Base does nothing; subclasses decide what a hit does.
+    /// </summary>
+    public virtual void Hit(System.Action _action, bool _isVideo)
+    {
+    }
+}

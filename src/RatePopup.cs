@@ -1,0 +1,80 @@
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+
+public class RatePopup : MonoBehaviour
+{
+	private void OnEnable()
+	{
+		this._startChoose = 0;
+		this.btnSure.interactable = false;
+		this.disableAll();
+	}
+
+	private void disableAll()
+	{
+		for (int i = 0; i < this.starOn.Count; i++)
+		{
+			this.starOn[i].SetActive(false);
+		}
+	}
+
+	public void OnClick(int t)
+	{
+		for (int i = 0; i < this.starOn.Count; i++)
+		{
+			// Tapping the star already chosen clears every star; any other tap lights stars 1
+			// through t.
+			if (this._startChoose != t)
+			{
+				this.starOn[i].SetActive(i <= t - 1);
+			}
+			else
+			{
+				this.starOn[i].SetActive(false);
+			}
+		}
+		// A repeat tap resets the choice to 0 and disables the confirm button, so Sure only runs
+		// with a rating of 1 or more.
+		if (this._startChoose != t)
+		{
+			this._startChoose = t;
+			this.btnSure.interactable = true;
+			return;
+		}
+		this._startChoose = 0;
+		this.btnSure.interactable = false;
+	}
+
+	public void Sure()
+	{
+		// Ratings of 4 or 5 only mark the game rated; lower ratings also open the store page for
+		// this app.
+		if (this._startChoose >= 4)
+		{
+			this.ShowThank();
+			MainMenu.Ins.rateUs.hasRate = true;
+			return;
+		}
+		MainMenu.Ins.rateUs.hasRate = true;
+		Application.OpenURL("http://play.google.com/store/apps/details?id=" + Application.identifier);
+	}
+
+	public void ShowThank()
+	{
+	}
+
+	public void Hide()
+	{
+		this.anim.gameObject.SetActive(false);
+		TimerCore.ins.AddTimer(0.1f, false, MainMenu.Ins.rateUs, 3, true, false);
+	}
+
+	public List<GameObject> starOn;
+
+	public Animator anim;
+
+	public Button btnSure;
+
+	private int _startChoose;
+}

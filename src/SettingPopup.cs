@@ -1,0 +1,121 @@
+using UnityEngine;
+
+public class SettingPopup : MonoBehaviour
+{
+	private void Awake()
+	{
+		SettingPopup.Ins = this;
+	}
+
+	private void OnEnable()
+	{
+		// Both settings default to off when no value is stored, since the fallback passed is 0.
+		if (UserDataHelper.GetInt("isMusic", 0) == 1)
+		{
+			this.isSound = true;
+			// On open the music source volume follows the stored flag, while the toggle below sets
+			// AudioListener.volume instead.
+			MainMenu.Ins.Music.audioSource.volume = 1f;
+			this.SoundOn.SetActive(true);
+			this.SoundOff.SetActive(false);
+		}
+		else
+		{
+			this.isSound = false;
+			MainMenu.Ins.Music.audioSource.volume = 0f;
+			this.SoundOn.SetActive(false);
+			this.SoundOff.SetActive(true);
+		}
+		if (UserDataHelper.GetInt("isVibra", 0) == 1)
+		{
+			this.isVibra = true;
+			this.VibraOn.SetActive(true);
+			this.vibraOff.SetActive(false);
+			return;
+		}
+		this.isVibra = false;
+		this.VibraOn.SetActive(false);
+		this.vibraOff.SetActive(true);
+	}
+
+	public void RefreshSound()
+	{
+		if (this.isSound)
+		{
+			this.SoundOn.SetActive(true);
+			this.SoundOff.SetActive(false);
+			return;
+		}
+		this.SoundOn.SetActive(false);
+		this.SoundOff.SetActive(true);
+	}
+
+	public void RefreshVibration()
+	{
+		if (this.isVibra)
+		{
+			this.VibraOn.SetActive(true);
+			this.vibraOff.SetActive(false);
+			return;
+		}
+		this.VibraOn.SetActive(false);
+		this.vibraOff.SetActive(true);
+	}
+
+	public void SwitchStageSound()
+	{
+		this.isSound = !this.isSound;
+		this.RefreshSound();
+		if (this.isSound)
+		{
+			AudioListener.volume = 1f;
+			UserDataHelper.SetInt("isMusic", 1, 1);
+			return;
+		}
+		AudioListener.volume = 0f;
+		UserDataHelper.SetInt("isMusic", 0, 1);
+	}
+
+	public void SwitchStageVibration()
+	{
+		this.isVibra = !this.isVibra;
+		UserDataHelper.SetInt("isVibra", this.isVibra ? 1 : 0, 1);
+		// Cancels any pending Vibrate_LightImpact so rapid toggling queues only one, fired half a
+		// second after the last toggle.
+		base.CancelInvoke();
+		// The same flag is also saved under a second key, so both keys always change together
+		// here.
+		UserDataHelper.SetInt("isVibraRestart", this.isVibra ? 1 : 0, 1);
+		this.RefreshVibration();
+		base.Invoke("Vibrate_LightImpact", 0.5f);
+	}
+
+	public void Hide()
+	{
+		// Closing settings also asks rateUs to show its prompt.
+		MainMenu.Ins.rateUs.ShowRateOfUsVideo();
+		base.gameObject.SetActive(false);
+	}
+
+	public void Vibrate_Trigger()
+	{
+	}
+
+	public void Vibrate_LightImpact()
+	{
+	}
+
+	public static SettingPopup Ins;
+
+	public GameObject SoundOn;
+
+	public GameObject SoundOff;
+
+	public GameObject VibraOn;
+
+	public GameObject vibraOff;
+
+	public bool isSound;
+
+	public bool isVibra;
+}

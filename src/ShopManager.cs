@@ -1,0 +1,101 @@
+using UnityEngine;
+
+public class ShopManager : MonoBehaviour
+{
+	private void Awake()
+	{
+		ShopManager.Ins = this;
+	}
+
+	public void ShowShop()
+	{
+		this.OpenSkinPanel(true);
+	}
+
+	public void HideShop()
+	{
+		// Hides the parents of the three shop views, not the panels toggled by the open methods.
+		this.skinShop.transform.parent.gameObject.SetActive(false);
+		this.weaponShop.transform.parent.gameObject.SetActive(false);
+		this.animShop.transform.parent.gameObject.SetActive(false);
+	}
+
+	public void Init()
+	{
+		this.skinShop.Init();
+		this.weaponShop.Init();
+		this.animShop.Init();
+	}
+
+	public void OpenSkinShop()
+	{
+		this.OpenSkinPanel(true);
+	}
+
+	public void OpenWeaponShop()
+	{
+		this.OpenWeaponPanel(true);
+	}
+
+	public void OpenAnimShop()
+	{
+		this.OpenAnimPanel(true);
+	}
+
+	/// <summary>
+	/// Each panel opener closes the other two only when its own panel ends up active, so calls with
+	/// false never recurse further and at most one panel is open.
+	/// </summary>
+	private void OpenSkinPanel(bool b)
+	{
+		this.skinPanel.SetActive(b);
+		if (this.skinPanel.activeSelf)
+		{
+			this.OpenWeaponPanel(false);
+			this.OpenAnimPanel(false);
+		}
+	}
+
+	private void OpenWeaponPanel(bool b)
+	{
+		this.weaponPanel.SetActive(b);
+		if (this.weaponPanel.activeSelf)
+		{
+			this.OpenSkinPanel(false);
+			this.OpenAnimPanel(false);
+		}
+	}
+
+	private void OpenAnimPanel(bool b)
+	{
+		this.animPanel.SetActive(b);
+		if (this.animPanel.activeSelf)
+		{
+			this.OpenSkinPanel(false);
+			this.OpenWeaponPanel(false);
+		}
+	}
+
+	public static ShopManager Ins;
+
+	[HideInInspector]
+	public bool isShowShop;
+
+	public GameObject btnSkinOn;
+
+	public GameObject btnWeaponOn;
+
+	public GameObject btnAnimOn;
+
+	public UIShop skinShop;
+
+	public UIShopWeapon weaponShop;
+
+	public UIShopAnim animShop;
+
+	public GameObject skinPanel;
+
+	public GameObject weaponPanel;
+
+	public GameObject animPanel;
+}

@@ -1,0 +1,175 @@
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// One shop tile that holds a skin, a weapon or a dance; Button_Click checks them in that order, so
+/// only one should be set per tile.
+/// </summary>
+public class SkinItem : MonoBehaviour
+{
+    public PlayerSkin skin;
+    public PlayerWeapon skinWeapon;
+    public PlayerDance skinDance;
+
+    [SerializeField] private Image imgAvatar;
+    [SerializeField] private GameObject objPick;
+    [SerializeField] private GameObject objLock;
+
+    private UIShop uiShop;
+    private UIShopWeapon uiShopWeapon;
+    private UIShopAnim uiShopAnim;
+
+    public GameObject tick;
+
+    public List<Sprite> spr = new List<Sprite>();
+    public Image bg1;
+
+    public void CreateNew(PlayerSkin _skin, UIShop _uiShop, UIShopWeapon _uiShopWeapon, int tab)
+    {
+        skin = _skin;
+        // The tab index picks the avatar sprite from spr and writes it onto the shared skin
+        // object, so spr needs an entry for every tab.
+        skin.sprAvatar = spr[tab];
+        uiShop = _uiShop;
+        uiShopWeapon = _uiShopWeapon;
+        imgAvatar.sprite = skin.sprAvatar;
+    }
+
+    public void CreateNew(PlayerWeapon _weapon, UIShop _uiShop, UIShopWeapon _uiShopWeapon, int tab)
+    {
+        skinWeapon = _weapon;
+        skinWeapon.sprAvatar = spr[tab];
+        uiShop = _uiShop;
+        uiShopWeapon = _uiShopWeapon;
+        imgAvatar.sprite = skinWeapon.sprAvatar;
+    }
+
+    public void CreateNew(PlayerDance _dance, UIShop _uiShop, UIShopAnim _uiShopAnim, int tab)
+    {
+        skinDance = _dance;
+        uiShop = _uiShop;
+        uiShopAnim = _uiShopAnim;
+        skinDance.sprAvatar = spr[tab];
+        imgAvatar.sprite = skinDance.sprAvatar;
+    }
+
+    public void Unlock()
+    {
+        // With too few coins nothing happens, not even feedback; the coins are taken only when the
+        // cost fits.
+        if (Data.Instance.playerData.AmountCoin < skin.cost)
+        {
+
+        }
+        else
+        {
+            Data.Instance.playerData.AmountCoin -= skin.cost;
+            UI_Currency.Instance.UpdateCoins();
+            // Reloading the first tab redraws the lock and pick state after the purchase.
+            UIShop.Instance.uiTabs[0].LoadTabs();
+        }
+    }
+
+    public void Button_Click()
+    {
+        if (skin != null)
+        {
+            // Tapping the tile that is already equipped does nothing, which avoids hiding and
+            // reshowing the same tick.
+            if (skin.namePrefab == Data.Instance.shopData.GetSkinItem()) return;
+            Button_Show(false);
+
+            // The lookup reads the equipped name before ChoosedSkin runs, so it finds the
+            // previously chosen tile and clears its tick.
+            bool flag = UIShop.Instance.uiTabs[0].skins.Exists(delegate (SkinItem x)
+            {
+                return x.skin.namePrefab == Data.Instance.shopData.GetSkinItem();
+            });
+
+            if (flag)
+            {
+                UIShop.Instance.uiTabs[0].skins.Find(delegate (SkinItem x)
+                {
+                    return x.skin.namePrefab == Data.Instance.shopData.GetSkinItem();
+                }).Button_Hide();
+            }
+
+            // The new choice is applied only after the old tile is hidden; reversing the order
+            // would make the lookup find this tile.
+            uiShop.ChoosedSkin(skin);
+
+            Button_Show(true);
+            return;
+        }
+
+        if (skinWeapon != null)
+        {
+            if (skinWeapon.nameprefab == Data.Instance.shopData.GetWeaponSkinItem()) return;
+            Button_Show(false);
+
+            bool flag = uiShopWeapon.uiTabs[0].skins.Exists(delegate (SkinItem x)
+            {
+                return x.skinWeapon.nameprefab == Data.Instance.shopData.GetWeaponSkinItem();
+            });
+
+            if (flag)
+            {
+                uiShopWeapon.uiTabs[0].skins.Find(delegate (SkinItem x)
+                {
+                    return x.skinWeapon.nameprefab == Data.Instance.shopData.GetWeaponSkinItem();
+                }).Button_Hide();
+            }
+
+            uiShopWeapon.ChoosedSkinWeapon(skinWeapon);
+
+            Button_Show(true);
+            return;
+        }
+
+        if (skinDance != null)
+        {
+            if (skinDance.namePrefab == Data.Instance.shopData.GetDanceSkinItem()) return;
+            Button_Show(false);
+
+            bool flag = uiShopAnim.uiTabs[0].skins.Exists(delegate (SkinItem x)
+            {
+                return x.skinDance.namePrefab == Data.Instance.shopData.GetDanceSkinItem();
+            });
+
+            if (flag)
+            {
+                uiShopAnim.uiTabs[0].skins.Find(delegate (SkinItem x)
+                {
+                    return x.skinDance.namePrefab == Data.Instance.shopData.GetDanceSkinItem();
+                }).Button_Hide();
+            }
+
+            uiShopAnim.ChoosedSkinDance(skinDance);
+
+            Button_Show(true);
+            return;
+        }
+
+    }
+
+    /// <summary>
+    /// Pick and tick are mutually exclusive: true shows the tick, false shows the pick button.
+    /// </summary>
+    public void Button_Show(bool b)
+    {
+        objPick.SetActive(!b);
+        tick.SetActive(b);
+    }
+
+    public void ShowTick(bool b)
+    {
+        tick.SetActive(b);
+    }
+
+    public void Button_Hide()
+    {
+        objPick.SetActive(true);
+        tick.SetActive(false);
+    }
+}

@@ -1,0 +1,48 @@
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+using DG.Tweening;
+using EasyMobile;
+using UnityEngine;
+using UnityEngine.UI;
+
+public class SkinManager : MonoBehaviour
+{
+    public static SkinManager Instance;
+
+    [SerializeField]
+    private GameObject panelShop;
+
+    [SerializeField]
+    private GameObject hatItem;
+
+    [SerializeField]
+    private Transform hatContainer;
+
+    public HatItem hatEquip;
+
+    public Dictionary<EnumHat, HatItem> dicHat;
+
+    private bool isLoad;
+
+    private void Start()
+    {
+    }
+
+    [ContextMenu("Equip_Hat")]
+    public void Equip_Hat(EnumHat _id)
+    {
+        // Every hat is unequipped first, so at most one ends up flagged. Each UnEquip writes -1,
+        // and the final saved ID becomes -1 for Default.
+        foreach (KeyValuePair<EnumHat, HatItem> keyValuePair in this.dicHat)
+        {
+            keyValuePair.Value.UnEquip();
+        }
+        bool flag = _id != EnumHat.Default;
+        if (flag)
+        {
+            // The dictionary indexer throws KeyNotFoundException if _id has no entry. Default
+            // skips the lookup.
+            this.dicHat[_id].Hat_Equip();
+        }
+    }
+}

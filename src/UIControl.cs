@@ -1,0 +1,217 @@
+using System.Collections;
+using System.Runtime.CompilerServices;
+using DG.Tweening;
+using DG.Tweening.Core;
+using DG.Tweening.Plugins.Options;
+using EasyMobile;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+public partial class UIControl : MonoBehaviour
+{
+    public static UIControl Instance;
+
+    [SerializeField]
+    private Text txtGold;
+
+    [SerializeField]
+    private GameObject panelLose;
+
+    [SerializeField]
+    private Text txtLevel;
+
+    public GameObject uiComplete;
+
+    public GameObject uiTut;
+
+    public GameObject uiGameplay;
+
+    public GameObject uiGo;
+
+    public CanvasGroup imgLoading;
+
+    public GameObject uiHome;
+
+    public GameObject uiTapToTurn;
+
+    public GameObject uiTapToPull;
+
+    [SerializeField]
+    private Animation animGold;
+
+    private void Awake()
+    {
+        // The last UIControl to run Awake becomes Instance.
+        UIControl.Instance = this;
+    }
+
+    public void Update_level(int _lv)
+    {
+        bool flag = this.txtLevel != null;
+        if (flag)
+        {
+            this.txtLevel.text = "LEVEL " + _lv.ToString();
+        }
+    }
+
+    public void Update_Gold(int _value)
+    {
+        // _value is added to saved gold. A negative value subtracts, and zero only refreshes the
+        // label.
+        SaveKeys.Gold += _value;
+        bool flag = this.txtGold != null;
+        if (flag)
+        {
+            this.txtGold.text = SaveKeys.Gold.ToString();
+        }
+        bool flag2 = _value > 0;
+        if (flag2)
+        {
+            bool flag3 = this.animGold != null;
+            if (flag3)
+            {
+                bool isPlaying = this.animGold.isPlaying;
+                if (isPlaying)
+                {
+                    // Stopping first makes the animation restart from its beginning on repeated
+                    // rewards.
+                    this.animGold.Stop();
+                }
+                this.animGold.Play();
+            }
+        }
+    }
+
+    public void Game_Lose(bool _b = true)
+    {
+        this.panelLose.SetActive(_b);
+    }
+
+    public void Game_Tut()
+    {
+        this.uiHome.SetActive(false);
+        this.uiTut.SetActive(true);
+        this.uiGameplay.SetActive(false);
+        this.uiGo.SetActive(true);
+        this.uiComplete.SetActive(false);
+        this.uiTapToTurn.SetActive(true);
+        this.uiTapToPull.SetActive(true);
+        // Levels are shown 1-based, so CurrentLevel 0 displays "LEVEL 1".
+        this.Update_level(SaveKeys.CurrentLevel + 1);
+        this.imgLoading.alpha = 0f;
+    }
+
+    public void Game_Tut_On()
+    {
+        this.uiHome.SetActive(false);
+        this.uiTut.SetActive(true);
+        this.uiGameplay.SetActive(true);
+        this.uiGo.SetActive(false);
+        this.uiComplete.SetActive(false);
+        this.uiTapToTurn.SetActive(false);
+        this.uiTapToPull.SetActive(false);
+        this.Update_level(SaveKeys.CurrentLevel + 1);
+    }
+
+    public void Game_Start()
+    {
+        // This requires the skin manager to have an equipped hat. A null hatEquip throws here,
+        // before gameplay starts.
+        FireBase_Analytic.logEvent_Start_InGame(SaveKeys.CurrentLevel + 1, MainGame.Self.skinManager.hatEquip.hatData.ToString());
+        this.Game_Play();
+        GameControl.Instance.GameStart();
+    }
+
+    public void Game_Play()
+    {
+        this.uiHome.SetActive(false);
+        this.uiTut.SetActive(false);
+        this.uiGameplay.SetActive(true);
+        this.uiGo.SetActive(false);
+        this.uiComplete.SetActive(false);
+        this.Update_level(SaveKeys.CurrentLevel + 1);
+    }
+
+    public void Game_Shop(bool _b)
+    {
+        SaveKeys.Tut = true;
+        // Opening the shop fades home out and stops it from taking taps. Closing it reverses both.
+        this.uiHome.GetComponent<CanvasGroup>().DOFade(_b ? 0f : 1f, 0.5f);
+        this.uiHome.GetComponent<CanvasGroup>().blocksRaycasts = !_b;
+    }
+
+    public void Game_Complete()
+    {
+        // The increment comes first, so the end event logs the same 1-based number the start event
+        // used. For example, finishing level 0 logs 1 in both.
+        SaveKeys.CurrentLevel++;
+        FireBase_Analytic.logEvent_End_InGame(SaveKeys.CurrentLevel, MainGame.Self.skinManager.hatEquip.hatData.ToString());
+        this.uiHome.GetComponent<CanvasGroup>().alpha = 0f;
+        AnalyticsManager.Instance.Logevent_EndLevel();
+        // This runs after the increment, so finishing level 0 pays the rate for index 1.
+        this.Gold_Earn();
+        AudioManager.Instance.Play_OtherSFX(AudioManager.EnumSoundOther.bell);
+        this.uiHome.SetActive(false);
+        this.uiTut.SetActive(false);
+        this.uiGameplay.SetActive(false);
+        this.uiGo.SetActive(false);
+        this.uiComplete.SetActive(true);
+        base.StartCoroutine(GameControl.Instance.Play_Complete());
+    }
+
+    public void Loading_Hide()
+    {
+        base.StartCoroutine(this.IE_Loading_Hide());
+    }
+
+    private IEnumerator IE_Loading_Hide()
+    {
+        float delay = 0f;
+        // delay starts at 0, so the wait ends within a frame. A larger starting value holds the
+        // loading screen longer.
+        while ((delay -= Time.deltaTime) >= 0f)
+        {
+            yield return null;
+        }
+        // TrackingComplete is set and the level label refreshed only after the 0.5 second fade
+        // finishes.
+        this.imgLoading.DOFade(0f, 0.5f).OnComplete(delegate
+        {
+            this.imgLoading.gameObject.SetActive(false);
+            SaveKeys.TrackingComplete = true;
+            this.Update_level(SaveKeys.CurrentLevel + 1);
+        });
+        yield return null;
+    }
+
+    public void Button_TapToStart()
+    {
+        SaveKeys.Tut = true;
+        // This hides the loading image instantly by alpha alone; the object stays active.
+        this.imgLoading.alpha = 0f;
+    }
+
+    public void Gold_Earn()
+    {
+        // The modulo cycles the rate list. With 5 entries, CurrentLevel 7 uses index 2. An empty
+        // list throws DivideByZeroException.
+        this.Update_Gold(this.LevelComplete_GoldRate[SaveKeys.CurrentLevel % this.LevelComplete_GoldRate.Count]);
+    }
+
+    public void Show_TapToTurn(bool _b)
+    {
+        this.uiTapToTurn.SetActive(_b);
+    }
+
+    public void Show_TapToPull(bool _b)
+    {
+        this.uiTapToPull.SetActive(_b);
+    }
+
+    public void Button_Show_Debug_Ads()
+    {
+        // This opens the AppLovin MAX mediation debugger.
+        MaxSdk.ShowMediationDebugger();
+    }
+}

@@ -1,0 +1,201 @@
+using System.Collections;
+using TMPro;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Scene-wide controller for panels, popups and HUD toggles; other scripts reach it through the
+/// static Ins rather than by reference.
+/// </summary>
+public class UIManager : MonoBehaviour
+{
+    public static UIManager Ins;
+    public GameObject mainMenu;
+    public LosePanel losePanel;
+    public SettingPopup SettingPopup;
+    public CompletePanel completePanel;
+    public UnlockPanel unlockPanel;
+    public ClaimOutfitPanel claimPanel;
+    public ChestController chestPanel;
+    public InfoPopup info;
+    public WarningPopup warning;
+    public RatePopup rate;
+    public GameObject goldPanel, keyPanel, levelName;
+    public GameObject btnBuild;
+    public TextMeshProUGUI txt_LevelWeapon, txt_CostWeapon;
+    public GameObject obj_UpgradeWeapon;
+    public Image img_Weapon, img_BGWeapon;
+    public TextMeshProUGUI txt_LevelEarning, txt_CostEarning;
+    public GameObject obj_UpgradeEarning;
+    public Image img_BGEarning;
+    public Sprite BGUpgradeOn;
+    public Sprite BGUpgradeOff;
+    public Text txtOnScene;
+
+    void Awake()
+    {
+        // Set in Awake so Start methods elsewhere can use Ins; a second instance overwrites the
+        // first, last Awake wins.
+        Ins = this;
+    }
+
+    public void Start()
+    {
+        // Runs in Start, not Awake, because it reads PlayerManager.Ins, which must already be
+        // assigned by its own Awake.
+        ReloadUpgrade();
+    }
+
+    public void BtnUpgradeWeapon()
+    {
+    }
+    public void BtnUpgradeEarning()
+    {
+    }
+    public void ReloadUpgrade()
+    {
+        // The gold flag picks both the weapon icon and the on/off background, so the icon and the
+        // button look always switch together.
+        if (PlayerManager.Ins.IsGoldUpgradeWeapon)
+        {
+            img_Weapon.sprite = PlayerManager.Ins.weaponIconGold;
+            img_BGWeapon.sprite = BGUpgradeOn;
+        }
+        else
+        {
+            img_Weapon.sprite = PlayerManager.Ins.weaponIconKey;
+            img_BGWeapon.sprite = BGUpgradeOff;
+        }
+        // Level shows as "Lv." plus the number, e.g. weaponLevel 7 gives "Lv.7".
+        txt_LevelWeapon.SetText("Lv." + PlayerManager.Ins.weaponLevel.ToString());
+        txt_CostWeapon.SetText(PlayerManager.Ins.weaponCost.Currency());
+
+        if (PlayerManager.Ins.IsGoldUpgradeEarning)
+        {
+            img_BGEarning.sprite = BGUpgradeOn;
+        }
+        else
+        {
+            img_BGEarning.sprite = BGUpgradeOff;
+        }
+        txt_LevelEarning.SetText("Lv." + PlayerManager.Ins.earningLevel.ToString());
+        txt_CostEarning.SetText(PlayerManager.Ins.earningCost.Currency().ToString());
+    }
+    public void ShowRate()
+    {
+        SoundManager.Ins.PlaySfx("button");
+        VibrateUtils.Vibrate();
+        rate.Show();
+    }
+
+    public void ShowLose()
+    {
+        losePanel.Show();
+    }
+    public void ShowSetting()
+    {
+        SoundManager.Ins.PlaySfx("button");
+        VibrateUtils.Vibrate();
+        SettingPopup.gameObject.SetActive(true);
+        // Settings hides the sound button; HideAll turns it back on, so the two calls must stay
+        // paired.
+        HUDController.Ins.ShowButtonSound(false);
+    }
+    public void ShowComplete()
+    {
+        // The menu hides at once while the complete panel waits 2 seconds, leaving the end of play
+        // visible.
+        mainMenu.SetActive(false);
+        StartCoroutine(Ie_ShowComplete(2f));
+    }
+    public void ShowInfo(string title, string btn = "complete")
+    {
+        info.txt_Msg.SetText(title);
+        info.Show(btn);
+    }
+    public void ShowWarning(string title)
+    {
+        warning.txt_Msg.SetText(title);
+        warning.Show();
+    }
+    IEnumerator Ie_ShowComplete(float time)
+    {
+        yield return new WaitForSeconds(time);
+        completePanel.Show();
+    }
+    public void ShowUnlockPanel()
+    {
+        unlockPanel.Show();
+    }
+    public void HideEndgame()
+    {
+        // Reset runs before hiding so the panels close over a reset state.
+        ResetGame();
+        HideAll();
+    }
+    public void ShowClaimPanel()
+    {
+        claimPanel.Show();
+    }
+
+    public void ShowFx()
+    {
+        StartCoroutine(Ie_ShowFx());
+    }
+    IEnumerator Ie_ShowFx()
+    {
+        // HUD counters are hidden for the 1 second before the chest opens.
+        ResetGame();
+        ShowButtonBuild(true);
+        levelName.SetActive(false);
+        goldPanel.SetActive(false);
+        keyPanel.SetActive(false);
+
+        yield return new WaitForSeconds(1f);
+
+        ShowChest();
+    }
+
+    public void ShowGold(bool b)
+    {
+        goldPanel.SetActive(b);
+    }
+    public void ShowKey(bool b)
+    {
+        keyPanel.SetActive(b);
+    }
+    public void ShowLevelName(bool b)
+    {
+        levelName.SetActive(b);
+    }
+
+    public void ShowChest()
+    {
+        chestPanel.Show();
+}
+public void ShowButtonBuild(bool b)
+{
+    btnBuild.SetActive(b);
+}
+public void HideAll()
+{
+    info.Hide();
+    warning.Hide();
+    unlockPanel.Hide();
+    claimPanel.Hide();
+    SettingPopup.gameObject.SetActive(false);
+    HUDController.Ins.ShowButtonSound(true);
+
+}
+public void ResetGame()
+    {
+    }
+    public void ShowBanner()
+    {
+    }
+    public void Show_TextOnScene(string _str, bool _b)
+    {
+        txtOnScene.text = _str;
+        txtOnScene.gameObject.SetActive(_b);
+    }
+}

@@ -1,0 +1,137 @@
+using DG.Tweening;
+using TMPro;
+using UnityEngine;
+using UnityEngine.UI;
+
+public class UI_Build : MonoBehaviour
+{
+    public static UI_Build Instance;
+
+    [SerializeField] private GameObject ui_build;
+    [SerializeField] private Catapult catapult;
+
+    [SerializeField] private MyIsland myIsland;
+    [SerializeField] private EnemyIsland enemyIsland;
+
+    private void Awake()
+    {
+        Instance = this;
+    }
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        Show_Home(false);
+    }
+
+    private void Show_Home(bool _active)
+    {
+        ui_build.SetActive(_active);
+    }
+
+    /// <summary>
+    /// The short delay lets the state change settle before the camera moves; both camera changes
+    /// run back to back and the view ends on cam_Follow_3.
+    /// </summary>
+    public void Button_Build_Show()
+    {
+        GameManager.Instance.IsBuild = true;
+        GameManager.Instance.GameState = GameManager.GameState.Play;
+        GameManager.Instance.UIState = GameManager.UIState.PlayUI;
+        DOVirtual.DelayedCall(0.025f, () =>
+        {
+            CameraFollow.Instance.Change(CameraFollow.Instance.cam_Follow_2);
+            CameraFollow.Instance.Change(CameraFollow.Instance.cam_Follow_3);
+
+            myIsland.SetStarFall(true);
+            Show_Home(false);
+        });
+    }
+
+    public void Button_Build_Hide()
+    {
+        // The reverse path nests callbacks so the home state is restored only after both camera
+        // moves finish.
+        CameraFollow.Instance.Change(CameraFollow.Instance.cam_Follow_3, delegate
+        {
+            CameraFollow.Instance.Change(CameraFollow.Instance.cam_Follow_2, delegate
+            {
+                myIsland.SetStarFall(false);
+                GameManager.Instance.IsBuild = false;
+                GameManager.Instance.GameState = GameManager.GameState.Home;
+                GameManager.Instance.UIState = GameManager.UIState.HomeUI;
+                UI_Build.Instance.Show_Home(true);
+                HomeScene.Instance.ShowPlayButton();
+            });
+        });
+    }
+
+    /// <summary>
+    /// Starting an attack resets the win streak and moves the game into the Boom state before
+    /// rockets are added and listeners are notified.
+    /// </summary>
+    public void Button_Build_Attack()
+    {
+        Data.Instance.WinStreak = 0;
+        MyCamera.Instance.CheckCam = false;
+        Show_Home(false);
+        GameManager.Instance.IsBuild = false;
+        GameManager.Instance.GameState = GameManager.GameState.Boom;
+        GameManager.Instance.UIState = GameManager.UIState.PlayUI;
+        UI_GamePlay.Instance.Button_HideBuildUI();
+
+        enemyIsland.AddRocket();
+        enemyIsland.RestartHealthBarEnemy();
+        GameManager.Instance.OnAttack?.Invoke();
+    }
+
+    private void Attack_Done()
+    {
+        // The rockets turn physical and fire after a 1.2 second delay.
+        DOVirtual.DelayedCall(1.2f, delegate
+        {
+            foreach (var item in myIsland.rocketList)
+            {
+                item.rb.useGravity = true;
+                item.rb.isKinematic = false;
+                item.Shoot();
+            }
+        });
+    }
+
+    public void Button_Shoot(Transform _transTarget)
+    {
+        catapult.Shooting(_transTarget);
+    }
+
+    public void Attack_End()
+    {
+        Show_Continue();
+        UI_Ending.Instance.Show();
+        GameManager.Instance.GameState = GameManager.GameState.AttackAds;
+    }
+
+    /// <summary>
+    /// TNT is added before the attack starts, so the extra rocket is part of this attack; the
+    /// ending panel closes one second later.
+    /// </summary>
+    public void Button_Ads_Attack()
+    {
+        Add_TNT();
+        Button_Build_Attack();
+        DOVirtual.DelayedCall(1f, delegate
+        {
+            UI_Ending.Instance.Hide();
+        });
+    }
+
+    private void Add_TNT()
+    {
+        enemyIsland.AddRocketAds();
+    }
+
+    public void Show_Continue()
+    {
+
+    }
+}
