@@ -29,7 +29,7 @@ public class B_Carrot : MonoBehaviour
     {
         if (other.tag == "Player")
         {
-            Player_Carrot.Instance.AddCarrot(1);
+            GameManager.Instance.nCarrotHit += 1;
             // Deactivating first stops further triggers for the rest of this frame, before Destroy
             // takes effect at frame end.
             gameObject.SetActive(false);

@@ -10,8 +10,8 @@ public class BubbleChat : MonoBehaviour
     public bool isDead;
     public void Button_Shot()
     {
-        GameController.instance.catapult.Attack(transTarget);
-        GameController.instance.catapult.isShoot = true;
+        GameManager.Instance.catapult.Attack(transTarget);
+        GameManager.Instance.catapult.isShoot = true;
     }
     public void Show()
     {
@@ -27,7 +27,7 @@ public class BubbleChat : MonoBehaviour
         if (PlayerPrefs.GetInt("check_goi_y_attack_something", 0) == 0)
         {
             PlayerPrefs.SetInt("check_goi_y_attack_something", 1);
-            PanelController.instance.panel_Noti.SetActive(true);
+            UIManager.Ins.info.gameObject.SetActive(true);
         }
     }
     private void OnMouseDown()

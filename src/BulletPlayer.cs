@@ -7,6 +7,7 @@ public class BulletPlayer : MonoBehaviour
 {
     bool isMove;
     public Rigidbody rig;
+    public Rigidbody rb => rig;
     public bool hit;
 
     Vector2 velocityArrow;
@@ -33,6 +34,14 @@ public class BulletPlayer : MonoBehaviour
         rig.velocity = velocity;
 
         StartCoroutine(Ie_Shoot(time));
+    }
+
+    /// <summary>
+    /// Fires straight ahead along the bullet's own forward.
+    /// </summary>
+    public void Shoot()
+    {
+        Shoot(transform.forward * 20f);
     }
 
     IEnumerator Ie_Shoot(float time)

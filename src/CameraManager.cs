@@ -1,9 +1,11 @@
+using DG.Tweening;
 using UnityEngine;
 
 public class CameraManager : MonoBehaviour
 {
 	private void Awake()
 	{
+		instance = this;
 	}
 
 	private void Start()
@@ -63,10 +65,20 @@ public class CameraManager : MonoBehaviour
 
 	public void Follow(bool b)
 	{
+		this.isFollow = b;
 	}
 
 	/// <summary>
-	/// Static field shared by every CameraManager in the scene; nothing shown assigns it.
+	/// Flies the camera to the view t in one second, then calls done.
+	/// </summary>
+	public void Change(Transform t, TweenCallback done = null)
+	{
+		base.transform.DOMove(t.position, 1f);
+		base.transform.DORotateQuaternion(t.rotation, 1f).OnComplete(() => done?.Invoke());
+	}
+
+	/// <summary>
+	/// Static field shared by every CameraManager in the scene; Awake assigns it.
 	/// </summary>
 	public static CameraManager instance;
 
@@ -125,4 +137,10 @@ public class CameraManager : MonoBehaviour
 	private float durationDefault;
 
 	private float _timeEnd;
+
+	public Transform cam_Follow_2;
+
+	public Transform cam_Follow_3;
+
+	public bool CheckCam;
 }

@@ -43,7 +43,7 @@ public class Catapult : MonoBehaviour
         transAtk.rotation = q2;
         anim.Play("atk", 0);
 
-        SoundController.instance.Sound_Shot();
+        SoundController.PlaySoundEffect(SoundController.Instance.Lego_Shoot);
     }
     IEnumerator IE_Shot(Vector3 _StartPos, Transform _transTarget)
     {
@@ -75,7 +75,7 @@ public class Catapult : MonoBehaviour
         // Places the TNT exactly on the target after the last partial frame.
         transTnt.position = _transTarget.position;
 
-        SoundController.instance.Sound_Boom();
+        SoundController.PlaySoundEffect(SoundController.Instance.Fx_Boom);
         transTnt.gameObject.SetActive(false);
         // Turns on one randomly chosen effect object from the list.
         tnts[Random.RandomRange(0, tnts.Count)].SetActive(true);

@@ -82,9 +82,9 @@ public partial class CharacterLego : MonoBehaviour
 	private void Awake()
 	{
 		CharacterLego.Instance = this;
-		this.pathValue = Utils.GetValue(PlayerPrefsKey.PathRunnerEveryLevel, 0);
+		this.pathValue = PlayerPrefs.GetInt("PathRunnerEveryLevel", 0);
 		this.isMove = false;
-		this.level = Utils.GetValue(PlayerPrefsKey.Level, 0);
+		this.level = DataManager.Instance.playerData.level;
 	}
 
 	public void Start()
@@ -125,9 +125,9 @@ public partial class CharacterLego : MonoBehaviour
 		}
 		DOTween.Kill(this.transCharacter, false);
 		this.anim.SetTrigger("run");
-		if (HandSlideManager.Instance != null)
+		if (UIControl.Instance != null)
 		{
-			HandSlideManager.Instance.Show(true);
+			UIControl.Instance.uiTut.SetActive(true);
 		}
 		if (StarManager.Instance != null)
 		{
@@ -217,13 +217,13 @@ public partial class CharacterLego : MonoBehaviour
 			yield return new WaitForSeconds(0.5f);
 		}
 		base.transform.Rotate(new Vector3(0f, -1f, 0f));
-		if (GamePlayManager.Instance != null)
+		if (GameManager.Instance != null)
 		{
 			EventDispatcher.Post(EventID.UIGameplay, new EventParam(4));
 		}
-		if (AnalyticsManager.Instance != null)
+		if (FirebaseManager.Instance != null)
 		{
-			AnalyticsManager.Instance.LogEvent("win_game");
+			FirebaseManager.Instance.LogEvent("win_game");
 		}
 		MIVONEXPlayServices.SetPlayerLevel();
 		EventDispatcher.Post(EventID.ShowPopupWin, new EventParam(3F));
@@ -252,7 +252,7 @@ public partial class CharacterLego : MonoBehaviour
 		{
 			// CameraFollow is turned off during the scripted fly-in so it does not fight the
 			// tweens, and turned back on before the rig swings toward home.
-			CameraFollow component = this.transCam.GetComponent<CameraFollow>();
+			CameraManager component = this.transCam.GetComponent<CameraManager>();
 			if (component != null)
 			{
 				component.enabled = false;
@@ -351,9 +351,9 @@ public partial class CharacterLego : MonoBehaviour
 		}
 		if (other.CompareTag("HoverBoard"))
 		{
-			if (GamePlayManager.Instance != null)
+			if (GameManager.Instance != null)
 			{
-				GamePlayManager.Instance.timeShow = 5;
+				GameManager.Instance.timeShow = 5;
 			}
 			EventDispatcher.Post(EventID.UIGameplay, new EventParam(this.level + 1));
 			EventDispatcher.Post(EventID.CharacterStopShoot, null);
@@ -369,13 +369,13 @@ public partial class CharacterLego : MonoBehaviour
 			this.objHat.transform.localScale = new Vector3(2.8f, 2.8f, 2.8f);
 			this.objHat.GetComponent<Animation>().Play("HaveStar");
 			this.anim.transform.position += new Vector3(0f, 0f, 4f);
-			if (null != HandSlideManager.Instance)
+			if (null != UIControl.Instance)
 			{
-				HandSlideManager.Instance.Show(false);
+				UIControl.Instance.uiTut.SetActive(false);
 			}
 			StarManager.Instance.ColSart();
-			GamePlayManager.Instance.isWin = true;
-			Utils.SetValue(PlayerPrefsKey.CharacterInFinnishState, 1);
+			GameManager.Instance.isWin = true;
+			PlayerPrefs.SetInt("CharacterInFinnishState", 1);
 			DOTween.Kill(this.transCharacter, false);
 			// num is the level number reported to analytics; it is remapped through listHard
 			// rather than taken from GameManager directly.
@@ -389,13 +389,13 @@ public partial class CharacterLego : MonoBehaviour
 			{
 				if (GameManager.Instance.level > 5)
 				{
-					if (LevelHardManager.Instance != null)
+					if (GameManager.Instance != null)
 					{
 						// Beyond the hard-level list the game restarts from level 0, and that
 						// level is reported.
-						if (num < LevelHardManager.Instance.listHard.Count)
+						if (num < GameManager.Instance.listHard.Count)
 						{
-							num = LevelHardManager.Instance.listHard[num];
+							num = GameManager.Instance.listHard[num];
 						}
 						else
 						{
@@ -410,13 +410,13 @@ public partial class CharacterLego : MonoBehaviour
 					// Reaching level 6 from the early levels unlocks the character skin setup.
 					if (num >= 6)
 					{
-						LevelHardManager.Instance.SetLevelCharacterSkin();
+						GameManager.Instance.SetLevelCharacterSkin();
 					}
-					if (LevelHardManager.Instance != null)
+					if (GameManager.Instance != null)
 					{
 						// Indexes listHard at num + 1, so the list must hold at least num + 2
 						// entries for early levels.
-						num = LevelHardManager.Instance.listHard[num + 1] - 1;
+						num = GameManager.Instance.listHard[num + 1] - 1;
 					}
 				}
 				if (GameManager.Instance.level == 0)
@@ -438,10 +438,10 @@ public partial class CharacterLego : MonoBehaviour
 				// The star manager object is destroyed here, yet StarManager.Instance is written
 				// again a few lines later, so that write relies on the reference still resolving.
 				UnityEngine.Object.Destroy(StarManager.Instance.gameObject);
-				GamePlayManager.Instance.bridgeDest = this.bridgeMap;
-				GamePlayManager.Instance.starEnd = UnityEngine.Object.Instantiate<GameObject>(GamePlayManager.Instance.starPrefab, GamePlayManager.Instance.pos_StarEnd.position, Quaternion.identity);
-				GamePlayManager.Instance.starEnd.transform.SetParent(base.transform.parent, true);
-				GamePlayManager.Instance.starEnd.name = "Starend";
+				GameManager.Instance.bridgeDest = this.bridgeMap;
+				GameManager.Instance.starEnd = UnityEngine.Object.Instantiate<GameObject>(GameManager.Instance.starPrefab, GameManager.Instance.pos_StarEnd.position, Quaternion.identity);
+				GameManager.Instance.starEnd.transform.SetParent(base.transform.parent, true);
+				GameManager.Instance.starEnd.name = "Starend";
 				StarManager.Instance.isStarEnd = false;
 				EventDispatcher.Post(EventID.CharacterCanMove);
 			}
@@ -462,9 +462,9 @@ public partial class CharacterLego : MonoBehaviour
 			// Level 5 also triggers skin setup here, independent of the branch above.
 			if (this.level == 5)
 			{
-				LevelHardManager.Instance.SetLevelCharacterSkin();
+				GameManager.Instance.SetLevelCharacterSkin();
 			}
-			AnalyticsManager.Events.ProgressionNewLevelCompleted(num, this.carrotType);
+			FirebaseManager.Instance.Event_Level_Complete(num, (int)Time.timeSinceLevelLoad);
 		}
 	}
 
@@ -491,9 +491,9 @@ public partial class CharacterLego : MonoBehaviour
 			// Leaving wing or wind zones halves speed each time, so two exits leave a quarter of
 			// the previous value.
 			this.speed /= 2f;
-			if (GamePlayManager.Instance != null)
+			if (GameManager.Instance != null)
 			{
-				GamePlayManager.Instance.gameplayTime.x = 1.5f;
+				GameManager.Instance.gameplayTime.x = 1.5f;
 			}
 			EventDispatcher.Post(EventID.Hit_Wing, null);
 		}
@@ -504,9 +504,9 @@ public partial class CharacterLego : MonoBehaviour
 		if (other.CompareTag("FinishWin"))
 		{
 			MIVONEXPlayServices.IncrementCommandCenterProgress();
-			if (ShowPanelStarManager.Instance != null)
+			if (StarManager.Instance != null)
 			{
-				ShowPanelStarManager.Instance.ActiAnim();
+				StarManager.Instance.ActiAnim();
 			}
 			StarManager.Instance.isStarEnd = false;
 			this.isMove = false;
@@ -563,9 +563,9 @@ public partial class CharacterLego : MonoBehaviour
 		}
 		if (collision.gameObject.CompareTag("Excavator"))
 		{
-			if (GamePlayManager.Instance != null)
+			if (GameManager.Instance != null)
 			{
-				GamePlayManager.Instance.timeShow = 5;
+				GameManager.Instance.timeShow = 5;
 			}
 			EventDispatcher.Post(EventID.UIGameplay, new EventParam(this.level + 1));
 			return;
@@ -592,8 +592,8 @@ public partial class CharacterLego : MonoBehaviour
 	public void Character_Carrot()
 	{
 		this.speed = 18f;
-		Utils.SetValue(PlayerPrefsKey.CarrotShootPoint, 2);
-		Utils.SetValue(PlayerPrefsKey.State, 1);
+		PlayerPrefs.SetInt("CarrotShootPoint", 2);
+		PlayerPrefs.SetInt("State", 1);
 		this.anim.SetBool("hammershoot", false);
 		this.anim.SetBool("hammerrun", true);
 		this.Hat_Default();
@@ -602,7 +602,7 @@ public partial class CharacterLego : MonoBehaviour
 		EventDispatcher.Post(EventID.ShowBarrier);
 		EventDispatcher.Post(EventID.ActiPropShootism);
 		BallManager.Instance.gameObject.SetActive(true);
-		Utils.SetValue(PlayerPrefsKey.CarrotShootPoint, 2);
+		PlayerPrefs.SetInt("CarrotShootPoint", 2);
 		EventDispatcher.Post(EventID.UIGameplay, new EventParam(2));
 		BallManager.Instance.SetCarrotPos();
 	}
@@ -671,7 +671,7 @@ public partial class CharacterLego : MonoBehaviour
 		{
 			EventDispatcher.Post(EventID.ShowFireWork, null);
 			yield return new WaitForEndOfFrame();
-			this.Cam_Home_FireWork();
+			this.Cam_Home();
 			this.anim.SetTrigger("victory");
 			this.isMove = false;
 			this.nameAnim = "WinVictory";
@@ -679,7 +679,7 @@ public partial class CharacterLego : MonoBehaviour
 		}
 		else if (ShootAround.Count < 3)
 		{
-			Utils.SetValue(PlayerPrefsKey.CarrotShootPoint, 3);
+			PlayerPrefs.SetInt("CarrotShootPoint", 3);
 			yield return new WaitForSeconds(1f);
 		}
 		else
@@ -706,9 +706,8 @@ public partial class CharacterLego : MonoBehaviour
 			UnityEngine.Object.Destroy(this.objHat);
 		}
 		int num = (int)_id;
-		// The skin key is a single bit chosen by the hat index (masked to 0..31) combined with the
-		// low bits 3; index 2 gives 4 | 3 = 7.
-		GameObject prefab = ResourceUtils.CacheSkin.GetResource((ConfigData)((1 << (num & 31)) | 3));
+		// The hat prefab is loaded by the hat's name from Resources/Hats.
+		GameObject prefab = Resources.Load<GameObject>("Hats/" + _id);
 		// An unknown hat leaves the character without a hat, since the previous one was already
 		// destroyed.
 		if (prefab == null)
@@ -730,7 +729,7 @@ public partial class CharacterLego : MonoBehaviour
 		}
 		// Instantiate is called before the null check, so the default prefab must exist in the
 		// cache.
-		GameObject prefab = ResourceUtils.CacheSkin.GetResource(ConfigData.Tail1 | ConfigData.DefaultTail);
+		GameObject prefab = Resources.Load<GameObject>("Hats/Default");
 		this.objHat = UnityEngine.Object.Instantiate<GameObject>(prefab);
 		if (null != this.objHat)
 		{

@@ -1,4 +1,3 @@
-using ArenaSurvive.BelreLin;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 

@@ -2,11 +2,8 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using ArenaSurvive;
-using ArenaSurvive.BelreLin;
-using ArenaSurvive.DATA;
-using ArenaSurvive.Load;
 using Firebase.Analytics;
+using MoreMountains.NiceVibrations;
 using UnityEngine;
 using UnityEngine.UI;
 using Random = UnityEngine.Random;
@@ -70,35 +67,33 @@ public partial class ChestController : MonoBehaviour
         bestRewardGold.SetActive(false);
         // curKey counts only the key objects that are active, not every child of keyParent.
         curKey = lstkey.Where(t => t.activeSelf).ToList().Count;
-        UIManager.ins.ShowTopBar(false);
-        MainMenuUI.ins.chestButton.OnOpen();
-        HomeManager.ins.ShowHome(false);
-        // A stored SFX volume of exactly 0 mutes the open sound; any other value, including
+        UIManager.Ins.ShowTopBar(false);
+        UIManager.Ins.ShowHome(false);
+        // A stored sound flag of exactly 0 mutes the open sound; any other value, including
         // negative, plays it.
-        var soundInGame = PlayerPrefs.GetFloat(CacheConstants.SFX);
+        var soundInGame = PlayerPrefs.GetInt("isMusic", 0);
         if (soundInGame != 0)
         {
-            SOUNDMANAGER.instance.PlayOpenChest();
+            SoundController.PlaySoundEffect(SoundController.Instance.Open_Chest);
         }
 
-        // A zero-coin check always passes the amount test; the call is made with the Chest view
-        // and an empty callback.
-        CurrencyController.HasEnoughCoins(0, () => { }, TakeMoneyView.Chest);
+        // Passing 0 refreshes the gold label without adding gold.
+        UIControl.Instance.Update_Gold(0);
     }
 
 
     /// <summary>
-    /// Both lists are copies, so removals here never touch rewardDefine.rewards.
+    /// Both lists are copies, so removals here never touch rewardDefine.lstRewardDefine.
     /// </summary>
     public void RandomReward(bool isSpecial = false)
     {
         var allRw = new List<S_ChestRewardInfo>();
         var allLuckyRw = new List<S_ChestRewardInfo>();
-        foreach (var srw in rewardDefine.rewards)
+        foreach (var srw in rewardDefine.lstRewardDefine)
         {
             allRw.Add(srw);
 
-            if (srw.type == ChestType.LUCKY)
+            if (srw.type == LuckyReward.LUCKY)
                 allLuckyRw.Add(srw);
         }
 
@@ -109,7 +104,7 @@ public partial class ChestController : MonoBehaviour
 
         // every starts true with a 2000-in-10000 chance, that is 20%.
         var every = nbLucky < 2000;
-        Vibration._instance.Vibration_Pop();
+        MMVibrationManager.Haptic(HapticTypes.Selection);
 
         var timeDelay = 0f;
 
@@ -139,7 +134,7 @@ public partial class ChestController : MonoBehaviour
                         allLuckyRw.RemoveAt(0);
                         StartCoroutine(IeVibrationChest());
                         timeDelay = .2f;
-                        if (r0.type == ChestType.LUCKY)
+                        if (r0.type == LuckyReward.LUCKY)
                         {
                             GetLuckyReward(r0, r0.value, isSpecial);
                         }
@@ -186,7 +181,7 @@ public partial class ChestController : MonoBehaviour
                         allLuckyRw.RemoveAt(0);
                         StartCoroutine(IeVibrationChest());
                         timeDelay = .2f;
-                        if (r0.type == ChestType.LUCKY)
+                        if (r0.type == LuckyReward.LUCKY)
                         {
                             GetLuckyReward(r0, r0.value, isSpecial);
                         }
@@ -215,13 +210,13 @@ public partial class ChestController : MonoBehaviour
             var randIndex = Random.Range(0, allRw.Count);
             var reward = allRw[randIndex];
             allRw.RemoveAt(randIndex);
-            if (reward.type == ChestType.LUCKY)
+            if (reward.type == LuckyReward.LUCKY)
                 allLuckyRw.Remove(reward);
             // Delays accumulate by 0.2 s per key, so with three keys the chests disable at 0.2,
             // 0.4 and 0.6 s.
             timeDelay += .2f;
             StartCoroutine(IeVibrationChest());
-            if (reward.type == ChestType.LUCKY)
+            if (reward.type == LuckyReward.LUCKY)
             {
                 GetLuckyReward(reward, reward.value, isSpecial);
             }
@@ -239,18 +234,18 @@ public partial class ChestController : MonoBehaviour
     private IEnumerator IeVibrationChest()
     {
         yield return new WaitForSeconds(.1f);
-        Vibration._instance.Vibration_Pop();
+        MMVibrationManager.Haptic(HapticTypes.Selection);
     }
 
     /// <summary>
-    /// curKey is refreshed as a side effect, but the result depends only on curPasscode being at
+    /// curKey is refreshed as a side effect, but the result depends only on playerData.key being at
     /// least 3.
     /// </summary>
     public bool CheckCanOpen()
     {
         curKey = lstkey.Where(t => t.activeSelf).ToList().Count;
 
-        return PasscodeManager.ins.curPasscode >= 3;
+        return DataManager.Instance.playerData.key >= 3;
     }
 
     public void DegKey()
@@ -263,7 +258,7 @@ public partial class ChestController : MonoBehaviour
 
         // Opening costs three keys; curKey is clamped so it never goes below zero.
         curKey = Mathf.Max(curKey - 3, 0);
-        PasscodeManager.ins.curPasscode = Mathf.Max(curKey, 0);
+        DataManager.Instance.playerData.key = Mathf.Max(curKey, 0);
 
         for (var i = 0; i < lstkey.Count; ++i)
         {
@@ -272,8 +267,8 @@ public partial class ChestController : MonoBehaviour
             if (i >= 3) lstkey[i].GetComponent<ChestKeyItem>().Init(null);
 
             // The label is rewritten on every pass, so it ends with the final passcode count.
-            UIManager.ins.passcodeUi.txtPasscode.text = PasscodeManager.ins.curPasscode + "/" +
-                                                        PasscodeManager.ins.maxPasscode;
+            UIManager.Ins.txtKey.text = DataManager.Instance.playerData.key + "/" +
+                                                        lstkey.Count;
         }
     }
 
@@ -292,7 +287,7 @@ public partial class ChestController : MonoBehaviour
         btnAction.SetActive(true);
         btnContinue.SetActive(false);
         // The stored flag records that the ad chest was offered.
-        PlayerPrefs.SetInt(CacheConstants.HAS_OPEN_CHEST_AD, 1);
+        PlayerPrefs.SetInt("HAS_OPEN_CHEST_AD", 1);
     }
 
     public void OnShowAds()
@@ -321,17 +316,16 @@ public partial class ChestController : MonoBehaviour
 
     public void Cancel()
     {
-        var soundInGame = PlayerPrefs.GetFloat(CacheConstants.SFX);
+        var soundInGame = PlayerPrefs.GetInt("isMusic", 0);
         if (soundInGame != 0)
         {
-            SOUNDMANAGER.instance.Play(HomeScreenSound.UITap);
+            SoundController.PlaySoundEffect(SoundController.Instance.UI_Click);
         }
-        MainMenuUI.ins.UpdateAll();
-        HomeManager.ins.ShowHome(true);
-        UIManager.ins.ShowTopBar(true);
-        MainMenuUI.ins.chestButton.ShowHome();
+        UIControl.Instance.Update_Gold(0);
+        UIManager.Ins.ShowHome(true);
+        UIManager.Ins.ShowTopBar(true);
 
-        UIManager.ins.Close(UIType.CHEST);
+        gameObject.SetActive(false);
     }
 
     public void ShowContinueBtn()
@@ -406,7 +400,7 @@ public partial class ChestLucky : MonoBehaviour
 
     public void Vibration()
     {
-        global::Vibration._instance.Vibration_Pop();
+        MMVibrationManager.Haptic(HapticTypes.Selection);
     }
 
     private IEnumerator IeOnClick(bool isSpecialReward)
@@ -425,7 +419,7 @@ public partial class ChestLucky : MonoBehaviour
         {
             Disable(true);
         }
-        ArenaServerData.ins.firebaseManager.LogEvent("chest_open_count");
+        FirebaseManager.Instance.LogEvent("chest_open_count");
     }
 
     /// <summary>

@@ -22,4 +22,9 @@ public class S_ChestRewardInfo
     public Sprite icon;
     public int valueMin;
     public int valueMax;
+
+    /// <summary>
+    /// An amount drawn from the range, both ends included.
+    /// </summary>
+    public int value => UnityEngine.Random.Range(valueMin, valueMax + 1);
 }

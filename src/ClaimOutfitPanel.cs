@@ -1,6 +1,4 @@
 using AppsFlyerSDK;
-using ArenaSurvive.BelreLin;
-using ArenaSurvive.CES;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -19,7 +17,7 @@ public class ClaimOutfitPanel : MonoBehaviour
     public void Close()
     {
         // The event is logged with the current skin name before the panel is hidden.
-        CustomEventService.Invoke("view_outfit_home", new ParameterChestReward(MainMenuUI.ins.currentSkinName));
+        FirebaseManager.Instance.LogEvent("view_outfit_home", "skin", DataManager.Instance.GetSkinItem());
         gameObject.SetActive(false);
     }
 }

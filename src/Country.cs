@@ -13,4 +13,5 @@ public class Country
     /// Names for the country; the list can be empty or hold several entries.
     /// </summary>
     public List<string> names;
+    public List<Prefab> House;
 }

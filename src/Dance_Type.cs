@@ -5,5 +5,5 @@ using UnityEngine;
 /// </summary>
 public enum Dance_Type
 {
-    Win, Win1, Win2, Win3, Win4, Win5, Win6, Win7, Win8
+    DEFAULT, Win, Win1, Win2, Win3, Win4, Win5, Win6, Win7, Win8, Idle
 }

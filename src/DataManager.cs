@@ -1,9 +1,11 @@
 using DisneyMobile.CoreUnitySDK;
 using Newtonsoft.Json;
+using SubjectNerd.Utilities;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
 
+[DefaultExecutionOrder(-100)]
 public partial class DataManager : MonoBehaviour
 {
     public static DataManager Instance;
@@ -31,20 +33,19 @@ public partial class DataManager : MonoBehaviour
         {
             Instance = this;
             DontDestroyOnLoad(gameObject);
+            // Loaded here (DataManager runs first) so playerData is set before the other Awakes.
+            Game_Load();
         }
     }
     private void Start()
     {
-        // Loading runs before any ad work so playerData is set even when the SDK callbacks are
-        // missing.
-        Game_Load();
         if (MaxSdkCallbacks.Instance != null)
         {
-            OpenAds_Inter.Instance.OnPreLoad();
+            MaxSdkManager.ins.OnPreLoad();
             if (!isTest)
             {
                 // The startup ad is skipped when isTest is set, though ads are still preloaded.
-                StartCoroutine(ShowOpenAd());
+                MaxSdkManager.ins.ShowWithCheckTime();
             }
         }
         Application.targetFrameRate = 90;
@@ -55,15 +56,15 @@ public partial class DataManager : MonoBehaviour
         if (pause) return;
         // An ad that has not loaded is requested now and shown on a later resume; a loaded one is
         // shown only when a network is reachable.
-        if (!OpenAds_Inter.Instance.IsLoaded())
+        if (!MaxSdkManager.ins.IsLoaded())
         {
-            OpenAds_Inter.Instance.OnPreLoad();
+            MaxSdkManager.ins.OnPreLoad();
         }
         else
         {
             if (Application.internetReachability != NetworkReachability.NotReachable)
             {
-                OpenAds_Inter.Instance.ShowWithCheckTime();
+                MaxSdkManager.ins.ShowWithCheckTime();
             }
         }
     }
@@ -72,7 +73,7 @@ public partial class DataManager : MonoBehaviour
         Game_Save();
     }
 
-    private void Game_Save()
+    public void Game_Save()
     {
         string s = JsonConvert.SerializeObject(playerData);
         AANC.writeLocalFile(V4.DataResource, KEY.GAME_DATA, s);
@@ -94,7 +95,8 @@ public partial class DataManager : MonoBehaviour
     public void Game_ClearData()
     {
         playerData = new PlayerData();
-        this.playerData.level = 1;
+        // Levels are 0-based; the HUD shows level + 1.
+        this.playerData.level = 0;
         this.playerData.gold = 1000;
         // The defaults come from the catalog lists, so those lists must be filled before a reset.
         this.playerData.weapons = new List<PlayerWeapon>() { Weapon_Default() };
@@ -300,11 +302,11 @@ public partial class DataManager : MonoBehaviour
     }
     public GameObject Get_Prefab_From_Island(ID _id)
     {
-        for (int i = 0; i < island.Count; i++)
+        for (int i = 0; i < prefabsBuild.prefabs.Count; i++)
         {
-            if (island[i]._id == _id)
+            if (prefabsBuild.prefabs[i].id == _id)
             {
-                return island[i].prefab;
+                return prefabsBuild.prefabs[i].prefab;
             }
         }
         return null;

@@ -45,7 +45,7 @@ public class DragDrop : MonoBehaviour
 
     public void Game_Start()
     {
-        Show.Instance.Gameplay();
+        UIControl.Instance.Game_Play();
     }
 
     public void Game_Complete()
@@ -76,7 +76,7 @@ public class DragDrop : MonoBehaviour
             {
                 // While the tutorial is on, its level-one check can swallow the input before any
                 // drag logic runs.
-                if (TutorialManager.Instance.Level_1())
+                if (UIControl.Instance.uiTut.activeSelf)
                 {
                     return;
                 }
@@ -106,7 +106,7 @@ public class DragDrop : MonoBehaviour
                             item.coll.enabled = false;
                             startPos = _pos;
 
-                            Show.Instance.Camera_Follow_Start(true);
+                            CameraManager.instance.Follow(true);
                             // Remembered so a failed drop can tween the brick back to where it was
                             // picked up.
                             _posInven = item.transform.position;
@@ -155,12 +155,12 @@ public class DragDrop : MonoBehaviour
                     item.Start_Drop();
                     isDrag = false;
 
-                    Show.Instance.Camera_Follow_End();
+                    CameraManager.instance.Follow(false);
                     
                     
                     itemHide = CheckBridge();
                     
-                    // Only a slot not yet filled (isDrop false) counts; otherwise the brick goes
+                    // Only a slot not yet filled (isBridge false) counts; otherwise the brick goes
                     // back to its pickup position.
                     if (itemHide != null)
                     {
@@ -174,7 +174,7 @@ public class DragDrop : MonoBehaviour
                         
                         GameObject _bridge = Instantiate(prefabBridge, vectorY, quaternion);
                         
-                        itemHide.Load_Bridge(item.gameObject, _bridge.transform.GetComponent<LegoBridge>(), index);
+                        itemHide.Load_Bridge(item.gameObject, _bridge.transform.GetComponent<LegoItem>(), index);
                         //Drop item
                         if (AreaItem != null)
                         {
@@ -248,6 +248,15 @@ public class DragDrop : MonoBehaviour
     }
 
     /// <summary>
+    /// The area (stack or inventory) the brick lies in: the Area on its parent, or null.
+    /// </summary>
+    Area GetArea(LegoItem _item)
+    {
+        Transform parent = _item.transform.parent;
+        return parent != null ? parent.GetComponent<Area>() : null;
+    }
+
+    /// <summary>
     /// Returns the free bridge slot under the pointer, or null for no hit, no LegoHide, or an
     /// already filled slot.
     /// </summary>
@@ -264,7 +273,7 @@ public class DragDrop : MonoBehaviour
 
                 if (_hide != null)
                 {
-                    if (!_hide.isDrop)
+                    if (!_hide.isBridge)
                     {
                         return _hide;
                     }
@@ -303,24 +312,24 @@ public class DragDrop : MonoBehaviour
     
     public void Button_Level_Next_NoAds()
     {
-        DataManager.Instance.ShowReward(() => {
+        MaxSdkManager.ins.ShowVideo(() => {
             
-            UI_Manager.Instance.UI_End_Reset(true);
+            UIManager.Ins.HideEndgame();
             
             Game_Start();
             
-        }, false);
+        }, () => { }, "LevelNext");
     }
     
     public void Button_Level_Next_Ads()
     {
-        DataManager.Instance.ShowReward(() => {
+        MaxSdkManager.ins.ShowVideo(() => {
             
-            UI_Manager.Instance.UI_End_Reset(true);
+            UIManager.Ins.HideEndgame();
             
             Game_Start();
             
-        }, false);
+        }, () => { }, "LevelNext");
     }
     
     void Reward_Ads_x3()
@@ -355,7 +364,7 @@ public class DragDrop : MonoBehaviour
                         
             GameObject _bridge = Instantiate(prefabBridge, vectorY, Quaternion.identity);
                         
-            itemHide.Load_Bridge(item.gameObject, _bridge.transform.GetComponent<LegoBridge>(), index);
+            itemHide.Load_Bridge(item.gameObject, _bridge.transform.GetComponent<LegoItem>(), index);
             //Drop item
             if (AreaItem != null)
             {

@@ -65,7 +65,7 @@ public class E_Bird : Enemy
     {
         if (collision.transform.CompareTag("Player"))
         {
-            collision.transform.GetComponent<Player>().PlayerEventStateDie();
+            collision.transform.GetComponent<InputMove>().Character_Die();
         }
     }
     

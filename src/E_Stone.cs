@@ -66,7 +66,7 @@ public class E_Stone : Enemy
     {
         if (collision.transform.CompareTag("Player"))
         {
-            collision.transform.GetComponent<Player>().PlayerEventStateDie();
+            collision.transform.GetComponent<InputMove>().Character_Die();
         }
     }
     

@@ -1,4 +1,3 @@
-using ZENROTRA;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,10 +1,5 @@
 using UnityEngine;
 
-public interface IHealth
-{
-    void DegHp(int hp);
-}
-
 /// <summary>
 /// Base for enemies; subclasses reset hp and isDead in OnEnable for pooling.
 /// </summary>
@@ -51,6 +46,6 @@ public class EnemyController : MonoBehaviour, IHealth
 
         // Layer 0 takes the corpse out of layer 10 for the one second before pooling.
         gameObject.layer = 0;
-        PoolManager.ReturnPool(gameObject, 1f);
+        PoolingSystem.instance.RemoveObject(gameObject, 1f);
     }
 }

@@ -37,7 +37,7 @@ public class EnemyIsland : MonoBehaviour
         {
             return;
         }
-        if (GameController.instance.currentLevel == 0)
+        if (GameManager.Instance.level == 0)
         {
             Debug.LogError(">>>>>>>>>>>>>>");
             StartCoroutine(IE_SHowEnemy());
@@ -51,18 +51,18 @@ public class EnemyIsland : MonoBehaviour
         buildObj.Clear();
 
         // An index of -1 means a random country. Any other value picks that entry from the
-        // gameplay list.
-        if (HomeController.instance.indexEnemy == -1)
+        // island's country list.
+        if (GameManager.Instance.indexEnemy == -1)
         {
-            HomeController.instance.currentEnemyCountry = countrys[Random.RandomRange(0, countrys.Count - 1)];
+            GameManager.Instance.currentEnemyCountry = countrys[Random.RandomRange(0, countrys.Count - 1)];
         }
         else
         {
-            HomeController.instance.currentEnemyCountry = GameplayController.instance.enemyCountry[HomeController.instance.indexEnemy];
+            GameManager.Instance.currentEnemyCountry = countrys[GameManager.Instance.indexEnemy];
         }
-        for (int i = 0; i < HomeController.instance.currentEnemyCountry.House.Count; i++)
+        for (int i = 0; i < GameManager.Instance.currentEnemyCountry.House.Count; i++)
         {
-            buildObj.Add(Instantiate(HomeController.instance.currentEnemyCountry.House[i].prefab, transHouse));
+            buildObj.Add(Instantiate(GameManager.Instance.currentEnemyCountry.House[i].prefab, transHouse));
         }
         // Walks backwards so RemoveAt does not shift entries still to be checked.
         for (var i = buildObj.Count - 1; i > -1; i--)
@@ -70,23 +70,23 @@ public class EnemyIsland : MonoBehaviour
             if (buildObj[i] == null)
                 buildObj.RemoveAt(i);
         }
-        for (int i = 0; i < HomeController.instance.animals.Count; i++)
+        for (int i = 0; i < GameManager.Instance.animals.Count; i++)
         {
-            buildObj.Add(Instantiate(HomeController.instance.animals[i].prefab, transAnimal));
+            buildObj.Add(Instantiate(GameManager.Instance.animals[i].prefab, transAnimal));
         }
-        for (int i = 0; i < HomeController.instance.statues.Count; i++)
+        for (int i = 0; i < GameManager.Instance.statues.Count; i++)
         {
-            Debug.LogError("HomeController.instance.statues[i].prefab" + HomeController.instance.statues[i].prefab.name);
-            buildObj.Add(Instantiate(HomeController.instance.statues[i].prefab, transStatue));
+            Debug.LogError("GameManager.Instance.statues[i].prefab" + GameManager.Instance.statues[i].prefab.name);
+            buildObj.Add(Instantiate(GameManager.Instance.statues[i].prefab, transStatue));
         }
         Random_Build(transHouse, IslandType.House);
         Random_Build(transAnimal, IslandType.Animal);
         Random_Build(transStatue, IslandType.Statue);
-        Debug.LogError("HomeController.instance." + HomeController.instance.currentEnemyCountry);
+        Debug.LogError("GameManager.Instance." + GameManager.Instance.currentEnemyCountry);
         imgCountry.gameObject.SetActive(true);
         txtCountry.gameObject.SetActive(true);
-        imgCountry.texture = HomeController.instance.currentEnemyCountry.Image;
-        txtCountry.text = HomeController.instance.currentEnemyCountry.Name;
+        imgCountry.texture = GameManager.Instance.currentEnemyCountry.icon;
+        txtCountry.text = GameManager.Instance.currentEnemyCountry.names[0];
         transIsland.localScale = Vector3.one * 0.7f;
 
     }
@@ -138,7 +138,7 @@ public class EnemyIsland : MonoBehaviour
             }
         }
 
-        GameController.instance.NoneAttack_Done();
+        UI_Build.Instance.Attack_End();
     }
     public void Bubble_Show()
     {
@@ -162,11 +162,11 @@ public class EnemyIsland : MonoBehaviour
     }
     public void isShow()
     {
-        GameController.instance.isCanShoot = gameObject.activeInHierarchy;
+        GameManager.Instance.isCanShoot = gameObject.activeInHierarchy;
     }
     public void Attack()
     {
-        if (!GameController.instance.isCanAttack_Enemy)
+        if (!GameManager.Instance.isCanAttack_Enemy)
         {
             return;
         }
@@ -178,7 +178,7 @@ public class EnemyIsland : MonoBehaviour
         // Both buttons hide when no target is left or when the stored key for this level is
         // nonzero.
         var non_dead = bubbleAtk.FindAll(x => !x.isDead);
-        if (non_dead.Count <= 0 || PlayerPrefs.GetInt("Continute_Attack_Enemy_" + (GameController.instance.currentLevel), 0) != 0)
+        if (non_dead.Count <= 0 || PlayerPrefs.GetInt("Continute_Attack_Enemy_" + (GameManager.Instance.level), 0) != 0)
         {
             AttackEnd.SetActive(false);
             AttackContinue.SetActive(false);
@@ -186,5 +186,26 @@ public class EnemyIsland : MonoBehaviour
         }
         AttackEnd.SetActive(true);
         AttackContinue.SetActive(true);
+    }
+
+    public int rocket;
+    /// <summary>
+    /// Three rockets per attack, added to any bought before it.
+    /// </summary>
+    public void AddRocket()
+    {
+        rocket += 3;
+    }
+    public void AddRocketAds()
+    {
+        rocket++;
+    }
+    /// <summary>
+    /// Every target comes back to life and is shown again.
+    /// </summary>
+    public void RestartHealthBarEnemy()
+    {
+        bubbleAtk.ForEach(x => x.isDead = false);
+        Bubble_Show_Island();
     }
 }

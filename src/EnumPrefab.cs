@@ -9,5 +9,5 @@ public enum EnumPrefab
     , Fx_Tnt, Fx_Build, Fx_Build_Island, Fx_JumpBoots,
     Fx_Explosive_Island, Fx_Explosive_TreeFake, Fx_GoldEarn, Fx_ExplosiveEnemy_Yellow, fx_Swim,
 
-    Prefab_Arrow
+    Prefab_Arrow, Etc, Man
 }

@@ -5,7 +5,6 @@ using System.Text;
 using System.Threading.Tasks;
 using Firebase;
 using Firebase.Analytics;
-using ZENROTRA;
 using UnityEngine;
 
 public class FirebaseManager : MonoBehaviour
@@ -200,10 +199,10 @@ public class FirebaseManager : MonoBehaviour
 
 	public void Event_Ads_Reward_Show(string _placement)
 	{
-		// GameMgr.Instance and its DailyRePanel must exist when this is called.
+		// GameManager.Instance must exist when this is called.
 		FirebaseAnalytics.LogEvent("rv_network_credited_callback", new Parameter[]
 		{
-			new Parameter("rv_value_credited", GameMgr.Instance.GetPanel<DailyRePanel>().CountAds()),
+			new Parameter("rv_value_credited", GameManager.Instance.adsCount),
 			new Parameter("rv_currency_credited", "show " + _placement),
 			new Parameter(FirebaseAnalytics.ParameterLevelName, _placement)
 		});
@@ -213,7 +212,7 @@ public class FirebaseManager : MonoBehaviour
 	{
 		FirebaseAnalytics.LogEvent("rv_network_credited_callback", new Parameter[]
 		{
-			new Parameter("rv_value_credited", GameMgr.Instance.GetPanel<DailyRePanel>().CountAds()),
+			new Parameter("rv_value_credited", GameManager.Instance.adsCount),
 			new Parameter("rv_currency_credited", "offer " + _placement),
 			new Parameter(FirebaseAnalytics.ParameterLevelName, _placement)
 		});
@@ -223,7 +222,7 @@ public class FirebaseManager : MonoBehaviour
 	{
 		FirebaseAnalytics.LogEvent("rv_network_credited_callback", new Parameter[]
 		{
-			new Parameter("rv_value_credited", GameMgr.Instance.GetPanel<DailyRePanel>().CountAds()),
+			new Parameter("rv_value_credited", GameManager.Instance.adsCount),
 			new Parameter("rv_currency_credited", "click " + _placement),
 			new Parameter(FirebaseAnalytics.ParameterLevelName, _placement)
 		});
@@ -247,6 +246,19 @@ public class FirebaseManager : MonoBehaviour
 			new Parameter(FirebaseAnalytics.ParameterCurrency, "Load"),
 			new Parameter(FirebaseAnalytics.ParameterLevelName, _placement)
 		});
+	}
+
+	/// <summary>
+	/// A named event, with one parameter when one is given.
+	/// </summary>
+	public void LogEvent(string name, string param = null, string value = null)
+	{
+		if (param == null)
+		{
+			FirebaseAnalytics.LogEvent(name);
+			return;
+		}
+		FirebaseAnalytics.LogEvent(name, param, value);
 	}
 
 	/// <summary>

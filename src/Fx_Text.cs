@@ -1,6 +1,5 @@
 using DG.Tweening;
 using TMPro;
-using ZENROTRA;
 using UnityEngine;
 
 public class Fx_Text : MonoBehaviour

@@ -1,13 +1,16 @@
 using System;
 using System.Collections.Generic;
+using DG.Tweening;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
-public class GameManager : MonoBehaviour
+public partial class GameManager : MonoBehaviour
 {
 	private void Awake()
 	{
+		GameManager.Instance = this;
+		this.Data2_Load();
 	}
 
 	private void Update()
@@ -106,6 +109,13 @@ public class GameManager : MonoBehaviour
 
 	public void Screen_AttackBoss(Action _action)
 	{
+		// The attack-boss screen shows for a moment, then the boss phase goes on.
+		this.screenAtkBoss.SetActive(true);
+		DOVirtual.DelayedCall(1f, delegate
+		{
+			this.screenAtkBoss.SetActive(false);
+			_action?.Invoke();
+		});
 	}
 
 	public void Show_TextOnScene(bool _b)
@@ -115,7 +125,7 @@ public class GameManager : MonoBehaviour
 	/// <summary>
 	/// Static, so it holds a single GameManager shared by every caller.
 	/// </summary>
-	public static GameManager instance;
+	public static GameManager Instance;
 
 	public GameObject panelTapToStart;
 
@@ -199,7 +209,7 @@ public class GameManager : MonoBehaviour
 	private Texture textureSand;
 
 	[SerializeField]
-	private ScreenAttackBoss screenAtkBoss;
+	private GameObject screenAtkBoss;
 
 	private bool watchAdsRivive;
 

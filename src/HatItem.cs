@@ -37,7 +37,7 @@ public class HatItem : MonoBehaviour
 
     public HatData hatData;
 
-    public HatPlayer hatPlayer;
+    public Animation hatPlayer;
 
     private SkinManager skinManager;
 
@@ -53,8 +53,8 @@ public class HatItem : MonoBehaviour
         // A price of zero or less shows "Free".
         this.txtGold.text = ((this.hatData.priceGold <= 0) ? "Free" : this.hatData.priceGold.ToString());
         this.txtAds.text = ((this.hatData.priceAds <= 0) ? "Free" : this.hatData.priceAds.ToString());
-        // The saved equip ID is compared against this hat's hatSave value.
-        this.hatData.isEquip = (SaveKeys.loaded_EquipHat_ID == (int)this.hatData.hatSave);
+        // The saved equip ID is compared against this hat's id value.
+        this.hatData.isEquip = (PlayerPrefs.GetInt("EquipHat_ID", -1) == (int)this.hatData.id);
         bool flag = this.hatData.priceGold == 0 && this.hatData.priceAds == 0;
         if (flag)
         {
@@ -125,7 +125,7 @@ public class HatItem : MonoBehaviour
                 // The previous hat must be unequipped before Hat_Equip. UnEquip writes -1 to the
                 // saved ID, and Hat_Equip then overwrites it with this hat's value.
                 this.skinManager.hatEquip.UnEquip();
-                this.hatPlayer.exitMode = ExitMode.EndWithCustomAction;
+                this.hatPlayer.wrapMode = WrapMode.Once;
                 this.hatPlayer.Play();
             }
             this.skinManager.hatEquip = this;
@@ -136,10 +136,10 @@ public class HatItem : MonoBehaviour
     public void Button_Buy_Gold()
     {
         // The purchase happens only when gold covers the full price.
-        bool flag = SaveKeys.Gold >= this.hatData.priceGold;
+        bool flag = DataManager.Instance.playerData.gold >= this.hatData.priceGold;
         if (flag)
         {
-            SaveKeys.Gold -= this.hatData.priceGold;
+            DataManager.Instance.playerData.gold -= this.hatData.priceGold;
             bool flag2 = UIControl.Instance != null;
             if (flag2)
             {
@@ -151,8 +151,8 @@ public class HatItem : MonoBehaviour
             // instead of treating it as locked.
             this.Buy_Success();
             this.Pick();
-            AudioManager.Instance.Play_OtherSFX(AudioManager.EnumSoundOther.tap);
-            AnalyticsManager.Instance.LogSpentCurrency("Gold", this.hatData.id.ToString(), "priceGold", (long)this.hatData.priceGold, EnumPlacement.Shop, 0);
+            SoundController.PlaySoundEffect(SoundController.Instance.UI_Click);
+            FirebaseManager.Instance.Event_Spend_Virtual_Currency(this.hatData.priceGold, this.hatData.id.ToString());
         }
     }
 
@@ -164,7 +164,7 @@ public class HatItem : MonoBehaviour
         {
             this.Buy_Success();
             this.Pick();
-            AudioManager.Instance.Play_OtherSFX(AudioManager.EnumSoundOther.tap);
+            SoundController.PlaySoundEffect(SoundController.Instance.UI_Click);
         }
     }
 
@@ -196,7 +196,7 @@ public class HatItem : MonoBehaviour
         this.txtEquip.text = "Equip";
         this.imgEquip.SetActive(true);
         // This stores the choice so CreateNew can restore the equipped hat.
-        SaveKeys.loaded_EquipHat_ID = (int)this.hatData.hatSave;
+        PlayerPrefs.SetInt("EquipHat_ID", (int)this.hatData.id);
     }
 
     public void UnEquip()
@@ -205,8 +205,8 @@ public class HatItem : MonoBehaviour
         this.btnEquip.sprite = this.sprUnequip;
         this.txtEquip.text = "UnEquip";
         this.imgEquip.SetActive(false);
-        // -1 is written as the saved ID. CreateNew marks a hat equipped only when its hatSave
+        // -1 is written as the saved ID. CreateNew marks a hat equipped only when its id
         // matches the saved value.
-        SaveKeys.loaded_EquipHat_ID = -1;
+        PlayerPrefs.SetInt("EquipHat_ID", -1);
     }
 }

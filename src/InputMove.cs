@@ -202,6 +202,8 @@ public class InputMove : MonoBehaviour
 	/// </summary>
 	private void Awake()
 	{
+		InputMove.instance = this;
+		this.rig = base.GetComponent<Rigidbody>();
 	}
 
 	private void Start()
@@ -285,6 +287,14 @@ public class InputMove : MonoBehaviour
 
 	public void Character_Die()
 	{
+		if (this.isEndGame)
+		{
+			return;
+		}
+		this.isEndGame = true;
+		this.isStart = false;
+		this.anim.SetTrigger("die");
+		UIManager.Ins.ShowLose();
 	}
 
 	public void RevivePlayer()
@@ -376,14 +386,43 @@ public class InputMove : MonoBehaviour
 
 	public void Skin_Load(Texture _te)
 	{
+		this.matPlayer.mainTexture = _te;
 	}
 
+	/// <summary>
+	/// Replaces the weapon in the right hand with a copy of obj; a null obj leaves the hand empty.
+	/// </summary>
 	public void Weapon_Load_New(GameObject obj)
 	{
+		if (this.weapons_Current != null)
+		{
+			UnityEngine.Object.Destroy(this.weapons_Current);
+		}
+		this.weapons_Current = (obj == null) ? null : UnityEngine.Object.Instantiate<GameObject>(obj, this.obj_RHand);
 	}
 
 	public void Play_Dance(string dance)
 	{
+		this.anim.Play(dance);
+	}
+
+	public void RefreshDance(Dance_Type type)
+	{
+		this.Play_Dance(type.ToString());
+	}
+
+	/// <summary>
+	/// The weapon's model comes from the catalog, since saved records do not keep it.
+	/// </summary>
+	public void RefreshWeapon(Weapon_Type type)
+	{
+		PlayerWeapon weapon = DataManager.Instance.weapons.Find((PlayerWeapon x) => x.weaponType == type);
+		this.Weapon_Load_New((weapon != null) ? weapon.obj : null);
+	}
+
+	public void RefreshPlayerAnim(bool fight)
+	{
+		this.anim.SetBool("fight", fight);
 	}
 
 	public void Player_Dance_Equiped()

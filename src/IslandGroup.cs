@@ -11,6 +11,18 @@ public class IslandGroup
     public List<Island> group;
 
     public bool isComplete;
+
+    public IslandGroup()
+    {
+    }
+
+    /// <summary>
+    /// A new group holding one island.
+    /// </summary>
+    public IslandGroup(Island island)
+    {
+        group = new List<Island>() { island };
+    }
 }
 
 /// <summary>

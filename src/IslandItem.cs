@@ -55,7 +55,7 @@ public class IslandItem : MonoBehaviour
                     // stack animals.
                     if (transAnimal.childCount == 0)
                     {
-                        GameObject _obj = Instantiate(HomeController.instance.animals[0].prefab, transAnimal);
+                        GameObject _obj = Instantiate(GameManager.Instance.animals[0].prefab, transAnimal);
                         _obj.active = true;
                         // A completed animal stays still. Otherwise it walks only when both stored
                         // tutorial and mission keys allow it.

@@ -22,7 +22,7 @@ public class LegoData : MonoBehaviour
 	// Token: 0x060002D2 RID: 722
 	private void Start()
 	{
-		// Loading waits until Start so GameManager and Pref are reached after their own Awake.
+		// Loading waits until Start so GameManager and SoundController are reached after their own Awake.
 		this.Game_Load();
 	}
 
@@ -56,26 +56,27 @@ public class LegoData : MonoBehaviour
 		this.userData.gold = GameManager.Instance.legoGold;
 		this.userData.haveHat = GameManager.Instance.isHave_Hat;
 		this.userData.haveCar = GameManager.Instance.isHave_Car;
-		this.userData.isSoundVF = Pref.Instance.isSoundVF;
-		this.userData.isSoundBG = Pref.Instance.isSoundBG;
+		this.userData.isSoundVF = SoundController.Instance.OnSound;
+		this.userData.isSoundBG = SoundController.Instance.OnMusic;
 		this.userData.carrotChance = GameManager.Instance.legoCarrot;
 		this.userData.isFarm = GameManager.Instance.isFarm;
 		this.userData.adsCount = GameManager.Instance.adsCount;
 		this.userData.isAds = GameManager.Instance.isAds;
-		// Progress is stored only as the encrypted JSON string in Pref.
+		// Progress is stored only as the encrypted JSON string in PlayerPrefs "userData".
 		string content = SecurityUtils.Encrypt<UserData>(this.userData);
-		Pref.Instance.userData = content;
+		PlayerPrefs.SetString("userData", content);
 		this.isLoad = true;
 	}
 
 	// Token: 0x060002D6 RID: 726
 	private void Game_Load()
 	{
-		if (Pref.Instance.isNewFirst)
+		if (PlayerPrefs.GetInt("isNewFirst", 1) == 1)
 		{
 			// Cleared first so this default setup runs only on the very first launch.
-			Pref.Instance.isNewFirst = false;
-			this.userData.gold = 0;
+			PlayerPrefs.SetInt("isNewFirst", 0);
+			// Gold is the player's one gold (PlayerData), so a new player keeps its starting gold.
+			this.userData.gold = GameManager.Instance.legoGold;
 			this.userData.haveHat = 1;
 			this.userData.haveCar = 1;
 			// -1 is the carrot value for a new player; Data2_Set gets the same -1.
@@ -84,21 +85,21 @@ public class LegoData : MonoBehaviour
 			this.userData.adsCount = 0;
 			this.userData.isAds = true;
 			// Defaults are written out at once, so the next launch takes the decrypt branch.
-			Pref.Instance.userData = SecurityUtils.Encrypt<UserData>(this.userData);
+			PlayerPrefs.SetString("userData", SecurityUtils.Encrypt<UserData>(this.userData));
 			GameManager.Instance.Data2_Set(-1, 0, 0);
 			Debug.Log("처음 게임 실행합니다 1");
 		}
 		else
 		{
 			// Overwrite keeps any field missing from the stored JSON at its current value.
-			JsonUtility.FromJsonOverwrite(SecurityUtils.Decrypt(Pref.Instance.userData), this.userData);
+			JsonUtility.FromJsonOverwrite(SecurityUtils.Decrypt(PlayerPrefs.GetString("userData")), this.userData);
 			Debug.Log("게임 데이터를 로딩합니다 1");
 		}
 		GameManager.Instance.legoGold = this.userData.gold;
 		GameManager.Instance.isHave_Hat = this.userData.haveHat;
 		GameManager.Instance.isHave_Car = this.userData.haveCar;
-		Pref.Instance.isSoundVF = this.userData.isSoundVF;
-		Pref.Instance.isSoundBG = this.userData.isSoundBG;
+		SoundController.Instance.OnSound = this.userData.isSoundVF;
+		SoundController.Instance.OnMusic = this.userData.isSoundBG;
 		GameManager.Instance.legoCarrot = this.userData.carrotChance;
 		GameManager.Instance.isFarm = this.userData.isFarm;
 		GameManager.Instance.adsCount = this.userData.adsCount;

@@ -14,6 +14,11 @@ public class LegoHide : MonoBehaviour
 
 	public bool isBridge;
 
+	/// <summary>
+	/// Place of this slot along the bridge, stored when a brick is loaded into it.
+	/// </summary>
+	public int index;
+
 	// Token: 0x060002DB RID: 731
 	public void Lego_Active()
 	{
@@ -70,13 +75,23 @@ public class LegoHide : MonoBehaviour
 		this.isBridge = true;
 		// Each new bridge costs exactly one gold, e.g. 5 becomes 4.
 		GameManager.Instance.legoGold--;
-		PopupManager.PopupCoin_Give();
-		AudioManager.Instance.Task_ItemActive();
+		UIControl.Instance.Update_Gold(0);
+		SoundController.PlaySoundEffect(SoundController.Instance.Fx_Brick);
 		this.objDeactive.SetActive(false);
 		// The picked-up item is hidden once spent on this block.
 		_legoItem.gameObject.SetActive(false);
 		this.objActiveWhite.SetActive(true);
 		this.objActiveRed.SetActive(true);
 		return false;
+	}
+
+	/// <summary>
+	/// Spends the dragged brick on this slot and keeps the bridge piece made for it here.
+	/// </summary>
+	public void Load_Bridge(GameObject _item, LegoItem _bridge, int _index)
+	{
+		this.index = _index;
+		this.Bridge_In(_item.GetComponent<LegoItem>());
+		_bridge.transform.SetParent(base.transform, true);
 	}
 }

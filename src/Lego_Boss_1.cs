@@ -34,7 +34,7 @@ public class Lego_Boss_1 : Lego_Boss
     {
         yield return new WaitForSeconds(0.8f);
         
-        MMVibrationManager.Haptic(HapticTypes.MediumImpact, true, true, transform);
+        MMVibrationManager.Haptic(HapticTypes.MediumImpact, true, true, this);
         
         // The start is read again after the delay, so the argument passed in is not used.
         _StartPos = transform.position;
@@ -87,7 +87,7 @@ public class Lego_Boss_1 : Lego_Boss
         
         Vector3 _StartPos = transform.position, _EndPos = _posStart;
         
-        MMVibrationManager.Haptic(HapticTypes.MediumImpact, true, true, transform);
+        MMVibrationManager.Haptic(HapticTypes.MediumImpact, true, true, this);
         
         float _t = 0, _speedJump = 15;
         

@@ -9,7 +9,7 @@ public class Lego_Brick : MonoBehaviour
     {
         if (other.gameObject.CompareTag("Player"))
         {
-            other.GetComponent<Player>().DisableBullet();
+            other.GetComponent<InputMove>().isShoot = false;
         }
     }
 }

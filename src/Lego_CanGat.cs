@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using UnityEngine;
 
 // Token: 0x02000088 RID: 136
@@ -47,5 +48,28 @@ public class Lego_CanGat : MonoBehaviour
 		this.actionEnd = _actionEnd;
 		// Every call starts another coroutine, so repeated calls run several moves at once.
 		base.StartCoroutine(this.IE_Move());
+	}
+
+	private IEnumerator IE_Move()
+	{
+		// The gate opens and its target rises by moveY over half a second, then the clip plays;
+		// the clip's Event_End hands back through actionEnd.
+		if (this.actionStart != null)
+		{
+			this.actionStart();
+		}
+		this.objON.SetActive(true);
+		Vector3 from = this.transTarget.localPosition;
+		Vector3 to = from + new Vector3(0f, this.moveY, 0f);
+		this.timeStart = Time.time;
+		this.timeEnd = this.timeStart + 0.5f;
+		while (Time.time < this.timeEnd)
+		{
+			this.transTarget.localPosition = Vector3.Lerp(from, to, (Time.time - this.timeStart) / (this.timeEnd - this.timeStart));
+			yield return null;
+		}
+		this.transTarget.localPosition = to;
+		this.anim.Play();
+		yield break;
 	}
 }

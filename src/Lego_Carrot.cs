@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using UnityEngine;
 
 // Token: 0x0200008A RID: 138
@@ -51,5 +52,41 @@ public class Lego_Carrot : MonoBehaviour
 		// Hammer and drop run as two coroutines side by side, not one after the other.
 		base.StartCoroutine(this.IE_Hammer());
 		base.StartCoroutine(this.IE_Drop());
+	}
+
+	// Time between two hammer hits.
+	private const float timeHit = 0.5f;
+
+	private IEnumerator IE_Hammer()
+	{
+		// The hammer clip plays and each of the carrot's life hits calls actionDrag.
+		if (this.actionStart != null)
+		{
+			this.actionStart();
+		}
+		this.anim.Play();
+		for (int i = 0; i < this.life; i++)
+		{
+			yield return new WaitForSeconds(timeHit);
+			if (this.actionDrag != null)
+			{
+				this.actionDrag();
+			}
+		}
+		yield break;
+	}
+
+	private IEnumerator IE_Drop()
+	{
+		// Once the last hit has landed the carrot is pulled out: the planted look gives way to the
+		// dropped one.
+		yield return new WaitForSeconds(timeHit * (float)this.life);
+		this.objON.SetActive(false);
+		this.objOFF.SetActive(true);
+		if (this.actionDrop != null)
+		{
+			this.actionDrop();
+		}
+		yield break;
 	}
 }

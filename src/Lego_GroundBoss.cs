@@ -22,10 +22,10 @@ public class Lego_GroundBoss : MonoBehaviour
 			this.isHit = true;
 			GameManager.Instance.StartRedFlash();
 			// Clamped below, so health never goes negative: 3 minus 4 ends at 0, not -1.
-			DungeonManager.Instance.HpBar -= 4f;
-			if (DungeonManager.Instance.HpBar < 0f)
+			GameManager.Instance.HpBar -= 4f;
+			if (GameManager.Instance.HpBar < 0f)
 			{
-				DungeonManager.Instance.HpBar = 0f;
+				GameManager.Instance.HpBar = 0f;
 			}
 		}
 	}

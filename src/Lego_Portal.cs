@@ -1,4 +1,6 @@
 using System;
+using System.Collections;
+using DG.Tweening;
 using UnityEngine;
 
 // Token: 0x0200008E RID: 142
@@ -21,5 +23,25 @@ public class Lego_Portal : MonoBehaviour
 		}
 		this.isTele = true;
 		base.StartCoroutine(this.IE_Transform(transCharacter, _acIn, _acOut));
+	}
+
+	private IEnumerator IE_Transform(Transform transCharacter, Action _acIn, Action _acOut)
+	{
+		// The character walks into the entrance, comes out at the exit, and the portal is free
+		// again.
+		if (_acIn != null)
+		{
+			_acIn();
+		}
+		transCharacter.DOMove(this.transIn.position, 0.5f, false);
+		yield return new WaitForSeconds(0.5f);
+		transCharacter.DOKill(false);
+		transCharacter.position = this.transOut.position;
+		if (_acOut != null)
+		{
+			_acOut();
+		}
+		this.isTele = false;
+		yield break;
 	}
 }

@@ -5,6 +5,7 @@
 public enum LuckyReward
 {
     None,
-    Gold
+    Gold,
+    LUCKY
     
 }

@@ -40,7 +40,7 @@ public class MiniGameManager : MonoBehaviour
     {
         // A spin already in progress or a level below lvUnlock ignores the press. isSpin is never
         // cleared here, so only one spin happens per instance.
-        if (isSpin || TaltanexManager.Instance.LvNow < lvUnlock)
+        if (isSpin || GameManager.Instance.level < lvUnlock)
         {
             return;
         }
@@ -64,7 +64,7 @@ public class MiniGameManager : MonoBehaviour
                 UnityEngine.Object.Instantiate<GameObject>(minigame[0].objEff);
                 break;
         }
-        Analytics.Instance.LogScreenView("RotationMinigameFullScreen");
+        FirebaseManager.Instance.LogEvent("screen_view", "screen_name", "RotationMinigameFullScreen");
         this.animSpin.Play();
         // Randomly mirrors the spin animation on X. Rolls 0 to 5 keep scale 1 and rolls 6 to 9
         // flip it, so about 60% of spins are not mirrored.
@@ -86,13 +86,11 @@ public class MiniGameManager : MonoBehaviour
 
     public void Close()
     {
-        // Canvas indices 11 and 1 are resolved by CanvasManager. The hub canvas is hidden before
-        // canvas 1 is shown.
-        CanvasManager.Instance.DeActive(11);
-        CanvasManager.Instance.Active(1);
-        Singleton<Bottom>.Instance.On_Show_Bottom();
-        Singleton<Bottom>.Instance.Check_Quest_Active_Minigame();
-        Analytics.Instance.LogScreenView("RotationMinigameFullScreen");
+        // The hub is hidden before the home screen is shown.
+        gameObject.SetActive(false);
+        UIManager.Ins.ShowHome(true);
+        UIManager.Ins.ShowTopBar(true);
+        FirebaseManager.Instance.LogEvent("screen_view", "screen_name", "RotationMinigameFullScreen");
     }
 
     /// <summary>
@@ -102,7 +100,7 @@ public class MiniGameManager : MonoBehaviour
     public void Open_Mode()
     {
         UI_ScaleTween component = groupSpin.GetComponent<UI_ScaleTween>();
-        if (TaltanexManager.Instance.LvNow < lvUnlock)
+        if (GameManager.Instance.level < lvUnlock)
         {
             if (!isLock)
             {
@@ -110,7 +108,7 @@ public class MiniGameManager : MonoBehaviour
                 imgModeBtn.color = Color.gray;
                 imgModeBtn.GetComponent<RectTransform>().localScale = new Vector3(0.93f, 0.93f, 1f);
                 objLock.SetActive(true);
-                txtLv.text = string.Format(Localization.Get("KEY_QUEST_MINGAME_BUTTON", true), lvUnlock);
+                txtLv.text = string.Format("Level {0}", lvUnlock);
             }
         }
         else

@@ -27,6 +27,8 @@ public class MinigameItem : MonoBehaviour
 	[SerializeField]
 	private Image imgMode;
 
+	public GameObject objEff;
+
 	private bool isLock;
 	/// <summary>
 	/// _lv is the player's current level, compared against lvUnlock.

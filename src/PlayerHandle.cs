@@ -34,6 +34,9 @@ public class PlayerData
     public List<BuildComplete> buildComplete;
     public UnlockItem unlockItem;
     public FirebaseData firebaseData;
+    public SkinSave<Dance_Type> dance = new SkinSave<Dance_Type>();
+    public SkinSave<Weapon_Type> gun = new SkinSave<Weapon_Type>();
+    public int WinStreak;
     /// <summary>
     /// Creates an empty list when none was loaded; returns null when the list is empty or its first
     /// entry is null.
@@ -82,7 +85,7 @@ public class PlayerData
         {
             // Rerolls when the offered type is already owned, so the player is not offered a skin
             // they have.
-            if (skins.Exists(x => (int)x.skinType == this.unlockItem.type))
+            if (skins.Exists(x => x.skinType == this.unlockItem.outfitId))
             {
                 unlockItem.Randome();
                 return true;

@@ -5,7 +5,6 @@ using UnityEngine;
 
 
 
-[System.Serializable] public enum EnumPrefab { Etc, Man }
 
 
 
@@ -75,7 +74,7 @@ public class PoolingSystem : MonoBehaviour
 
     public GameObject Instantiate(ID _id, Vector3 _pos)
     {
-        return dicPrefab[_id].Instantiate(_pos);
+        return Instantiate(dicPrefab[_id].prefab, _pos, Quaternion.identity);
     }
 
     public void Spawn_FX_GoldEarn(bool _b)

@@ -8,7 +8,7 @@ public class Puzzle : MonoBehaviour
     /// <summary>
     /// Base does nothing; subclasses decide what a hit does.
     /// </summary>
-    public virtual void Hit(System.Action _action, bool _isVideo)
+    public virtual void Hit(System.Action _action = null, bool _isVideo = false)
     {
     }
 }

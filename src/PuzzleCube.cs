@@ -33,22 +33,22 @@ public class PuzzleCube : MonoBehaviour
 			{
 				vector.x = -vector.x;
 			}
-			this.transTree.DOLocalJump(vector + this.transTree.localPosition, 1f, 1, 1.5f, false).OnStart(_actionStart).OnComplete(_actionEnd);
+			this.transTree.DOLocalJump(vector + this.transTree.localPosition, 1f, 1, 1.5f, false).OnStart(() => _actionStart?.Invoke()).OnComplete(() => _actionEnd?.Invoke());
 		}
 		else
 		{
 			// Silences the music only once the clip has played past 0.5437 seconds.
-			if (MainMenu.Ins.Music.audioSource.time > 0.5437f)
+			if (SoundController.Instance.BackgroundSound.time > 0.5437f)
 			{
-				MainMenu.Ins.Music.audioSource.volume = 0f;
+				SoundController.Instance.BackgroundSound.volume = 0f;
 			}
-			ObjectPoolingCore.ins.Spawn(EnumPrefab.Explore, this.transTree.position);
-			GameController.AddMoney(Constant.COIN_REWARD_PUZZLE);
+			PoolingSystem.instance.SpawnOnNewPooling(this.idFx, this.transTree.position);
+			UIControl.Instance.Update_Gold(this.point);
 			this.transTree.gameObject.SetActive(false);
 			base.StartCoroutine(this.IE_Hit());
 		}
 		// The reward popup plays on every hit, including the breaking one, always showing point.
-		UnityEngine.Object.Instantiate<TextPopup>(Res.Fx("PopupReward"), this.transTree.position, Quaternion.Euler(Vector3.zero)).Play(this.point);
+		UnityEngine.Object.Instantiate<Fx_Text>(Resources.Load<Fx_Text>("PopupReward"), this.transTree.position, Quaternion.Euler(Vector3.zero)).Show(this.point.ToString());
 	}
 
 	private IEnumerator IE_Hit()

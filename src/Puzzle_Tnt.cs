@@ -13,7 +13,7 @@ public class Puzzle_Tnt : Puzzle
 	{
 		this.action = _action;
 		this.objTnt.SetActive(true);
-		this.isUsing = true;
+		this.isHit = true;
 		this.animTNT.Play("TNT_start");
 		base.StartCoroutine(this.IE_TNT_start());
 	}
@@ -58,4 +58,7 @@ public class Puzzle_Tnt : Puzzle
 	private Transform transTnt;
 
 	private Action action;
+
+	[SerializeField]
+	private Puzzle handle;
 }

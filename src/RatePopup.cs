@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using DG.Tweening;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -53,10 +54,10 @@ public class RatePopup : MonoBehaviour
 		if (this._startChoose >= 4)
 		{
 			this.ShowThank();
-			MainMenu.Ins.rateUs.hasRate = true;
+			this.hasRate = true;
 			return;
 		}
-		MainMenu.Ins.rateUs.hasRate = true;
+		this.hasRate = true;
 		Application.OpenURL("http://play.google.com/store/apps/details?id=" + Application.identifier);
 	}
 
@@ -64,10 +65,22 @@ public class RatePopup : MonoBehaviour
 	{
 	}
 
+	/// <summary>
+	/// Opens the rating popup unless the game has been rated.
+	/// </summary>
+	public void Show()
+	{
+		if (!this.hasRate)
+		{
+			base.gameObject.SetActive(true);
+			this.anim.gameObject.SetActive(true);
+		}
+	}
+
 	public void Hide()
 	{
 		this.anim.gameObject.SetActive(false);
-		TimerCore.ins.AddTimer(0.1f, false, MainMenu.Ins.rateUs, 3, true, false);
+		DOVirtual.DelayedCall(0.1f, () => base.gameObject.SetActive(false));
 	}
 
 	public List<GameObject> starOn;
@@ -77,4 +90,6 @@ public class RatePopup : MonoBehaviour
 	public Button btnSure;
 
 	private int _startChoose;
+
+	public bool hasRate;
 }

@@ -23,7 +23,7 @@ public class SetPosTree : MonoBehaviour
 			{
 				// A child already named "<hat>_<slot>" is just repositioned, so rerunning this
 				// creates no duplicates.
-				if (this.parent.GetChild(i).name == UserDataHelper.GetCurrenSkinHat(num, 0) + "_" + num)
+				if (this.parent.GetChild(i).name == ("Hat" + num) + "_" + num)
 				{
 					flag = false;
 					this.parent.GetChild(i).localPosition = new Vector3(this.parent.localPosition.x + (float)(num2 * 350), this.parent.localPosition.y, 530f);
@@ -34,32 +34,32 @@ public class SetPosTree : MonoBehaviour
 			{
 				// Hat0 reuses the first child instead of instantiating, renaming it so later runs
 				// find it by name.
-				if (UserDataHelper.GetCurrenSkinHat(num, 0) == "Hat0")
+				if (("Hat" + num) == "Hat0")
 				{
 					this.parent.GetChild(0).localPosition = new Vector3(this.parent.localPosition.x + (float)(num2 * 350), this.parent.localPosition.y, 530f);
-					this.parent.GetChild(0).name = UserDataHelper.GetCurrenSkinHat(num, 0) + "_" + num;
+					this.parent.GetChild(0).name = ("Hat" + num) + "_" + num;
 					num2++;
 				}
 				else
 				{
-					GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(Res.L("Menu"), this.parent);
+					GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(Resources.Load<GameObject>("Menu"), this.parent);
 					gameObject.transform.localPosition = new Vector3(this.parent.localPosition.x + (float)(num2 * 350), this.parent.localPosition.y, 0f);
 					// Hides any child named with the bare hat name, leaving only the slot-suffixed
 					// copy visible.
 					for (int j = 0; j < this.parent.childCount; j++)
 					{
-						if (this.parent.GetChild(j).name == UserDataHelper.GetCurrenSkinHat(num, 0))
+						if (this.parent.GetChild(j).name == ("Hat" + num))
 						{
 							this.parent.GetChild(j).gameObject.SetActive(false);
 						}
 					}
 					CharacterMenuPos component = gameObject.GetComponent<CharacterMenuPos>();
-					component.ResizePart(UserDataHelper.GetCurrenSkinHat(num, 0));
+					component.ResizePart("Hat" + num);
 					gameObject.SetActive(true);
 					// The new preview is first placed at depth 0 and only moved to depth 530 after
 					// ResizePart and activation.
 					gameObject.transform.localPosition = new Vector3(this.parent.localPosition.x + (float)(num2 * 350), this.parent.localPosition.y, 530f);
-					gameObject.transform.name = UserDataHelper.GetCurrenSkinHat(num, 0) + "_" + num;
+					gameObject.transform.name = ("Hat" + num) + "_" + num;
 					num2++;
 				}
 			}

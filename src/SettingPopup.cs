@@ -1,3 +1,4 @@
+using MoreMountains.NiceVibrations;
 using UnityEngine;
 
 public class SettingPopup : MonoBehaviour
@@ -10,23 +11,23 @@ public class SettingPopup : MonoBehaviour
 	private void OnEnable()
 	{
 		// Both settings default to off when no value is stored, since the fallback passed is 0.
-		if (UserDataHelper.GetInt("isMusic", 0) == 1)
+		if (PlayerPrefs.GetInt("isMusic", 0) == 1)
 		{
 			this.isSound = true;
 			// On open the music source volume follows the stored flag, while the toggle below sets
 			// AudioListener.volume instead.
-			MainMenu.Ins.Music.audioSource.volume = 1f;
+			SoundController.Instance.BackgroundSound.volume = 1f;
 			this.SoundOn.SetActive(true);
 			this.SoundOff.SetActive(false);
 		}
 		else
 		{
 			this.isSound = false;
-			MainMenu.Ins.Music.audioSource.volume = 0f;
+			SoundController.Instance.BackgroundSound.volume = 0f;
 			this.SoundOn.SetActive(false);
 			this.SoundOff.SetActive(true);
 		}
-		if (UserDataHelper.GetInt("isVibra", 0) == 1)
+		if (PlayerPrefs.GetInt("isVibra", 0) == 1)
 		{
 			this.isVibra = true;
 			this.VibraOn.SetActive(true);
@@ -69,23 +70,23 @@ public class SettingPopup : MonoBehaviour
 		if (this.isSound)
 		{
 			AudioListener.volume = 1f;
-			UserDataHelper.SetInt("isMusic", 1, 1);
+			PlayerPrefs.SetInt("isMusic", 1);
 			return;
 		}
 		AudioListener.volume = 0f;
-		UserDataHelper.SetInt("isMusic", 0, 1);
+		PlayerPrefs.SetInt("isMusic", 0);
 	}
 
 	public void SwitchStageVibration()
 	{
 		this.isVibra = !this.isVibra;
-		UserDataHelper.SetInt("isVibra", this.isVibra ? 1 : 0, 1);
+		PlayerPrefs.SetInt("isVibra", this.isVibra ? 1 : 0);
 		// Cancels any pending Vibrate_LightImpact so rapid toggling queues only one, fired half a
 		// second after the last toggle.
 		base.CancelInvoke();
 		// The same flag is also saved under a second key, so both keys always change together
 		// here.
-		UserDataHelper.SetInt("isVibraRestart", this.isVibra ? 1 : 0, 1);
+		PlayerPrefs.SetInt("isVibraRestart", this.isVibra ? 1 : 0);
 		this.RefreshVibration();
 		base.Invoke("Vibrate_LightImpact", 0.5f);
 	}
@@ -93,16 +94,24 @@ public class SettingPopup : MonoBehaviour
 	public void Hide()
 	{
 		// Closing settings also asks rateUs to show its prompt.
-		MainMenu.Ins.rateUs.ShowRateOfUsVideo();
+		UIManager.Ins.rate.Show();
 		base.gameObject.SetActive(false);
 	}
 
 	public void Vibrate_Trigger()
 	{
+		if (this.isVibra)
+		{
+			MMVibrationManager.Haptic(HapticTypes.Selection);
+		}
 	}
 
 	public void Vibrate_LightImpact()
 	{
+		if (this.isVibra)
+		{
+			MMVibrationManager.Haptic(HapticTypes.LightImpact);
+		}
 	}
 
 	public static SettingPopup Ins;

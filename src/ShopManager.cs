@@ -22,9 +22,9 @@ public class ShopManager : MonoBehaviour
 
 	public void Init()
 	{
-		this.skinShop.Init();
-		this.weaponShop.Init();
-		this.animShop.Init();
+		this.skinShop.StartShop();
+		this.weaponShop.StartShop();
+		this.animShop.StartShop();
 	}
 
 	public void OpenSkinShop()

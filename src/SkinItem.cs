@@ -25,6 +25,13 @@ public class SkinItem : MonoBehaviour
     public List<Sprite> spr = new List<Sprite>();
     public Image bg1;
 
+    // The tile as the weapon and dance shops see it: its record, icon, tick and state flags.
+    public List<object> skins = new List<object>();
+    public Image iconSkin => imgAvatar;
+    public GameObject tickItm => tick;
+    public bool isLocked;
+    public bool showNoFaceWarning;
+
     public void CreateNew(PlayerSkin _skin, UIShop _uiShop, UIShopWeapon _uiShopWeapon, int tab)
     {
         skin = _skin;
@@ -54,20 +61,42 @@ public class SkinItem : MonoBehaviour
         imgAvatar.sprite = skinDance.sprAvatar;
     }
 
+    public void BindData(PlayerDance _dance)
+    {
+        skinDance = _dance;
+        uiShopAnim = FindObjectOfType<UIShopAnim>(true);
+        Bind(_dance, _dance.isLocked, _dance.sprAvatar);
+    }
+
+    public void BindData(PlayerWeapon _weapon)
+    {
+        skinWeapon = _weapon;
+        uiShopWeapon = FindObjectOfType<UIShopWeapon>(true);
+        Bind(_weapon, _weapon.isLocked, _weapon.sprAvatar);
+    }
+
+    private void Bind(object record, bool locked, Sprite avatar)
+    {
+        skins = new List<object> { record };
+        isLocked = locked;
+        imgAvatar.sprite = avatar;
+        objLock.SetActive(locked);
+    }
+
     public void Unlock()
     {
         // With too few coins nothing happens, not even feedback; the coins are taken only when the
         // cost fits.
-        if (Data.Instance.playerData.AmountCoin < skin.cost)
+        if (DataManager.Instance.playerData.gold < skin.cost)
         {
 
         }
         else
         {
-            Data.Instance.playerData.AmountCoin -= skin.cost;
-            UI_Currency.Instance.UpdateCoins();
+            DataManager.Instance.playerData.gold -= skin.cost;
+            UIControl.Instance.Update_Gold(0);
             // Reloading the first tab redraws the lock and pick state after the purchase.
-            UIShop.Instance.uiTabs[0].LoadTabs();
+            uiShop.uiTabs[0].LoadTabs();
         }
     }
 
@@ -77,27 +106,27 @@ public class SkinItem : MonoBehaviour
         {
             // Tapping the tile that is already equipped does nothing, which avoids hiding and
             // reshowing the same tick.
-            if (skin.namePrefab == Data.Instance.shopData.GetSkinItem()) return;
+            if (skin.namePrefab == DataManager.Instance.GetSkinItem()) return;
             Button_Show(false);
 
-            // The lookup reads the equipped name before ChoosedSkin runs, so it finds the
+            // The lookup reads the equipped name before Show_Skin runs, so it finds the
             // previously chosen tile and clears its tick.
-            bool flag = UIShop.Instance.uiTabs[0].skins.Exists(delegate (SkinItem x)
+            bool flag = uiShop.uiTabs[0].skins.Exists(delegate (SkinItem x)
             {
-                return x.skin.namePrefab == Data.Instance.shopData.GetSkinItem();
+                return x.skin.namePrefab == DataManager.Instance.GetSkinItem();
             });
 
             if (flag)
             {
-                UIShop.Instance.uiTabs[0].skins.Find(delegate (SkinItem x)
+                uiShop.uiTabs[0].skins.Find(delegate (SkinItem x)
                 {
-                    return x.skin.namePrefab == Data.Instance.shopData.GetSkinItem();
+                    return x.skin.namePrefab == DataManager.Instance.GetSkinItem();
                 }).Button_Hide();
             }
 
             // The new choice is applied only after the old tile is hidden; reversing the order
             // would make the lookup find this tile.
-            uiShop.ChoosedSkin(skin);
+            uiShop.Show_Skin(this);
 
             Button_Show(true);
             return;
@@ -105,23 +134,23 @@ public class SkinItem : MonoBehaviour
 
         if (skinWeapon != null)
         {
-            if (skinWeapon.nameprefab == Data.Instance.shopData.GetWeaponSkinItem()) return;
+            if (skinWeapon.nameprefab == DataManager.Instance.GetWeaponSkinItem()) return;
             Button_Show(false);
 
             bool flag = uiShopWeapon.uiTabs[0].skins.Exists(delegate (SkinItem x)
             {
-                return x.skinWeapon.nameprefab == Data.Instance.shopData.GetWeaponSkinItem();
+                return x.skinWeapon.nameprefab == DataManager.Instance.GetWeaponSkinItem();
             });
 
             if (flag)
             {
                 uiShopWeapon.uiTabs[0].skins.Find(delegate (SkinItem x)
                 {
-                    return x.skinWeapon.nameprefab == Data.Instance.shopData.GetWeaponSkinItem();
+                    return x.skinWeapon.nameprefab == DataManager.Instance.GetWeaponSkinItem();
                 }).Button_Hide();
             }
 
-            uiShopWeapon.ChoosedSkinWeapon(skinWeapon);
+            uiShopWeapon.Show_Weapon(this);
 
             Button_Show(true);
             return;
@@ -129,23 +158,23 @@ public class SkinItem : MonoBehaviour
 
         if (skinDance != null)
         {
-            if (skinDance.namePrefab == Data.Instance.shopData.GetDanceSkinItem()) return;
+            if (skinDance.namePrefab == DataManager.Instance.GetDanceSkinItem()) return;
             Button_Show(false);
 
             bool flag = uiShopAnim.uiTabs[0].skins.Exists(delegate (SkinItem x)
             {
-                return x.skinDance.namePrefab == Data.Instance.shopData.GetDanceSkinItem();
+                return x.skinDance.namePrefab == DataManager.Instance.GetDanceSkinItem();
             });
 
             if (flag)
             {
                 uiShopAnim.uiTabs[0].skins.Find(delegate (SkinItem x)
                 {
-                    return x.skinDance.namePrefab == Data.Instance.shopData.GetDanceSkinItem();
+                    return x.skinDance.namePrefab == DataManager.Instance.GetDanceSkinItem();
                 }).Button_Hide();
             }
 
-            uiShopAnim.ChoosedSkinDance(skinDance);
+            uiShopAnim.Show_Dance(this);
 
             Button_Show(true);
             return;

@@ -24,8 +24,25 @@ public class SkinManager : MonoBehaviour
 
     private bool isLoad;
 
+    private void Awake()
+    {
+        SkinManager.Instance = this;
+    }
+
+    /// <summary>
+    /// Makes one shop row per hat of the catalog (LegoData.hats) and keeps the equipped one.
+    /// </summary>
     private void Start()
     {
+        this.dicHat = new Dictionary<EnumHat, HatItem>();
+        foreach (HatData hat in LegoData.Instance.hats)
+        {
+            HatItem item = Instantiate(this.hatItem, this.hatContainer).GetComponent<HatItem>();
+            item.CreateNew(hat, this);
+            this.dicHat[hat.id] = item;
+            if (hat.isEquip)
+                this.hatEquip = item;
+        }
     }
 
     [ContextMenu("Equip_Hat")]

@@ -6,6 +6,9 @@ public class SoundController : MonoBehaviour
 {
 	private void Awake()
 	{
+		SoundController.Instance = this;
+		// One switch ("isMusic", written by SettingPopup) turns music and effects on together.
+		this.OnSound = this.OnMusic = PlayerPrefs.GetInt("isMusic", 0) == 1;
 	}
 
 	public void PlayBg(AudioClip clip, float volume = 1f, bool loop = true)
@@ -51,6 +54,10 @@ public class SoundController : MonoBehaviour
 
 	public static void PlaySoundEffect(SoundInfor infor)
 	{
+		if (SoundController.Instance.OnSound)
+		{
+			SoundController.Instance.SoundFx.PlayOneShot(infor.Clip, infor.Volume);
+		}
 	}
 
 	public static void StopSoundEffect(SoundInfor infor)
@@ -128,4 +135,10 @@ public class SoundController : MonoBehaviour
 	public SoundInfor Boss_Jump;
 
 	public SoundInfor NhoCuCarrot;
+
+	public SoundInfor UI_Error;
+
+	public SoundInfor Fx_Boom;
+
+	public SoundInfor Open_Chest;
 }

@@ -59,11 +59,11 @@ public partial class UIControl : MonoBehaviour
     {
         // _value is added to saved gold. A negative value subtracts, and zero only refreshes the
         // label.
-        SaveKeys.Gold += _value;
+        DataManager.Instance.playerData.gold += _value;
         bool flag = this.txtGold != null;
         if (flag)
         {
-            this.txtGold.text = SaveKeys.Gold.ToString();
+            this.txtGold.text = DataManager.Instance.playerData.gold.ToString();
         }
         bool flag2 = _value > 0;
         if (flag2)
@@ -97,8 +97,8 @@ public partial class UIControl : MonoBehaviour
         this.uiComplete.SetActive(false);
         this.uiTapToTurn.SetActive(true);
         this.uiTapToPull.SetActive(true);
-        // Levels are shown 1-based, so CurrentLevel 0 displays "LEVEL 1".
-        this.Update_level(SaveKeys.CurrentLevel + 1);
+        // Levels are shown 1-based, so level 0 (the first) displays "LEVEL 1".
+        this.Update_level(DataManager.Instance.playerData.level + 1);
         this.imgLoading.alpha = 0f;
     }
 
@@ -111,16 +111,14 @@ public partial class UIControl : MonoBehaviour
         this.uiComplete.SetActive(false);
         this.uiTapToTurn.SetActive(false);
         this.uiTapToPull.SetActive(false);
-        this.Update_level(SaveKeys.CurrentLevel + 1);
+        this.Update_level(DataManager.Instance.playerData.level + 1);
     }
 
     public void Game_Start()
     {
-        // This requires the skin manager to have an equipped hat. A null hatEquip throws here,
-        // before gameplay starts.
-        FireBase_Analytic.logEvent_Start_InGame(SaveKeys.CurrentLevel + 1, MainGame.Self.skinManager.hatEquip.hatData.ToString());
+        FirebaseManager.Instance.Event_Level_Start(DataManager.Instance.playerData.level + 1, DataManager.Instance.playerData.gold);
         this.Game_Play();
-        GameControl.Instance.GameStart();
+        CharacterLego.Instance.Game_Start();
     }
 
     public void Game_Play()
@@ -130,12 +128,12 @@ public partial class UIControl : MonoBehaviour
         this.uiGameplay.SetActive(true);
         this.uiGo.SetActive(false);
         this.uiComplete.SetActive(false);
-        this.Update_level(SaveKeys.CurrentLevel + 1);
+        this.Update_level(DataManager.Instance.playerData.level + 1);
     }
 
     public void Game_Shop(bool _b)
     {
-        SaveKeys.Tut = true;
+        PlayerPrefs.SetInt("Tut", 1);
         // Opening the shop fades home out and stops it from taking taps. Closing it reverses both.
         this.uiHome.GetComponent<CanvasGroup>().DOFade(_b ? 0f : 1f, 0.5f);
         this.uiHome.GetComponent<CanvasGroup>().blocksRaycasts = !_b;
@@ -145,19 +143,19 @@ public partial class UIControl : MonoBehaviour
     {
         // The increment comes first, so the end event logs the same 1-based number the start event
         // used. For example, finishing level 0 logs 1 in both.
-        SaveKeys.CurrentLevel++;
-        FireBase_Analytic.logEvent_End_InGame(SaveKeys.CurrentLevel, MainGame.Self.skinManager.hatEquip.hatData.ToString());
+        DataManager.Instance.playerData.level++;
+        FirebaseManager.Instance.Event_Level_Complete(DataManager.Instance.playerData.level, (int)Time.timeSinceLevelLoad);
         this.uiHome.GetComponent<CanvasGroup>().alpha = 0f;
-        AnalyticsManager.Instance.Logevent_EndLevel();
+        FirebaseManager.Instance.LogEvent("end_level");
         // This runs after the increment, so finishing level 0 pays the rate for index 1.
         this.Gold_Earn();
-        AudioManager.Instance.Play_OtherSFX(AudioManager.EnumSoundOther.bell);
+        SoundController.PlaySoundEffect(SoundController.Instance.Game_Win);
         this.uiHome.SetActive(false);
         this.uiTut.SetActive(false);
         this.uiGameplay.SetActive(false);
         this.uiGo.SetActive(false);
         this.uiComplete.SetActive(true);
-        base.StartCoroutine(GameControl.Instance.Play_Complete());
+        base.StartCoroutine(GameManager.Instance.Play_Complete());
     }
 
     public void Loading_Hide()
@@ -179,24 +177,24 @@ public partial class UIControl : MonoBehaviour
         this.imgLoading.DOFade(0f, 0.5f).OnComplete(delegate
         {
             this.imgLoading.gameObject.SetActive(false);
-            SaveKeys.TrackingComplete = true;
-            this.Update_level(SaveKeys.CurrentLevel + 1);
+            PlayerPrefs.SetInt("TrackingComplete", 1);
+            this.Update_level(DataManager.Instance.playerData.level + 1);
         });
         yield return null;
     }
 
     public void Button_TapToStart()
     {
-        SaveKeys.Tut = true;
+        PlayerPrefs.SetInt("Tut", 1);
         // This hides the loading image instantly by alpha alone; the object stays active.
         this.imgLoading.alpha = 0f;
     }
 
     public void Gold_Earn()
     {
-        // The modulo cycles the rate list. With 5 entries, CurrentLevel 7 uses index 2. An empty
+        // The modulo cycles the rate list. With 5 entries, level 7 uses index 2. An empty
         // list throws DivideByZeroException.
-        this.Update_Gold(this.LevelComplete_GoldRate[SaveKeys.CurrentLevel % this.LevelComplete_GoldRate.Count]);
+        this.Update_Gold(this.LevelComplete_GoldRate[DataManager.Instance.playerData.level % this.LevelComplete_GoldRate.Count]);
     }
 
     public void Show_TapToTurn(bool _b)

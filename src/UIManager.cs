@@ -1,4 +1,5 @@
 using System.Collections;
+using MoreMountains.NiceVibrations;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
@@ -17,7 +18,7 @@ public class UIManager : MonoBehaviour
     public UnlockPanel unlockPanel;
     public ClaimOutfitPanel claimPanel;
     public ChestController chestPanel;
-    public InfoPopup info;
+    public WarningPopup info;
     public WarningPopup warning;
     public RatePopup rate;
     public GameObject goldPanel, keyPanel, levelName;
@@ -31,6 +32,8 @@ public class UIManager : MonoBehaviour
     public Sprite BGUpgradeOn;
     public Sprite BGUpgradeOff;
     public Text txtOnScene;
+    public GameObject btnSound;
+    public Text txtKey;
 
     void Awake()
     {
@@ -41,7 +44,7 @@ public class UIManager : MonoBehaviour
 
     public void Start()
     {
-        // Runs in Start, not Awake, because it reads PlayerManager.Ins, which must already be
+        // Runs in Start, not Awake, because it reads DataManager.Instance, which must already be
         // assigned by its own Awake.
         ReloadUpgrade();
     }
@@ -56,21 +59,21 @@ public class UIManager : MonoBehaviour
     {
         // The gold flag picks both the weapon icon and the on/off background, so the icon and the
         // button look always switch together.
-        if (PlayerManager.Ins.IsGoldUpgradeWeapon)
+        if (DataManager.Instance.IsGoldUpgradeWeapon)
         {
-            img_Weapon.sprite = PlayerManager.Ins.weaponIconGold;
+            img_Weapon.sprite = DataManager.Instance.weaponIconGold;
             img_BGWeapon.sprite = BGUpgradeOn;
         }
         else
         {
-            img_Weapon.sprite = PlayerManager.Ins.weaponIconKey;
+            img_Weapon.sprite = DataManager.Instance.weaponIconKey;
             img_BGWeapon.sprite = BGUpgradeOff;
         }
         // Level shows as "Lv." plus the number, e.g. weaponLevel 7 gives "Lv.7".
-        txt_LevelWeapon.SetText("Lv." + PlayerManager.Ins.weaponLevel.ToString());
-        txt_CostWeapon.SetText(PlayerManager.Ins.weaponCost.Currency());
+        txt_LevelWeapon.SetText("Lv." + DataManager.Instance.weaponLevel.ToString());
+        txt_CostWeapon.SetText(DataManager.Instance.weaponCost.Currency());
 
-        if (PlayerManager.Ins.IsGoldUpgradeEarning)
+        if (DataManager.Instance.IsGoldUpgradeEarning)
         {
             img_BGEarning.sprite = BGUpgradeOn;
         }
@@ -78,28 +81,28 @@ public class UIManager : MonoBehaviour
         {
             img_BGEarning.sprite = BGUpgradeOff;
         }
-        txt_LevelEarning.SetText("Lv." + PlayerManager.Ins.earningLevel.ToString());
-        txt_CostEarning.SetText(PlayerManager.Ins.earningCost.Currency().ToString());
+        txt_LevelEarning.SetText("Lv." + DataManager.Instance.earningLevel.ToString());
+        txt_CostEarning.SetText(DataManager.Instance.earningCost.Currency().ToString());
     }
     public void ShowRate()
     {
-        SoundManager.Ins.PlaySfx("button");
-        VibrateUtils.Vibrate();
+        SoundController.PlaySoundEffect(SoundController.Instance.UI_Click);
+        MMVibrationManager.Haptic(HapticTypes.LightImpact);
         rate.Show();
     }
 
     public void ShowLose()
     {
-        losePanel.Show();
+        losePanel.gameObject.SetActive(true);
     }
     public void ShowSetting()
     {
-        SoundManager.Ins.PlaySfx("button");
-        VibrateUtils.Vibrate();
+        SoundController.PlaySoundEffect(SoundController.Instance.UI_Click);
+        MMVibrationManager.Haptic(HapticTypes.LightImpact);
         SettingPopup.gameObject.SetActive(true);
         // Settings hides the sound button; HideAll turns it back on, so the two calls must stay
         // paired.
-        HUDController.Ins.ShowButtonSound(false);
+        btnSound.SetActive(false);
     }
     public void ShowComplete()
     {
@@ -110,22 +113,20 @@ public class UIManager : MonoBehaviour
     }
     public void ShowInfo(string title, string btn = "complete")
     {
-        info.txt_Msg.SetText(title);
-        info.Show(btn);
+        info.ShowInfo(title);
     }
     public void ShowWarning(string title)
     {
-        warning.txt_Msg.SetText(title);
-        warning.Show();
+        warning.ShowInfo(title);
     }
     IEnumerator Ie_ShowComplete(float time)
     {
         yield return new WaitForSeconds(time);
-        completePanel.Show();
+        completePanel.gameObject.SetActive(true);
     }
     public void ShowUnlockPanel()
     {
-        unlockPanel.Show();
+        unlockPanel.OpenUnlockPanel();
     }
     public void HideEndgame()
     {
@@ -135,7 +136,7 @@ public class UIManager : MonoBehaviour
     }
     public void ShowClaimPanel()
     {
-        claimPanel.Show();
+        claimPanel.gameObject.SetActive(true);
     }
 
     public void ShowFx()
@@ -168,10 +169,21 @@ public class UIManager : MonoBehaviour
     {
         levelName.SetActive(b);
     }
+    public void ShowTopBar(bool b)
+    {
+        ShowGold(b);
+        ShowKey(b);
+        ShowLevelName(b);
+    }
+    public void ShowHome(bool b)
+    {
+        mainMenu.SetActive(b);
+        ShowTopBar(b);
+    }
 
     public void ShowChest()
     {
-        chestPanel.Show();
+        chestPanel.Open();
 }
 public void ShowButtonBuild(bool b)
 {
@@ -179,12 +191,12 @@ public void ShowButtonBuild(bool b)
 }
 public void HideAll()
 {
-    info.Hide();
-    warning.Hide();
-    unlockPanel.Hide();
-    claimPanel.Hide();
+    info.BtnClick();
+    warning.BtnClick();
+    unlockPanel.gameObject.SetActive(false);
+    claimPanel.gameObject.SetActive(false);
     SettingPopup.gameObject.SetActive(false);
-    HUDController.Ins.ShowButtonSound(true);
+    btnSound.SetActive(true);
 
 }
 public void ResetGame()

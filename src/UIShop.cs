@@ -42,20 +42,68 @@ public class UIShop : MonoBehaviour
 
     private bool _isFistShow;
 
+    public List<UITab> uiTabs => skinContainers.ConvertAll(x => new UITab { container = x });
+
+    // The page that ShopAutoRefresh scrolls: the marker of the shown item, the items, and the one shown.
+    public GameObject isShowCurr;
+    public UIItem uiItem;
+    public int current;
+
+    /// <summary>
+    /// Builds one tile per catalog skin, the catalog split over the tabs in its order.
+    /// </summary>
     public void StartShop()
     {
+        dicSkin = new Dictionary<Skin_Type, SkinItem>();
+        for (int i = 0; i < texturePlayer.Count; i++)
+        {
+            int tab = i * skinContainers.Count / texturePlayer.Count;
+            SkinItem item = Instantiate(skinItem, skinContainers[tab]).GetComponent<SkinItem>();
+            item.name = texturePlayer[i].skinType.ToString();
+            item.CreateNew(texturePlayer[i], this, null, tab);
+            dicSkin[texturePlayer[i].skinType] = item;
+        }
+        Refresh();
     }
 
+    /// <summary>
+    /// Redraws the ticks of every tab from the saved skins.
+    /// </summary>
     public void Refresh()
     {
+        uiTabs.ForEach(x => x.LoadTabs());
+    }
+
+    /// <summary>
+    /// Called by the weapon and dance shops after their choice changed; the result only lets them discard it.
+    /// </summary>
+    public bool RefreshStateUnlocked()
+    {
+        Refresh();
+        return true;
     }
 
     public void GetCurTab()
     {
     }
 
+    /// <summary>
+    /// An owned skin is worn and loaded on the player; one not owned shows its price and the unlock button.
+    /// </summary>
     public void Show_Skin(SkinItem _skinItem, bool showTick = true, bool isUse = false, bool isRoll = false)
     {
+        skinPicked = _skinItem;
+        PlayerSkin skin = _skinItem.skin;
+        bool owned = DataManager.Instance.playerData.skins.Exists(x => x.skinType == skin.skinType);
+        txtPrice.text = skin.cost.ToString();
+        btnUnlock.SetActive(!owned);
+        if (!owned)
+            return;
+        DataManager.Instance.Wear_Skin(skin);
+        if (GameManager.Instance.player != null)
+            GameManager.Instance.player.Skin_Load(DataManager.Instance.Get_Skin(skin.skinType));
+        if (showTick)
+            Refresh();
     }
 
     public void Button_Skins_Show()

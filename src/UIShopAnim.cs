@@ -19,7 +19,7 @@ public class UIShopAnim : MonoBehaviour
 
     public CanvasGroup grUnlock;
 
-    [SerializeField] List<PlayerDance> texturePlayer;
+    [SerializeField] List<ShopTab<PlayerDance>> texturePlayer;
     [SerializeField] List<Transform> skinContainers;
     [SerializeField] List<GameObject> listDots;
 
@@ -39,13 +39,15 @@ public class UIShopAnim : MonoBehaviour
     public RectTransform contentContainer;
     private bool _isFistShow = false;
 
+    public List<UITab> uiTabs => skinContainers.ConvertAll(x => new UITab { container = x });
+
     /// <summary>
     /// Prepares prices and lock flags once before the shop is built. It sorts each tab's dance list
     /// in place by type, so list position and type order agree from here on.
     /// </summary>
     public void StartShop()
     {
-        txtPrice.text = LevelManager.Instance.coinNeed.ToString();
+        txtPrice.text = GameManager.Instance.coinNeed.ToString();
 
         skinPicked = null;
         skinPickedDefault = null;
@@ -86,7 +88,7 @@ public class UIShopAnim : MonoBehaviour
             {
                 var skin = texturePlayer[i].m_listDance[k];
 
-                var dance = SaveManager.SkinData.dance;
+                var dance = DataManager.Instance.playerData.dance;
 
                 if (!dancesWithPairIndex.Contains(skin))
                     skin.isLocked = !dance.listUnLock.Contains((int)skin.type) || dance.listBooster.Contains((int)skin.type);
@@ -98,7 +100,7 @@ public class UIShopAnim : MonoBehaviour
 
     public void Refresh()
     {
-        txtPrice.text = LevelManager.Instance.coinNeed.ToString();
+        txtPrice.text = GameManager.Instance.coinNeed.ToString();
     }
 
     public void GetCurTab()
@@ -124,7 +126,7 @@ public class UIShopAnim : MonoBehaviour
         {
             // The saved type shifted down by one. It is matched against indexInListSkm to find the
             // item whose tick must be cleared.
-            int curDance = (int)SaveManager.SkinData.dance.curType - 1;
+            int curDance = (int)DataManager.Instance.playerData.dance.curType - 1;
 
             // This branch is for dances with an odd index and no face. showNoFaceWarning works as
             // a two-tap toggle: the first tap equips and the next only plays the warning sound.
@@ -135,7 +137,7 @@ public class UIShopAnim : MonoBehaviour
                 _skinItem.iconSkin.GetComponent<Image>().SetNativeSize();
 
                 if (_skinItem.showNoFaceWarning == true)
-                    Global.Audio.PlaySfx(SFXType.NO, Global.Audio.transform.position);
+                    SoundController.PlaySoundEffect(SoundController.Instance.UI_Error);
 
                 if (_skinItem.isLocked )
                     return;
@@ -144,8 +146,8 @@ public class UIShopAnim : MonoBehaviour
                 {
                     // Stores the list index as the current type, which assumes indexInListSkm and
                     // the enum value match for these dances.
-                    SaveManager.SkinData.dance.curType = (Dance_Type)dance.indexInListSkm;
-                    UIManager.GetUI<UIShop>(UI_NAME.UI_SHOP).RefreshStateUnlocked();
+                    DataManager.Instance.playerData.dance.curType = (Dance_Type)dance.indexInListSkm;
+                    ShopManager.Ins.skinShop.RefreshStateUnlocked();
                     Skin_Unlock();
 
                     _skinItem.showNoFaceWarning = true;
@@ -195,9 +197,9 @@ public class UIShopAnim : MonoBehaviour
                     {
                         // The coin check only changes the icon and sound. Coins are taken only in
                         // Button_Buy_Gold.
-                        if (SaveManager.PointData.coin < LevelManager.Instance.coinNeed)
+                        if (DataManager.Instance.playerData.gold < GameManager.Instance.coinNeed)
                         {
-                            Global.Audio.PlaySfx(SFXType.NO, Global.Audio.transform.position);
+                            SoundController.PlaySoundEffect(SoundController.Instance.UI_Error);
                             _skinItem.iconSkin.GetComponent<Image>().sprite = dance.iconLocked;
                             _skinItem.iconSkin.GetComponent<Image>().SetNativeSize();
                         }
@@ -205,8 +207,8 @@ public class UIShopAnim : MonoBehaviour
                         {
                             if (isRoll)
                             {
-                                SaveManager.SkinData.dance.curType = dance.type;
-                                _ = UIManager.GetUI<UIShop>(UI_NAME.UI_SHOP).RefreshStateUnlocked();
+                                DataManager.Instance.playerData.dance.curType = dance.type;
+                                _ = ShopManager.Ins.skinShop.RefreshStateUnlocked();
                                 Skin_Unlock();
                             }
 
@@ -230,12 +232,12 @@ public class UIShopAnim : MonoBehaviour
                     var popup = GameObject.FindObjectOfType<PopupFaceSkin>(true);
 
                     // The dance is applied only when a level is running and a face popup exists.
-                    if (isUse && LevelManager.Instance.start == true && popup != null)
+                    if (isUse && GameManager.Instance.GameState == GameState.Play && popup != null)
                         GameManager.Instance.UseDance(dance.indexInListSkm);
                 }
                 else
                 {
-                    Global.Audio.PlaySfx(SFXType.NO, Global.Audio.transform.position);
+                    SoundController.PlaySoundEffect(SoundController.Instance.UI_Error);
 
                     // The locked sprite takes the unlocked icon's name, so name-based lookups keep
                     // working on this item.
@@ -257,9 +259,9 @@ public class UIShopAnim : MonoBehaviour
             {
                 if (popup.currentSprite != null && popup.isFaceSequence == true)
                 {
-                    if (SaveManager.PointData.coin < LevelManager.Instance.coinNeed)
+                    if (DataManager.Instance.playerData.gold < GameManager.Instance.coinNeed)
                     {
-                        Global.Audio.PlaySfx(SFXType.NO, Global.Audio.transform.position);
+                        SoundController.PlaySoundEffect(SoundController.Instance.UI_Error);
                         _skinItem.iconSkin.GetComponent<Image>().sprite = dance.iconLocked;
                         _skinItem.iconSkin.GetComponent<Image>().SetNativeSize();
 
@@ -269,8 +271,8 @@ public class UIShopAnim : MonoBehaviour
                     {
                         _skinItem.showNoFaceWarning = false;
 
-                        SaveManager.SkinData.dance.curType = dance.type;
-                        _ = UIManager.GetUI<UIShop>(UI_NAME.UI_SHOP).RefreshStateUnlocked();
+                        DataManager.Instance.playerData.dance.curType = dance.type;
+                        _ = ShopManager.Ins.skinShop.RefreshStateUnlocked();
                         Skin_Unlock();
 
                         GameObject faceSkinPopupObj = GameObject.Instantiate(Resources.Load<GameObject>("CanvasFaceSkin"));
@@ -292,14 +294,14 @@ public class UIShopAnim : MonoBehaviour
                 {
                     _skinItem.showNoFaceWarning = false;
 
-                    SaveManager.SkinData.dance.curType = dance.type;
-                    _ = UIManager.GetUI<UIShop>(UI_NAME.UI_SHOP).RefreshStateUnlocked();
+                    DataManager.Instance.playerData.dance.curType = dance.type;
+                    _ = ShopManager.Ins.skinShop.RefreshStateUnlocked();
                     Skin_Unlock();
                 }
 
                 var popupShop = GameObject.FindObjectOfType<PopupFaceSkin>(true);
 
-                if (isUse && LevelManager.Instance.start == true && popupShop != null)
+                if (isUse && GameManager.Instance.GameState == GameState.Play && popupShop != null)
                     GameManager.Instance.UseDance(dance.indexInListSkm);
             }
             else
@@ -308,9 +310,9 @@ public class UIShopAnim : MonoBehaviour
                 // where the other paths play NO.
                 if (popup.currentSprite != null && popup.isFaceSequence == true)
                 {
-                    if (SaveManager.PointData.coin < LevelManager.Instance.coinNeed)
+                    if (DataManager.Instance.playerData.gold < GameManager.Instance.coinNeed)
                     {
-                        Global.Audio.PlaySfx(SFXType.COIN_PLUS, Global.Audio.transform.position);
+                        SoundController.PlaySoundEffect(SoundController.Instance.Hit_Coin);
                         _skinItem.iconSkin.GetComponent<Image>().sprite = dance.iconLocked;
                         _skinItem.iconSkin.GetComponent<Image>().SetNativeSize();
 
@@ -348,15 +350,15 @@ public class UIShopAnim : MonoBehaviour
     /// </summary>
     public void Button_Buy_Gold()
     {
-        if (SaveManager.PointData.coin >= LevelManager.Instance.coinNeed)
+        if (DataManager.Instance.playerData.gold >= GameManager.Instance.coinNeed)
         {
-            Global.Audio.PlaySfx(SFXType.BUTTON, transform.position);
-            SaveManager.PointData.coin -= LevelManager.Instance.coinNeed;
+            SoundController.PlaySoundEffect(SoundController.Instance.UI_Click);
+            DataManager.Instance.playerData.gold -= GameManager.Instance.coinNeed;
             Skin_Unlock();
         }
         else
         {
-            Global.Audio.PlaySfx(SFXType.NO, transform.position);
+            SoundController.PlaySoundEffect(SoundController.Instance.UI_Error);
         }
     }
 
@@ -365,17 +367,13 @@ public class UIShopAnim : MonoBehaviour
     /// </summary>
     public void Button_Buy_Ads()
     {
-        Global.Audio.PlaySfx(SFXType.BUTTON, transform.position);
-        Cons.AdsReward_UnlockSkin((isReward) =>
-        {
-            if (isReward)
-                AddCoin();
-        }, Vector3.zero);
+        SoundController.PlaySoundEffect(SoundController.Instance.UI_Click);
+        MaxSdkManager.ins.ShowVideo(AddCoin, () => { }, "UnlockSkin");
     }
 
     public void AddCoin()
     {
-        SaveManager.PointData.coin += LevelManager.Instance.coinNeed;
+        DataManager.Instance.playerData.gold += GameManager.Instance.coinNeed;
 
         Skin_Unlock();
     }
@@ -387,10 +385,10 @@ public class UIShopAnim : MonoBehaviour
     public void UnLockRandom()
     {
         DOVirtual.DelayedCall(0.15f, () => {
-            if (LevelManager.Instance.preStage >= LevelManager.Instance.unlockStageMax)
-                Global.Audio.PlaySfx(SFXType.BOMB, transform.position);
+            if (GameManager.Instance.preStage >= GameManager.Instance.unlockStageMax)
+                SoundController.PlaySoundEffect(SoundController.Instance.Fx_Boom);
             else
-                Global.Audio.PlaySfx(SFXType.UNLOCK_SKIN, transform.position);
+                SoundController.PlaySoundEffect(SoundController.Instance.Game_Yay);
         });
 
         txt.SetActive(true);
@@ -404,9 +402,9 @@ public class UIShopAnim : MonoBehaviour
         }
         // Stage 5 always grants type 2, even if it is already in the list, so a duplicate entry
         // can be added.
-        if (LevelManager.Instance.preStage == 5)
+        if (GameManager.Instance.preStage == 5)
         {
-            SaveManager.SkinData.dance.listUnLock.Add(2);
+            DataManager.Instance.playerData.dance.listUnLock.Add(2);
         }
         else
         {
@@ -415,29 +413,28 @@ public class UIShopAnim : MonoBehaviour
             // index 0 is added.
             for (int i = 1; i < texturePlayer[0].m_listDance.Count - 1; i++)
             {
-                if (!SaveManager.SkinData.dance.listUnLock.Contains(i))
+                if (!DataManager.Instance.playerData.dance.listUnLock.Contains(i))
                     listLockDeFault.Add(i);
             }
             int indexLock = 0;
             if (listLockDeFault.Count > 0)
                 indexLock = listLockDeFault[UnityEngine.Random.Range(0, listLockDeFault.Count)];
-            SaveManager.SkinData.dance.listUnLock.Add(indexLock);
+            DataManager.Instance.playerData.dance.listUnLock.Add(indexLock);
         }
 
         SetBtnUnlockRandomStage();
 
-        // RandomDance is read from SaveManager, not from the index drawn above, so the dance shown
-        // may differ from the one added to the list.
-        GameManager.Instance.UseDance(LevelManager.Instance.preStage == 5 ? 2 : SaveManager.RandomDance, true, () => {
-            _ = UIManager.GetUI<UIShop>(UI_NAME.UI_SHOP).RefreshStateUnlocked();
-            SaveManager.SkinData.dance.curType = (Dance_Type)(LevelManager.Instance.preStage == 5 ? 2 : SaveManager.RandomDance);
+        // LastUnlock() is the index added to listUnLock just above, so the dance shown is the one unlocked.
+        GameManager.Instance.UseDance(GameManager.Instance.preStage == 5 ? 2 : DataManager.Instance.playerData.dance.LastUnlock(), true, () => {
+            _ = ShopManager.Ins.skinShop.RefreshStateUnlocked();
+            DataManager.Instance.playerData.dance.curType = (Dance_Type)(GameManager.Instance.preStage == 5 ? 2 : DataManager.Instance.playerData.dance.LastUnlock());
             ReLoad();
 
             // The 0.2 s wait leaves time for ReLoad to run before the item is looked up by name in
             // tab 0.
             DOVirtual.DelayedCall(0.2f, () =>
             {
-                Show_Dance(skinContainers[0].Find(((Dance_Type)(LevelManager.Instance.preStage == 5 ? 2 : SaveManager.RandomDance)).ToString()).GetComponent<SkinItem>(), true, false, true);
+                Show_Dance(skinContainers[0].Find(((Dance_Type)(GameManager.Instance.preStage == 5 ? 2 : DataManager.Instance.playerData.dance.LastUnlock())).ToString()).GetComponent<SkinItem>(), true, false, true);
             });
         });
     }
@@ -448,7 +445,7 @@ public class UIShopAnim : MonoBehaviour
     /// </summary>
     void SetBtnUnlockRandomStage()
     {
-        if (LevelManager.Instance.preStage == LevelManager.Instance.unlockStageMax)
+        if (GameManager.Instance.preStage == GameManager.Instance.unlockStageMax)
         {
             txtPrice.text = "MAX";
             grUnlock.interactable = false;
@@ -460,19 +457,19 @@ public class UIShopAnim : MonoBehaviour
         }
         else
         {
-            int totalUnlocked = SaveManager.SkinData.dance.listUnLock.Count;
+            int totalUnlocked = DataManager.Instance.playerData.dance.listUnLock.Count;
 
             txtPrice.text = "0";
-            if (SaveManager.SkinData.dance.IsUnlockFirstDance())
-                LevelManager.Instance.coinNeed = priceRandom[totalUnlocked - 1];
+            if (DataManager.Instance.playerData.dance.IsUnlockFirst())
+                GameManager.Instance.coinNeed = priceRandom[totalUnlocked - 1];
             else
-                LevelManager.Instance.coinNeed = 1;
+                GameManager.Instance.coinNeed = 1;
 
             grUnlock.interactable = true;
             grUnlock.blocksRaycasts = true;
             txt.transform.localPosition = new Vector3(-65, 0, 0);
             // Stage 0 offers only the ad button and hides the coin group completely.
-            if (LevelManager.Instance.preStage == 0)
+            if (GameManager.Instance.preStage == 0)
             {
                 btnAdsUnlock.SetActive(true);
                 btnAdsUnlock.GetComponent<Button>().interactable = true;
@@ -488,7 +485,7 @@ public class UIShopAnim : MonoBehaviour
                 btnUnlock.SetActive(false);
                 // After stage 0, the ad button appears only once more than one unlock has happened
                 // in this session.
-                if (LevelManager.Instance.timesUnlock > 1)
+                if (GameManager.Instance.timesUnlock > 1)
                 {
                     btnAdsUnlock.SetActive(true);
                     btnAdsUnlock.GetComponent<Button>().interactable = true;
@@ -508,8 +505,8 @@ public class UIShopAnim : MonoBehaviour
     /// </summary>
     void Skin_Unlock()
     {
-        LevelManager.Instance.timesUnlock++;
-        txtPrice.text = LevelManager.Instance.coinNeed.ToString();
+        GameManager.Instance.timesUnlock++;
+        txtPrice.text = GameManager.Instance.coinNeed.ToString();
         btnUnlock.SetActive(false);
         btnAdsUnlock.SetActive(false);
         txt.transform.localPosition = Vector3.zero;
@@ -521,9 +518,9 @@ public class UIShopAnim : MonoBehaviour
     public void NextTab()
     {
         if (curTab == 0)
-            Global.Audio.PlaySfx(SFXType.TAB, transform.position);
+            SoundController.PlaySoundEffect(SoundController.Instance.UI_Click);
         else
-            Global.Audio.PlaySfx(SFXType.TAB, transform.position, true);
+            SoundController.PlaySoundEffect(SoundController.Instance.UI_Click);
 
         curTab++;
         // Clamps at the last tab. When there is no next tab this stops on the last one, not past
@@ -537,9 +534,9 @@ public class UIShopAnim : MonoBehaviour
     public void PrevTab()
     {
         if (curTab == 0)
-            Global.Audio.PlaySfx(SFXType.TAB, transform.position, true);
+            SoundController.PlaySoundEffect(SoundController.Instance.UI_Click);
         else
-            Global.Audio.PlaySfx(SFXType.TAB, transform.position);
+            SoundController.PlaySoundEffect(SoundController.Instance.UI_Click);
 
 
         curTab--;
@@ -587,15 +584,15 @@ public class UIShopAnim : MonoBehaviour
         Transform container = skinContainers[curTab];
         var child = container.GetChild(0);
 
-        if (SaveManager.SkinData.dance.curType == Dance_Type.DEFAULT || skinPicked == null)
+        if (DataManager.Instance.playerData.dance.curType == Dance_Type.DEFAULT || skinPicked == null)
         {
              skinPicked = child.GetComponent<SkinItem>();
         }
         else
         {
-            if (floatExtension.GetLastDigitInFloat(SaveManager.SkinData.dance.curType) == 2 || floatExtension.GetLastDigitInFloat(SaveManager.SkinData.dance.curType) == 4)
+            if (floatExtension.GetLastDigitInFloat(DataManager.Instance.playerData.dance.curType) == 2 || floatExtension.GetLastDigitInFloat(DataManager.Instance.playerData.dance.curType) == 4)
             {
-                skinContainers[curTab].Find(SaveManager.SkinData.dance.curType.ToString()).Find("TickIcon").gameObject.SetActive(true);
+                skinContainers[curTab].Find(DataManager.Instance.playerData.dance.curType.ToString()).Find("TickIcon").gameObject.SetActive(true);
             }
         }
     }
@@ -603,9 +600,9 @@ public class UIShopAnim : MonoBehaviour
     public void OnRefreshBoard()
     {
         // A stage ahead of the current level is reset to 0 before the shop is rebuilt.
-        if (LevelManager.Instance.preStage > LevelManager.Instance.CurLevel)
+        if (GameManager.Instance.preStage > GameManager.Instance.level)
         {
-            LevelManager.Instance.preStage = 0;
+            GameManager.Instance.preStage = 0;
         }
         RefreshShopOpen();
         RefreshShop();
@@ -658,7 +655,7 @@ public class UIShopAnim : MonoBehaviour
                     if (skin.IconTexture_Required == null)
                         dicSkin.Add(skin.type, skinItem);
 
-                    if (skin.type == SaveManager.SkinData.dance.curType)
+                    if (skin.type == DataManager.Instance.playerData.dance.curType)
                         skinPicked = skinItem;
                 }
                 else
@@ -666,12 +663,12 @@ public class UIShopAnim : MonoBehaviour
                     skinItem = dicSkin[skin.type];
                 }
 
-                if (skin.type == SaveManager.SkinData.dance.curType)
+                if (skin.type == DataManager.Instance.playerData.dance.curType)
                 {
                     skinItem.tickItm.SetActive(true);
                     // On the first match the dance is not applied, only the tab setup runs. Later
                     // matches apply it unless the type ends in 2 or 4.
-                    if ((SaveManager.SkinData.dance.curType == Dance_Type.DEFAULT || floatExtension.GetLastDigitInFloat(SaveManager.SkinData.dance.curType) != 2 && floatExtension.GetLastDigitInFloat(SaveManager.SkinData.dance.curType) != 4) && !isFirst)
+                    if ((DataManager.Instance.playerData.dance.curType == Dance_Type.DEFAULT || floatExtension.GetLastDigitInFloat(DataManager.Instance.playerData.dance.curType) != 2 && floatExtension.GetLastDigitInFloat(DataManager.Instance.playerData.dance.curType) != 4) && !isFirst)
                     {
                         GameManager.Instance.UseDance(skin.indexInListSkm);
                     }
@@ -696,9 +693,9 @@ public class UIShopAnim : MonoBehaviour
     public void RefreshShopOpen()
     {
         Debug.Log("REFRESH: RefreshShopOpen");
-        _ = UIManager.GetUI<UIShop>(UI_NAME.UI_SHOP).RefreshStateUnlocked();
+        _ = ShopManager.Ins.skinShop.RefreshStateUnlocked();
 
-        if (floatExtension.GetLastDigitInFloat(SaveManager.SkinData.dance.curType) == 2 || floatExtension.GetLastDigitInFloat(SaveManager.SkinData.dance.curType) == 4)
+        if (floatExtension.GetLastDigitInFloat(DataManager.Instance.playerData.dance.curType) == 2 || floatExtension.GetLastDigitInFloat(DataManager.Instance.playerData.dance.curType) == 4)
         {
             List<PlayerDance> textures = new List<PlayerDance>();
             for (int i = 0; i < texturePlayer[1].m_listDance.Count; i++)
@@ -710,12 +707,12 @@ public class UIShopAnim : MonoBehaviour
 
             // Types ending in 2 or 4 go to tab 3 when type-1 is not an odd-index dance on tab 1.
             // Otherwise the last digit picks tab 2 or 3.
-            if (!textures.Exists(x => (int)x.type == (int)SaveManager.SkinData.dance.curType - 1))
+            if (!textures.Exists(x => (int)x.type == (int)DataManager.Instance.playerData.dance.curType - 1))
                 curTab = 3;
             else
-                curTab = (floatExtension.GetLastDigitInFloat(SaveManager.SkinData.dance.curType) == 2) ? 2 : 3;
+                curTab = (floatExtension.GetLastDigitInFloat(DataManager.Instance.playerData.dance.curType) == 2) ? 2 : 3;
         }
-        else if ((int)SaveManager.SkinData.dance.curType >= 0 && (int)SaveManager.SkinData.dance.curType <= 8)
+        else if ((int)DataManager.Instance.playerData.dance.curType >= 0 && (int)DataManager.Instance.playerData.dance.curType <= 8)
         {
             curTab = 2;
         }
@@ -733,21 +730,21 @@ public class UIShopAnim : MonoBehaviour
     public void ReLoad()
     {
         PlayerDance skm;
-        if ((int)SaveManager.SkinData.dance.curType == 1)
+        if ((int)DataManager.Instance.playerData.dance.curType == 1)
         {
-            skm = texturePlayer[curTab].m_listDance.Find(x => x.type == SaveManager.SkinData.dance.curType + 2);
+            skm = texturePlayer[curTab].m_listDance.Find(x => x.type == DataManager.Instance.playerData.dance.curType + 2);
         }
-        else if (SaveManager.SkinData.dance.curType == Dance_Type.DEFAULT || floatExtension.GetLastDigitInFloat(SaveManager.SkinData.dance.curType) == 2 || floatExtension.GetLastDigitInFloat(SaveManager.SkinData.dance.curType) == 4)
+        else if (DataManager.Instance.playerData.dance.curType == Dance_Type.DEFAULT || floatExtension.GetLastDigitInFloat(DataManager.Instance.playerData.dance.curType) == 2 || floatExtension.GetLastDigitInFloat(DataManager.Instance.playerData.dance.curType) == 4)
         {
             // For these types, the type value is used directly as a position in the sorted list of
             // the current tab.
-            skm = SaveManager.SkinData.dance.curType == Dance_Type.DEFAULT ? skinDefault : texturePlayer[curTab].m_listDance[(int)SaveManager.SkinData.dance.curType];
+            skm = DataManager.Instance.playerData.dance.curType == Dance_Type.DEFAULT ? skinDefault : texturePlayer[curTab].m_listDance[(int)DataManager.Instance.playerData.dance.curType];
         }
         else
         {
             // Reads the tab before the current one, so curTab must be at least 1 when this branch
             // runs.
-            skm = texturePlayer[curTab - 1].m_listDance.Find(x => x.type == SaveManager.SkinData.dance.curType + 4);
+            skm = texturePlayer[curTab - 1].m_listDance.Find(x => x.type == DataManager.Instance.playerData.dance.curType + 4);
         }
 
         if (GameManager.Instance.player != null)

@@ -18,7 +18,7 @@ public class UIShopWeapon : MonoBehaviour
     [SerializeField] GameObject txt;
 
     public CanvasGroup grUnlock;
-    [SerializeField] List<PlayerWeapon> texturePlayer;
+    [SerializeField] List<ShopTab<PlayerWeapon>> texturePlayer;
     [SerializeField] List<Transform> skinContainers;
     [SerializeField] List<GameObject> listDots;
     [SerializeField] GameObject skinItem;
@@ -37,13 +37,20 @@ public class UIShopWeapon : MonoBehaviour
     public RectTransform contentContainer;
     private bool _isFistShow = false;
 
+    public List<UITab> uiTabs => skinContainers.ConvertAll(x => new UITab { container = x });
+
+    // The page that ShopAutoRefresh scrolls: the marker of the shown item, the items, and the one shown.
+    public GameObject isShowCurr;
+    public UIItem uiItem;
+    public int current;
+
     /// <summary>
     /// Sorts each tab's weapons in place by type, then sets prices and lock flags. The price list
     /// ends up holding only the last tab's prices.
     /// </summary>
     public void StartShop()
     {
-        txtPrice.text = LevelManager.Instance.coinNeed.ToString();
+        txtPrice.text = GameManager.Instance.coinNeed.ToString();
 
         skinPicked = null;
         skinPickedDefault = null;
@@ -75,7 +82,7 @@ public class UIShopWeapon : MonoBehaviour
             {
                 var skin = texturePlayer[i].m_listDance[k];
 
-                var gun = SaveManager.SkinData.gun;
+                var gun = DataManager.Instance.playerData.gun;
                 if (!dancesWithPairIndex.Contains(skin))
                     skin.isLocked = !gun.listUnLock.Contains((int)skin.type) || gun.listBooster.Contains((int)skin.type);
                 else
@@ -87,7 +94,7 @@ public class UIShopWeapon : MonoBehaviour
 
     public void Refresh()
     {
-        txtPrice.text = LevelManager.Instance.coinNeed.ToString();
+        txtPrice.text = GameManager.Instance.coinNeed.ToString();
     }
 
     public void GetCurTab()
@@ -105,7 +112,7 @@ public class UIShopWeapon : MonoBehaviour
 
         if (weapon.type > Weapon_Type.DEFAULT)
         {
-            int curWeapon = (int)SaveManager.SkinData.gun.curType - 1;
+            int curWeapon = (int)DataManager.Instance.playerData.gun.curType - 1;
             // Odd-index weapon with no face. showNoFaceWarning switches between equipping and only
             // playing the warning on the next tap.
             if (weapon.indexSkm % 2 == 1 && weapon.face == null) // Weapon without face
@@ -114,7 +121,7 @@ public class UIShopWeapon : MonoBehaviour
                 _skinItem.iconSkin.GetComponent<Image>().SetNativeSize();
 
                 if (_skinItem.showNoFaceWarning == true)
-                    Global.Audio.PlaySfx(SFXType.NO, Global.Audio.transform.position);
+                    SoundController.PlaySoundEffect(SoundController.Instance.UI_Error);
 
                 if (_skinItem.isLocked )
                     return;
@@ -123,8 +130,8 @@ public class UIShopWeapon : MonoBehaviour
                 {
                     // Stores the index as the current type, so indexSkm and the enum value must
                     // match.
-                    SaveManager.SkinData.gun.curType = (Weapon_Type)(weapon.indexSkm);
-                    UIManager.GetUI<UIShop>(UI_NAME.UI_SHOP).RefreshStateUnlocked();
+                    DataManager.Instance.playerData.gun.curType = (Weapon_Type)(weapon.indexSkm);
+                    ShopManager.Ins.skinShop.RefreshStateUnlocked();
                     Skin_Unlock();
 
                     _skinItem.showNoFaceWarning = true;
@@ -166,9 +173,9 @@ public class UIShopWeapon : MonoBehaviour
                     {
                         // Low coins only change the icon. Coins are charged only in
                         // Button_Buy_Gold.
-                        if (SaveManager.PointData.coin < LevelManager.Instance.coinNeed)
+                        if (DataManager.Instance.playerData.gold < GameManager.Instance.coinNeed)
                         {
-                            Global.Audio.PlaySfx(SFXType.NO, Global.Audio.transform.position);
+                            SoundController.PlaySoundEffect(SoundController.Instance.UI_Error);
                             _skinItem.iconSkin.GetComponent<Image>().sprite = weapon.iconLocked;
                             _skinItem.iconSkin.GetComponent<Image>().SetNativeSize();
                         }
@@ -176,8 +183,8 @@ public class UIShopWeapon : MonoBehaviour
                         {
                             if (isRoll)
                             {
-                                SaveManager.SkinData.gun.curType = weapon.type;
-                                _ = UIManager.GetUI<UIShop>(UI_NAME.UI_SHOP).RefreshStateUnlocked();
+                                DataManager.Instance.playerData.gun.curType = weapon.type;
+                                _ = ShopManager.Ins.skinShop.RefreshStateUnlocked();
                                 Skin_Unlock();
                             }
                         }
@@ -192,7 +199,7 @@ public class UIShopWeapon : MonoBehaviour
                 }
                 else
                 {
-                    Global.Audio.PlaySfx(SFXType.NO, Global.Audio.transform.position);
+                    SoundController.PlaySoundEffect(SoundController.Instance.UI_Error);
 
                     // The locked sprite takes the unlocked icon's name for name-based lookups.
                     weapon.iconLocked.name = weapon.IconSkm.name;
@@ -211,8 +218,8 @@ public class UIShopWeapon : MonoBehaviour
             {
                 _skinItem.showNoFaceWarning = false;
 
-                SaveManager.SkinData.gun.curType = weapon.type;
-                _ = UIManager.GetUI<UIShop>(UI_NAME.UI_SHOP).RefreshStateUnlocked();
+                DataManager.Instance.playerData.gun.curType = weapon.type;
+                _ = ShopManager.Ins.skinShop.RefreshStateUnlocked();
                 Skin_Unlock();
             }
             else
@@ -238,31 +245,27 @@ public class UIShopWeapon : MonoBehaviour
     /// </summary>
     public void Button_Buy_Gold()
     {
-        if (SaveManager.PointData.coin >= LevelManager.Instance.coinNeed)
+        if (DataManager.Instance.playerData.gold >= GameManager.Instance.coinNeed)
         {
-            Global.Audio.PlaySfx(SFXType.BUTTON, transform.position);
-            SaveManager.PointData.coin -= LevelManager.Instance.coinNeed;
+            SoundController.PlaySoundEffect(SoundController.Instance.UI_Click);
+            DataManager.Instance.playerData.gold -= GameManager.Instance.coinNeed;
             Skin_Unlock();
         }
         else
         {
-            Global.Audio.PlaySfx(SFXType.NO, transform.position);
+            SoundController.PlaySoundEffect(SoundController.Instance.UI_Error);
         }
     }
 
     public void Button_Buy_Ads()
     {
-        Global.Audio.PlaySfx(SFXType.BUTTON, transform.position);
-        Cons.AdsReward_UnlockSkin((isReward) =>
-        {
-            if (isReward)
-                AddCoin();
-        }, Vector3.zero);
+        SoundController.PlaySoundEffect(SoundController.Instance.UI_Click);
+        MaxSdkManager.ins.ShowVideo(AddCoin, () => { }, "UnlockSkin");
     }
 
     public void AddCoin()
     {
-        SaveManager.PointData.coin += LevelManager.Instance.coinNeed;
+        DataManager.Instance.playerData.gold += GameManager.Instance.coinNeed;
 
         Skin_Unlock();
     }
@@ -274,10 +277,10 @@ public class UIShopWeapon : MonoBehaviour
     public void UnLockRandom()
     {
         DOVirtual.DelayedCall(0.15f, () => {
-            if (LevelManager.Instance.preStage >= LevelManager.Instance.unlockStageMax)
-                Global.Audio.PlaySfx(SFXType.BOMB, transform.position);
+            if (GameManager.Instance.preStage >= GameManager.Instance.unlockStageMax)
+                SoundController.PlaySoundEffect(SoundController.Instance.Fx_Boom);
             else
-                Global.Audio.PlaySfx(SFXType.UNLOCK_SKIN, transform.position);
+                SoundController.PlaySoundEffect(SoundController.Instance.Game_Yay);
         });
 
         txt.SetActive(true);
@@ -287,43 +290,43 @@ public class UIShopWeapon : MonoBehaviour
         {
             texturePlayer[0].m_listDance[i].isLocked = true;
         }
-        if (LevelManager.Instance.preStage == 5)
+        if (GameManager.Instance.preStage == 5)
         {
-            SaveManager.SkinData.gun.listUnLock.Add(2);
+            DataManager.Instance.playerData.gun.listUnLock.Add(2);
         }
         else
         {
             List<int> listLockDeFault = new List<int>();
             for (int i = 1; i < texturePlayer[0].m_listDance.Count - 1; i++)
             {
-                if (!SaveManager.SkinData.gun.listUnLock.Contains(i))
+                if (!DataManager.Instance.playerData.gun.listUnLock.Contains(i))
                     listLockDeFault.Add(i);
             }
             int indexLock = 0;
             if (listLockDeFault.Count > 0)
                 indexLock = listLockDeFault[UnityEngine.Random.Range(0, listLockDeFault.Count)];
-            SaveManager.SkinData.gun.listUnLock.Add(indexLock);
+            DataManager.Instance.playerData.gun.listUnLock.Add(indexLock);
         }
 
         SetBtnUnlockRandomStage();
 
-        // The weapon applied comes from SaveManager.RandomDance, not from the index drawn above.
-        GameManager.Instance.UseWeapon(LevelManager.Instance.preStage == 5 ? 2 : SaveManager.RandomDance, true, () => {
-            _ = UIManager.GetUI<UIShop>(UI_NAME.UI_SHOP).RefreshStateUnlocked();
-            SaveManager.SkinData.gun.curType = (Weapon_Type)(LevelManager.Instance.preStage == 5 ? 2 : SaveManager.RandomDance);
+        // LastUnlock() is the index added to listUnLock just above, so the weapon applied is the one unlocked.
+        GameManager.Instance.UseWeapon(GameManager.Instance.preStage == 5 ? 2 : DataManager.Instance.playerData.gun.LastUnlock(), true, () => {
+            _ = ShopManager.Ins.skinShop.RefreshStateUnlocked();
+            DataManager.Instance.playerData.gun.curType = (Weapon_Type)(GameManager.Instance.preStage == 5 ? 2 : DataManager.Instance.playerData.gun.LastUnlock());
             ReLoad();
 
             // Waits 0.2 s after ReLoad before finding the item by name in tab 0.
             DOVirtual.DelayedCall(0.2f, () =>
             {
-                Show_Weapon(skinContainers[0].Find(((Weapon_Type)(LevelManager.Instance.preStage == 5 ? 2 : SaveManager.RandomDance)).ToString()).GetComponent<SkinItem>(), true, false, true);
+                Show_Weapon(skinContainers[0].Find(((Weapon_Type)(GameManager.Instance.preStage == 5 ? 2 : DataManager.Instance.playerData.gun.LastUnlock())).ToString()).GetComponent<SkinItem>(), true, false, true);
             });
         });
     }
 
     void SetBtnUnlockRandomStage()
     {
-        if (LevelManager.Instance.preStage == LevelManager.Instance.unlockStageMax)
+        if (GameManager.Instance.preStage == GameManager.Instance.unlockStageMax)
         {
             txtPrice.text = "MAX";
             grUnlock.interactable = false;
@@ -335,18 +338,18 @@ public class UIShopWeapon : MonoBehaviour
         }
         else
         {
-            int totalWeaponUnlocked = SaveManager.SkinData.gun.listUnLock.Count;
+            int totalWeaponUnlocked = DataManager.Instance.playerData.gun.listUnLock.Count;
 
             txtPrice.text = "0";
-            if (SaveManager.SkinData.gun.IsUnlockFirstWeapon())
-                LevelManager.Instance.coinNeed = priceRandom[totalWeaponUnlocked - 1];
+            if (DataManager.Instance.playerData.gun.IsUnlockFirst())
+                GameManager.Instance.coinNeed = priceRandom[totalWeaponUnlocked - 1];
             else
-                LevelManager.Instance.coinNeed = 1;
+                GameManager.Instance.coinNeed = 1;
 
             grUnlock.interactable = true;
             grUnlock.blocksRaycasts = true;
             txt.transform.localPosition = new Vector3(-65, 0, 0);
-            if (LevelManager.Instance.preStage == 0)
+            if (GameManager.Instance.preStage == 0)
             {
                 btnAdsUnlock.SetActive(true);
                 btnAdsUnlock.GetComponent<Button>().interactable = true;
@@ -361,7 +364,7 @@ public class UIShopWeapon : MonoBehaviour
             {
                 btnUnlock.SetActive(false);
                 // After stage 0, the ad button shows only once more than one unlock has happened.
-                if (LevelManager.Instance.timesUnlock > 1)
+                if (GameManager.Instance.timesUnlock > 1)
                 {
                     btnAdsUnlock.SetActive(true);
                     btnAdsUnlock.GetComponent<Button>().interactable = true;
@@ -377,8 +380,8 @@ public class UIShopWeapon : MonoBehaviour
 
     void Skin_Unlock()
     {
-        LevelManager.Instance.timesUnlock++;
-        txtPrice.text = LevelManager.Instance.coinNeed.ToString();
+        GameManager.Instance.timesUnlock++;
+        txtPrice.text = GameManager.Instance.coinNeed.ToString();
         btnUnlock.SetActive(false);
         btnAdsUnlock.SetActive(false);
         txt.transform.localPosition = Vector3.zero;
@@ -432,15 +435,15 @@ public class UIShopWeapon : MonoBehaviour
         Transform container = skinContainers[curTab];
         Transform child = container.GetChild(0);
 
-        if (SaveManager.SkinData.gun.curType == Weapon_Type.DEFAULT || skinPicked == null)
+        if (DataManager.Instance.playerData.gun.curType == Weapon_Type.DEFAULT || skinPicked == null)
         {
             skinPicked = child.GetComponent<SkinItem>();
         }
         else
         {
-            if (SaveManager.SkinData.gun.curType.GetLastDigitInFloat() == 2 || SaveManager.SkinData.gun.curType.GetLastDigitInFloat() == 4)
+            if (DataManager.Instance.playerData.gun.curType.GetLastDigitInFloat() == 2 || DataManager.Instance.playerData.gun.curType.GetLastDigitInFloat() == 4)
             {
-                skinContainers[curTab].Find(SaveManager.SkinData.gun.curType.ToString()).Find("TickIcon").gameObject.SetActive(true);
+                skinContainers[curTab].Find(DataManager.Instance.playerData.gun.curType.ToString()).Find("TickIcon").gameObject.SetActive(true);
             }
         }
     }
@@ -494,7 +497,7 @@ public class UIShopWeapon : MonoBehaviour
                     // item on each occurrence.
                     if (texturePlayer[i].m_listDance[j].IconTexture_Required == null)
                         dicSkin.Add(texturePlayer[i].m_listDance[j].type, skinItem);
-                    if (texturePlayer[i].m_listDance[j].type == SaveManager.SkinData.gun.curType)
+                    if (texturePlayer[i].m_listDance[j].type == DataManager.Instance.playerData.gun.curType)
                     {
                         skinPicked = skinItem;
                     }
@@ -504,12 +507,12 @@ public class UIShopWeapon : MonoBehaviour
                     skinItem = dicSkin[texturePlayer[i].m_listDance[j].type];
                 }
 
-                if (texturePlayer[i].m_listDance[j].type == SaveManager.SkinData.gun.curType)
+                if (texturePlayer[i].m_listDance[j].type == DataManager.Instance.playerData.gun.curType)
                 {
                     skinItem.tickItm.SetActive(true);
                     // The first match only sets up the tab. Later matches apply the weapon unless
                     // the type ends in 2 or 4.
-                    if ((SaveManager.SkinData.gun.curType == Weapon_Type.DEFAULT || floatExtension.GetLastDigitInFloat(SaveManager.SkinData.gun.curType) != 2 && floatExtension.GetLastDigitInFloat(SaveManager.SkinData.gun.curType) != 4) && !isFirst)
+                    if ((DataManager.Instance.playerData.gun.curType == Weapon_Type.DEFAULT || floatExtension.GetLastDigitInFloat(DataManager.Instance.playerData.gun.curType) != 2 && floatExtension.GetLastDigitInFloat(DataManager.Instance.playerData.gun.curType) != 4) && !isFirst)
                     {
                         GameManager.Instance.UseWeapon(texturePlayer[i].m_listDance[j].indexSkm);
                     }
@@ -529,10 +532,10 @@ public class UIShopWeapon : MonoBehaviour
 
     public void RefreshShopOpen()
     {
-        _ = UIManager.GetUI<UIShop>(UI_NAME.UI_SHOP).RefreshStateUnlocked();
+        _ = ShopManager.Ins.skinShop.RefreshStateUnlocked();
         Debug.Log("REFRESH: RefreshShopOpen");
 
-        if (floatExtension.GetLastDigitInFloat(SaveManager.SkinData.gun.curType) == 2 || floatExtension.GetLastDigitInFloat(SaveManager.SkinData.gun.curType) == 4)
+        if (floatExtension.GetLastDigitInFloat(DataManager.Instance.playerData.gun.curType) == 2 || floatExtension.GetLastDigitInFloat(DataManager.Instance.playerData.gun.curType) == 4)
         {
             List<PlayerWeapon> textures = new List<PlayerWeapon>();
             for (int i = 0; i < texturePlayer[1].m_listDance.Count; i++)
@@ -544,12 +547,12 @@ public class UIShopWeapon : MonoBehaviour
 
             // Same tab choice as the dance shop: the type minus one is checked against odd-index
             // weapons on tab 1.
-            if (!textures.Exists(x => (int)x.type == (int)SaveManager.SkinData.gun.curType - 1))
+            if (!textures.Exists(x => (int)x.type == (int)DataManager.Instance.playerData.gun.curType - 1))
                 curTab = 3;
             else
-                curTab = (SaveManager.SkinData.gun.curType.GetLastDigitInFloat() == 2) ? 2 : 3;
+                curTab = (DataManager.Instance.playerData.gun.curType.GetLastDigitInFloat() == 2) ? 2 : 3;
         }
-        else if ((int)SaveManager.SkinData.gun.curType >= 0 && (int)SaveManager.SkinData.gun.curType <= 8)
+        else if ((int)DataManager.Instance.playerData.gun.curType >= 0 && (int)DataManager.Instance.playerData.gun.curType <= 8)
         {
             curTab = 2;
         }
@@ -567,19 +570,19 @@ public class UIShopWeapon : MonoBehaviour
     public void ReLoad()
     {
         PlayerWeapon skm;
-        if ((int)SaveManager.SkinData.gun.curType == 1)
+        if ((int)DataManager.Instance.playerData.gun.curType == 1)
         {
-            skm = texturePlayer[curTab].m_listDance.Find(x => x.type == SaveManager.SkinData.gun.curType + 2);
+            skm = texturePlayer[curTab].m_listDance.Find(x => x.type == DataManager.Instance.playerData.gun.curType + 2);
         }
-        else if (SaveManager.SkinData.gun.curType == Weapon_Type.DEFAULT || floatExtension.GetLastDigitInFloat(SaveManager.SkinData.gun.curType) == 2 || floatExtension.GetLastDigitInFloat(SaveManager.SkinData.gun.curType) == 4)
+        else if (DataManager.Instance.playerData.gun.curType == Weapon_Type.DEFAULT || floatExtension.GetLastDigitInFloat(DataManager.Instance.playerData.gun.curType) == 2 || floatExtension.GetLastDigitInFloat(DataManager.Instance.playerData.gun.curType) == 4)
         {
             // The type value is used directly as a position in the current tab's sorted list.
-            skm = SaveManager.SkinData.gun.curType == Weapon_Type.DEFAULT ? skinDefault : texturePlayer[curTab].m_listDance[(int)SaveManager.SkinData.gun.curType];
+            skm = DataManager.Instance.playerData.gun.curType == Weapon_Type.DEFAULT ? skinDefault : texturePlayer[curTab].m_listDance[(int)DataManager.Instance.playerData.gun.curType];
         }
         else
         {
             // Reads the previous tab, so curTab must be at least 1 here.
-            skm = texturePlayer[curTab - 1].m_listDance.Find(x => x.type == SaveManager.SkinData.gun.curType + 4);
+            skm = texturePlayer[curTab - 1].m_listDance.Find(x => x.type == DataManager.Instance.playerData.gun.curType + 4);
         }
 
         if (GameManager.Instance.player != null)

@@ -36,12 +36,12 @@ public class UI_Build : MonoBehaviour
     public void Button_Build_Show()
     {
         GameManager.Instance.IsBuild = true;
-        GameManager.Instance.GameState = GameManager.GameState.Play;
-        GameManager.Instance.UIState = GameManager.UIState.PlayUI;
+        GameManager.Instance.GameState = GameState.Play;
+        GameManager.Instance.UIState = UIState.PlayUI;
         DOVirtual.DelayedCall(0.025f, () =>
         {
-            CameraFollow.Instance.Change(CameraFollow.Instance.cam_Follow_2);
-            CameraFollow.Instance.Change(CameraFollow.Instance.cam_Follow_3);
+            CameraManager.instance.Change(CameraManager.instance.cam_Follow_2);
+            CameraManager.instance.Change(CameraManager.instance.cam_Follow_3);
 
             myIsland.SetStarFall(true);
             Show_Home(false);
@@ -52,16 +52,16 @@ public class UI_Build : MonoBehaviour
     {
         // The reverse path nests callbacks so the home state is restored only after both camera
         // moves finish.
-        CameraFollow.Instance.Change(CameraFollow.Instance.cam_Follow_3, delegate
+        CameraManager.instance.Change(CameraManager.instance.cam_Follow_3, delegate
         {
-            CameraFollow.Instance.Change(CameraFollow.Instance.cam_Follow_2, delegate
+            CameraManager.instance.Change(CameraManager.instance.cam_Follow_2, delegate
             {
                 myIsland.SetStarFall(false);
                 GameManager.Instance.IsBuild = false;
-                GameManager.Instance.GameState = GameManager.GameState.Home;
-                GameManager.Instance.UIState = GameManager.UIState.HomeUI;
+                GameManager.Instance.GameState = GameState.Home;
+                GameManager.Instance.UIState = UIState.HomeUI;
                 UI_Build.Instance.Show_Home(true);
-                HomeScene.Instance.ShowPlayButton();
+                UIManager.Ins.ShowHome(true);
             });
         });
     }
@@ -72,13 +72,13 @@ public class UI_Build : MonoBehaviour
     /// </summary>
     public void Button_Build_Attack()
     {
-        Data.Instance.WinStreak = 0;
-        MyCamera.Instance.CheckCam = false;
+        DataManager.Instance.playerData.WinStreak = 0;
+        CameraManager.instance.CheckCam = false;
         Show_Home(false);
         GameManager.Instance.IsBuild = false;
-        GameManager.Instance.GameState = GameManager.GameState.Boom;
-        GameManager.Instance.UIState = GameManager.UIState.PlayUI;
-        UI_GamePlay.Instance.Button_HideBuildUI();
+        GameManager.Instance.GameState = GameState.Boom;
+        GameManager.Instance.UIState = UIState.PlayUI;
+        UIManager.Ins.ShowButtonBuild(false);
 
         enemyIsland.AddRocket();
         enemyIsland.RestartHealthBarEnemy();
@@ -101,14 +101,14 @@ public class UI_Build : MonoBehaviour
 
     public void Button_Shoot(Transform _transTarget)
     {
-        catapult.Shooting(_transTarget);
+        catapult.Attack(_transTarget);
     }
 
     public void Attack_End()
     {
         Show_Continue();
-        UI_Ending.Instance.Show();
-        GameManager.Instance.GameState = GameManager.GameState.AttackAds;
+        UIManager.Ins.ShowComplete();
+        GameManager.Instance.GameState = GameState.AttackAds;
     }
 
     /// <summary>
@@ -121,7 +121,7 @@ public class UI_Build : MonoBehaviour
         Button_Build_Attack();
         DOVirtual.DelayedCall(1f, delegate
         {
-            UI_Ending.Instance.Hide();
+            UIManager.Ins.HideEndgame();
         });
     }
 

@@ -54,6 +54,11 @@ public class UnlockPanel : MonoBehaviour
 
 	public void OpenUnlockPanel()
 	{
+		base.gameObject.SetActive(true);
+		this.title.sprite = this.txtSkin;
+		this.skinObj.SetActive(true);
+		this.weaponObj.SetActive(false);
+		this.Init(DataManager.Instance.playerData.GetUnLockItem());
 	}
 
 	public void OpenUnlockWeapon(PlayerWeapon type)
@@ -65,6 +70,7 @@ public class UnlockPanel : MonoBehaviour
 	/// </summary>
 	public void Init(UnlockItem rewardInfo)
 	{
+		this._info = rewardInfo;
 	}
 
 	private IEnumerator Ie_ShowLoseIt()

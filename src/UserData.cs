@@ -12,4 +12,8 @@ public class UserData
     public bool isNoAds;
     public FirebaseData firebaseData;
     public List<HatPlayer> hats;
+    public int haveHat, haveCar, carrotChance, adsCount;
+    public bool isSoundVF, isSoundBG, isFarm;
+    /// <summary>True while ads are shown (the opposite sense of isNoAds).</summary>
+    public bool isAds;
 }

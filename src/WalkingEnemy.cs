@@ -1,3 +1,4 @@
+using DG.Tweening;
 using PathCreation;
 using UnityEngine;
 
@@ -12,7 +13,7 @@ public class WalkingEnemy : EnemyController
     public void OnEnable()
     {
         // Speed is set 0.2 seconds after enabling; until then _curSpeed keeps its prior value.
-        HappyTween_Extensions.DOVirtual_Delay(0.2f, () =>
+        DOVirtual.DelayedCall(0.2f, () =>
         {
             _curSpeed = moveSpeed;
         });

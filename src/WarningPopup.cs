@@ -8,10 +8,13 @@ public class WarningPopup : MonoBehaviour
 {
 	public void ShowInfo(string title)
 	{
+		this.title.text = title;
+		base.gameObject.SetActive(true);
 	}
 
 	public void BtnClick()
 	{
+		base.gameObject.SetActive(false);
 	}
 
 	public Text title;

@@ -118,10 +118,10 @@ public enum Ani_State {
 }
 
 /// <summary>
-/// StackRight is 0, so an Area that was never assigned reads as StackRight, not Inventory.
+/// StackRight is 0, so an AreaType that was never assigned reads as StackRight, not Inventory.
 /// </summary>
 [Il2CppDummyDll.TokenAttribute(Token = "0x200007C")]
-public enum Area {
+public enum AreaType {
 	[Il2CppDummyDll.TokenAttribute(Token = "0x4000394")]
 	StackRight = 0,
 	[Il2CppDummyDll.TokenAttribute(Token = "0x4000395")]
@@ -164,21 +164,6 @@ public class BuildScriptable : UnityEngine.ScriptableObject {
 	[Il2CppDummyDll.TokenAttribute(Token = "0x4000117")]
 	[Il2CppDummyDll.FieldOffsetAttribute(Offset = "0x10")]
 	public System.Collections.Generic.List<ID> builds;
-}
-
-/// <summary>
-/// A camera preset, serializable so it can be edited in the inspector and stored inline.
-/// </summary>
-[Il2CppDummyDll.TokenAttribute(Token = "0x200007A")]
-[System.Serializable]
-public class CamData {
-	[Il2CppDummyDll.TokenAttribute(Token = "0x4000371")]
-	[Il2CppDummyDll.FieldOffsetAttribute(Offset = "0x8")]
-	public UnityEngine.Vector3 position;
-
-	[Il2CppDummyDll.TokenAttribute(Token = "0x4000372")]
-	[Il2CppDummyDll.FieldOffsetAttribute(Offset = "0x14")]
-	public float size;
 }
 
 /// <summary>

@@ -1,3 +1,4 @@
+// Stand-in for Nice Vibrations (MoreMountains.NiceVibrations): its HapticTypes enum, as the project's copy declared it.
 namespace MoreMountains.NiceVibrations
 {
     /// <summary>

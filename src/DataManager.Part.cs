@@ -1,0 +1,63 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// Catalog defaults, the worn records by name, and the weapon/earning upgrade values the HUD shows.
+/// </summary>
+public partial class DataManager
+{
+    /// <summary>
+    /// Upgrade button icons: gold when the upgrade is affordable, key otherwise.
+    /// </summary>
+    public Sprite weaponIconGold, weaponIconKey;
+
+    public PlayerSkin Skin_Default()
+    {
+        PlayerSkin skin = skins.Find(x => x.skinType == Skin_Type.skin1);
+        return skin ?? new PlayerSkin();
+    }
+
+    public BuildComplete Complete_Default()
+    {
+        return new BuildComplete();
+    }
+
+    /// <summary>
+    /// Prefab name of the worn skin, or null when none is worn.
+    /// </summary>
+    public string GetSkinItem()
+    {
+        PlayerSkin skin = playerData.skins.Find(x => x.isWearing);
+        return skin != null ? skin.namePrefab : null;
+    }
+
+    public string GetWeaponSkinItem()
+    {
+        PlayerWeapon weapon = playerData.weapons.Find(x => x.isWearing);
+        return weapon != null ? weapon.nameprefab : null;
+    }
+
+    public string GetDanceSkinItem()
+    {
+        PlayerDance dance = playerData.dances.Find(x => x.isWearing);
+        return dance != null ? dance.namePrefab : null;
+    }
+
+    public int weaponLevel => playerData.level_Weapon;
+
+    public int weaponCost => UpgradeCost(listWeapon.ConvertAll(x => x.costNextLevel), weaponLevel);
+
+    public bool IsGoldUpgradeWeapon => playerData.gold >= weaponCost;
+
+    public int earningLevel => playerData.level_Earning;
+
+    public int earningCost => UpgradeCost(listEarning.ConvertAll(x => x.costNextLevel), earningLevel);
+
+    public bool IsGoldUpgradeEarning => playerData.gold >= earningCost;
+
+    // The last row of the list prices every level past its end.
+    private static int UpgradeCost(List<int> costs, int level)
+    {
+        return costs[Mathf.Min(level, costs.Count - 1)];
+    }
+}

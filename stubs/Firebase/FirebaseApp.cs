@@ -1,0 +1,38 @@
+// Stand-in for the Firebase SDK core (Firebase.App): the dependency check always answers Available.
+using System.Threading.Tasks;
+
+namespace Firebase
+{
+	public enum DependencyStatus
+	{
+		Available,
+		UnavailableOther
+	}
+
+	public enum LogLevel
+	{
+		Verbose,
+		Debug,
+		Info,
+		Warning,
+		Error,
+		Assert
+	}
+
+	public sealed class FirebaseApp
+	{
+		private static FirebaseApp defaultInstance;
+
+		public static FirebaseApp DefaultInstance
+		{
+			get { return defaultInstance ?? (defaultInstance = new FirebaseApp()); }
+		}
+
+		public static LogLevel LogLevel { get; set; } = LogLevel.Info;
+
+		public static Task<DependencyStatus> CheckAndFixDependenciesAsync()
+		{
+			return Task.FromResult(DependencyStatus.Available);
+		}
+	}
+}
