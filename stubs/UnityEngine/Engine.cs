@@ -279,6 +279,13 @@ namespace UnityEngine
 			return t.IsDefined(typeof(SerializableAttribute), false);
 		}
 
+		/// <summary>A new component of the game's own types gets its serialized lists and [Serializable] classes made, as the engine does.</summary>
+		internal static void Defaults(Component c)
+		{
+			if (c.GetType().Assembly == typeof(Object).Assembly) return;
+			foreach (var f in Serialized(c.GetType())) if (f.GetValue(c) == null) f.SetValue(c, CopyValue(null, f.FieldType, null, 0));
+		}
+
 		static void CopyFields(object from, object to, Dictionary<object, object> map, int depth)
 		{
 			foreach (var f in Serialized(from.GetType())) f.SetValue(to, CopyValue(f.GetValue(from), f.FieldType, map, depth));

@@ -58,11 +58,13 @@ namespace UnityEngine
 		public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
 		public Component AddComponent(Type type)
 		{
+			if (type == typeof(RectTransform)) { if (!(tr is RectTransform)) SwapTransform(new RectTransform()); return tr; }
 			foreach (RequireComponent rc in type.GetCustomAttributes(typeof(RequireComponent), true))
 				foreach (var rt in new[] { rc.m_Type0, rc.m_Type1, rc.m_Type2 })
 					if (rt == typeof(RectTransform) && !(tr is RectTransform)) SwapTransform(new RectTransform());
 					else if (rt != null && !rt.IsAbstract && GetComponent(rt) == null) AddComponent(rt);
 			var c = (Component)Activator.CreateInstance(type, true);
+			Engine.Defaults(c);
 			Attach(c);
 			if (!isAsset) Engine.Added(c);
 			return c;
