@@ -10,7 +10,7 @@ using UnityEngine.UI;
 /// The engine's part of a start: the objects the game's first scene holds, with the inspector values they read.
 /// Art is blank placeholders; the catalogs are plain rows.
 /// </summary>
-public static class StartScene
+public static partial class StartScene
 {
 	/// <summary>
 	/// Builds the start objects inactive, sets their inspector values, then activates them in the scene's order
@@ -62,11 +62,32 @@ public static class StartScene
 		Add<LegoGameManager>(Root("LegoGameManager"));
 		Add<PoolingSystem>(Root("PoolingSystem"));
 
+		// The parts of the scene each area of the game adds (StartScene.<Area>.cs).
+		Save(roots, canvas);
+		Services(roots, canvas);
+		Flow(roots, canvas);
+		Runner(roots, canvas);
+		Enemies(roots, canvas);
+		Lego(roots, canvas);
+		Shops(roots, canvas);
+		Chests(roots, canvas);
+		Island(roots, canvas);
+
 		foreach (var root in roots)
 		{
 			root.SetActive(true);
 		}
 	}
+
+	static partial void Save(List<GameObject> roots, GameObject canvas);
+	static partial void Services(List<GameObject> roots, GameObject canvas);
+	static partial void Flow(List<GameObject> roots, GameObject canvas);
+	static partial void Runner(List<GameObject> roots, GameObject canvas);
+	static partial void Enemies(List<GameObject> roots, GameObject canvas);
+	static partial void Lego(List<GameObject> roots, GameObject canvas);
+	static partial void Shops(List<GameObject> roots, GameObject canvas);
+	static partial void Chests(List<GameObject> roots, GameObject canvas);
+	static partial void Island(List<GameObject> roots, GameObject canvas);
 
 	/// <summary>The catalogs DataManager reads: every skin, weapon and dance, the upgrade tables and the island prefabs.</summary>
 	static void Catalog(DataManager data)
