@@ -17,9 +17,12 @@ public partial class DataManager
         return skin ?? new PlayerSkin();
     }
 
+    /// <summary>
+    /// The first build of the animal catalog, not yet begun.
+    /// </summary>
     public BuildComplete Complete_Default()
     {
-        return new BuildComplete();
+        return new BuildComplete { id = buildAnimal.builds.Count > 0 ? buildAnimal.builds[0] : ID.NONE };
     }
 
     /// <summary>

@@ -63,6 +63,8 @@ public class RatePopup : MonoBehaviour
 
 	public void ShowThank()
 	{
+		this.Hide();
+		UIManager.Ins.ShowInfo("Thank you for rating!");
 	}
 
 	/// <summary>

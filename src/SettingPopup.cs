@@ -81,6 +81,7 @@ public class SettingPopup : MonoBehaviour
 	{
 		this.isVibra = !this.isVibra;
 		PlayerPrefs.SetInt("isVibra", this.isVibra ? 1 : 0);
+		MMVibrationManager.SetHapticsActive(this.isVibra);
 		// Cancels any pending Vibrate_LightImpact so rapid toggling queues only one, fired half a
 		// second after the last toggle.
 		base.CancelInvoke();

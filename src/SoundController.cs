@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
+using MoreMountains.NiceVibrations;
 using UnityEngine;
 
 public class SoundController : MonoBehaviour
@@ -7,34 +8,65 @@ public class SoundController : MonoBehaviour
 	private void Awake()
 	{
 		SoundController.Instance = this;
-		// One switch ("isMusic", written by SettingPopup) turns music and effects on together.
-		this.OnSound = this.OnMusic = PlayerPrefs.GetInt("isMusic", 0) == 1;
+		// The saved settings come back at start: the listener as SettingPopup's sound switch sets it, and haptics.
+		AudioListener.volume = this.OnSound ? 1f : 0f;
+		MMVibrationManager.SetHapticsActive(PlayerPrefs.GetInt("isVibra", 0) == 1);
 	}
 
 	public void PlayBg(AudioClip clip, float volume = 1f, bool loop = true)
 	{
+		SoundController.CurrentBgClip = clip;
+		this.BackgroundSound.clip = clip;
+		this.BackgroundSound.volume = volume;
+		this.BackgroundSound.loop = loop;
+		if (this.OnMusic)
+		{
+			this.BackgroundSound.Play();
+		}
 	}
 
+	/// <summary>
+	/// Plays clip in a loop on a free LoopSound source (one without a clip) and returns its id for StopLoop.
+	/// </summary>
 	public int PlayLoop(AudioClip clip)
 	{
-		return default(int);
+		AudioSource source = this.LoopSound.Find(x => x.clip == null);
+		if (source == null)
+		{
+			source = base.gameObject.AddComponent<AudioSource>();
+			this.LoopSound.Add(source);
+		}
+		source.clip = clip;
+		source.volume = 1f;
+		source.loop = true;
+		if (this.OnSound)
+		{
+			source.Play();
+		}
+		return this.LoopSound.IndexOf(source);
 	}
 
 	public static int PlayLoopSound(SoundInfor clip)
 	{
-		return default(int);
+		int id = SoundController.Instance.PlayLoop(clip.Clip);
+		SoundController.Instance.LoopSound[id].volume = clip.Volume;
+		return id;
 	}
 
 	public void StopLoop(int id)
 	{
+		this.LoopSound[id].Stop();
+		this.LoopSound[id].clip = null;
 	}
 
 	public static void StopLoopSound(int id)
 	{
+		SoundController.Instance.StopLoop(id);
 	}
 
 	public static void PlayBackgroundSound(AudioClip clip, float volume = 1f, bool loop = true)
 	{
+		SoundController.Instance.PlayBg(clip, volume, loop);
 	}
 
 	/// <summary>
@@ -42,38 +74,54 @@ public class SoundController : MonoBehaviour
 	/// </summary>
 	public static void PlayBackgroundSound([Optional] SoundInfor infor, bool loop = true)
 	{
+		// Without infor the current background clip plays again.
+		SoundController.Instance.PlayBg(infor != null ? infor.Clip : SoundController.CurrentBgClip, infor != null ? infor.Volume : 1f, loop);
 	}
 
 	public static void StopBackgroundSound()
 	{
+		SoundController.Instance.BackgroundSound.Stop();
 	}
 
 	public void PlaySound(AudioClip clip, float volume = 1f)
 	{
+		if (this.OnSound)
+		{
+			this.SoundFx.PlayOneShot(clip, volume);
+		}
 	}
 
 	public static void PlaySoundEffect(SoundInfor infor)
 	{
-		if (SoundController.Instance.OnSound)
-		{
-			SoundController.Instance.SoundFx.PlayOneShot(infor.Clip, infor.Volume);
-		}
+		SoundController.Instance.PlaySound(infor.Clip, infor.Volume);
 	}
 
+	/// <summary>
+	/// Effects are one-shots on SoundFx, which stop together.
+	/// </summary>
 	public static void StopSoundEffect(SoundInfor infor)
 	{
+		SoundController.StopSoundEffect();
 	}
 
 	public static void PlaySoundEffect(AudioClip clip, float volume = 1f)
 	{
+		SoundController.Instance.PlaySound(clip, volume);
 	}
 
 	public static void StopSoundEffect()
 	{
+		SoundController.Instance.SoundFx.Stop();
 	}
 
 	public static void StopAll()
 	{
+		SoundController.StopBackgroundSound();
+		SoundController.StopSoundEffect();
+		for (int i = 0; i < SoundController.Instance.LoopSound.Count; i++)
+		{
+			SoundController.Instance.StopLoop(i);
+		}
 	}
 
 	/// <summary>
@@ -81,9 +129,12 @@ public class SoundController : MonoBehaviour
 	/// </summary>
 	public static SoundController Instance;
 
-	public bool OnSound;
+	/// <summary>
+	/// Sound and music are one saved switch, SettingPopup's PlayerPrefs "isMusic" (off when none is stored).
+	/// </summary>
+	public bool OnSound { get => PlayerPrefs.GetInt("isMusic", 0) == 1; set => PlayerPrefs.SetInt("isMusic", value ? 1 : 0); }
 
-	public bool OnMusic;
+	public bool OnMusic { get => this.OnSound; set => this.OnSound = value; }
 
 	public AudioSource BackgroundSound;
 

@@ -9,11 +9,19 @@ namespace MoreMountains.NiceVibrations
 		/// <summary>The haptics played, in order. Cleared when the host resets.</summary>
 		public static readonly List<HapticTypes> Haptics = new List<HapticTypes>();
 
-		static MMVibrationManager() { EngineHost.OnReset += () => Haptics.Clear(); }
+		static bool active = true;
+
+		static MMVibrationManager() { EngineHost.OnReset += () => { Haptics.Clear(); active = true; }; }
+
+		/// <summary>Turns every haptic on or off.</summary>
+		public static void SetHapticsActive(bool status) { active = status; }
 
 		public static void Haptic(HapticTypes type, bool defaultToRegularVibrate = false, bool alsoRumble = false, MonoBehaviour coroutineSupport = null, int controllerID = -1)
 		{
-			Haptics.Add(type);
+			if (active)
+			{
+				Haptics.Add(type);
+			}
 		}
 	}
 }
