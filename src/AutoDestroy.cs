@@ -7,5 +7,5 @@ public class AutoDestroy : MonoBehaviour
     /// </summary>
     public float time;
 
-    private void OnEnable() { }
+    private void OnEnable() { Destroy(gameObject, time); }
 }

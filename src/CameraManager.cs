@@ -8,8 +8,15 @@ public class CameraManager : MonoBehaviour
 		instance = this;
 	}
 
+	/// <summary>
+	/// The camera follows from the first frame, at the inspector's distance and its own rotation.
+	/// </summary>
 	private void Start()
 	{
+		this.distanceRunBooster = this.distanceRun * 1.5f;
+		this.magnitude = 0.2f;
+		this.tempRota = base.transform.eulerAngles;
+		this.isFollow = true;
 	}
 
 	public void VideoRecord_ON()
@@ -20,24 +27,47 @@ public class CameraManager : MonoBehaviour
 	{
 	}
 
+	/// <summary>
+	/// Back to the run view.
+	/// </summary>
 	public void SetCameraDefault()
 	{
+		this.distance = this.distanceRun;
+		this.tempRota = this.rotaRun;
 	}
 
 	private void ShakeCameraUpdate()
 	{
+		this.elapsed += Time.deltaTime;
+		this.isShake = this.elapsed < this.duration;
+		base.transform.position += new Vector3(Random.Range(-1f, 1f), Random.Range(-1f, 1f), 0f) * this.magnitude;
 	}
 
 	public void ShakeCamera(float _time)
 	{
+		this.duration = _time;
+		this.elapsed = 0f;
+		this.isShake = true;
 	}
 
 	private void FixedUpdate()
 	{
+		if (this.isFollow)
+		{
+			base.transform.position = Vector3.Lerp(base.transform.position, this.player.position + this.distance, this.speed * Time.deltaTime);
+		}
 	}
 
 	private void LateUpdate()
 	{
+		if (this.isFollow)
+		{
+			base.transform.rotation = Quaternion.Lerp(base.transform.rotation, Quaternion.Euler(this.tempRota), this.speed * Time.deltaTime);
+		}
+		if (this.isShake)
+		{
+			this.ShakeCameraUpdate();
+		}
 	}
 
 	public void Show_RunGame()
@@ -54,6 +84,7 @@ public class CameraManager : MonoBehaviour
 
 	public void Envi_Fly(bool _b)
 	{
+		this.envi_fx_Fly.SetActive(_b);
 	}
 
 	/// <summary>
@@ -61,6 +92,11 @@ public class CameraManager : MonoBehaviour
 	/// </summary>
 	public void Envi_Fly_Booster(bool _b, bool _isDead = false)
 	{
+		this.envi_fx_Fly_Booster.SetActive(_b);
+		if (!_isDead)
+		{
+			this.distance = _b ? this.distanceRunBooster : this.distanceRun;
+		}
 	}
 
 	public void Follow(bool b)

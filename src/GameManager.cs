@@ -23,6 +23,7 @@ public partial class GameManager : MonoBehaviour
 
 	public void Emoji_Show()
 	{
+		this.emoji.gameObject.SetActive(true);
 	}
 
 	/// <summary>

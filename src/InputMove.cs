@@ -208,6 +208,9 @@ public class InputMove : MonoBehaviour
 
 	private void Start()
 	{
+		this.state_Run = "Run";
+		this.state_swim = "Swim";
+		this.state_Curr = this.state_Run;
 	}
 
 	public bool isStartGame()
@@ -229,6 +232,22 @@ public class InputMove : MonoBehaviour
 	/// </summary>
 	private void Update()
 	{
+		if (Input.GetMouseButtonDown(0))
+		{
+			this.isMouseDown = true;
+			this.lastMousePosition = Input.mousePosition;
+		}
+		else if (Input.GetMouseButtonUp(0))
+		{
+			this.isMouseDown = false;
+		}
+		if (this.isMouseDown)
+		{
+			// The drag since the last frame, as a share of the screen width, steers by speedMove.
+			this.diff = Input.mousePosition - this.lastMousePosition;
+			this.lastMousePosition = Input.mousePosition;
+			this.speedHori += this.diff.x / (float)Screen.width * this.speedMove;
+		}
 	}
 
 	/// <summary>
@@ -237,31 +256,71 @@ public class InputMove : MonoBehaviour
 	/// </summary>
 	private void FixedUpdate()
 	{
+		if (!this.isStart || this.isEndGame)
+		{
+			this.speedHori = 0f;
+			return;
+		}
+		Vector3 position = this.rig.position;
+		this.velocityX = (Mathf.Clamp(position.x + this.speedHori, -this.limitMove, this.limitMove) - position.x) / Time.fixedDeltaTime;
+		this.speedHori = 0f;
+		this.rig.velocity = new Vector3(this.velocityX, this.rig.velocity.y, this.speed);
+		this.trans.localRotation = Quaternion.Euler(0f, Mathf.Clamp(this.velocityX * this.speedRota, -45f, 45f), 0f);
 	}
 
 	public void Attack_Start()
 	{
+		this.fx_spin.SetActive(true);
 	}
 
+	/// <summary>
+	/// The attack's hit on the tree being cut: it jumps away and the run goes on once it lands, or it
+	/// breaks on its last life and the puzzle ends.
+	/// </summary>
 	public void Tree_Cut()
 	{
+		this.fx_spin.SetActive(false);
+		if (this.tree == null)
+		{
+			return;
+		}
+		CameraManager.instance.ShakeCamera(0.2f);
+		if (this.tree.life > 0)
+		{
+			this.tree.Life_Reduce(new Action(this.Character_Run));
+			return;
+		}
+		this.tree.Life_Reduce();
+		this.tree = null;
+		this.Puzzle_End();
 	}
 
+	/// <summary>
+	/// The pointer's point in the world at the runner's depth from the camera.
+	/// </summary>
 	public Vector3 GetWorldPosition()
 	{
-		return default(Vector3);
+		this.mousePosition = Input.mousePosition;
+		this.mousePosition.z = Camera.main.WorldToScreenPoint(base.transform.position).z;
+		return Camera.main.ScreenToWorldPoint(this.mousePosition);
 	}
 
 	private void Size_Add()
 	{
+		this.trans.localScale += this.sizePlus;
 	}
 
 	private void Size_Reduce()
 	{
+		this.trans.localScale -= this.sizePlus;
 	}
 
 	public void ShowWood()
 	{
+		for (int i = 0; i < this.woods.Count; i++)
+		{
+			this.woods[i].SetActive(i < GameManager.Instance.valueWood);
+		}
 	}
 
 	/// <summary>
@@ -270,15 +329,95 @@ public class InputMove : MonoBehaviour
 	/// </summary>
 	private void OnTriggerEnter(Collider collision)
 	{
+		if (this.isEndGame)
+		{
+			return;
+		}
+		if (collision.CompareTag(Tag.Booster_Speed))
+		{
+			this.Booster_Speed(1.5f);
+		}
+		else if (collision.CompareTag(Tag.Puzzle_Swim))
+		{
+			// Water is entered and left through the same tag.
+			bool swim = this.mode != PlayMode.Swimning;
+			this.mode = swim ? PlayMode.Swimning : PlayMode.Normal;
+			this.state_Curr = swim ? this.state_swim : this.state_Run;
+			this.anim.Play(this.state_Curr);
+			if (swim)
+			{
+				this.fx_Swim = PoolingSystem.instance.SpawnOnNewPooling(EnumPrefab.fx_Swim, base.transform.position);
+				this.fx_Swim.transform.SetParent(base.transform);
+			}
+			else if (this.fx_Swim != null)
+			{
+				this.fx_Swim.SetActive(false);
+			}
+		}
+		else if (collision.CompareTag(Tag.Puzzle_Fly))
+		{
+			this.anim.SetTrigger("fly");
+		}
+		else if (collision.CompareTag(Tag.Puzzle_Jump))
+		{
+			PuzzleJump jump = collision.GetComponent<PuzzleJump>();
+			this.isJump = true;
+			this.rig.AddForce(jump.forceJump, ForceMode.VelocityChange);
+			this.anim.SetTrigger("jump");
+			if (jump.isBuff)
+			{
+				this.Booster_Speed(1.5f);
+			}
+		}
+		else if (collision.CompareTag(Tag.WeaponChange))
+		{
+			this.RefreshWeapon(collision.GetComponent<WeaponChange>().type);
+		}
+		else if (collision.CompareTag(Tag.Puzzle))
+		{
+			Puzzle puzzle = collision.GetComponentInParent<Puzzle>();
+			if (!puzzle.isHit)
+			{
+				this.Character_Push();
+				puzzle.Hit(new Action(this.Puzzle_End), this.isVideo);
+			}
+		}
+		else if (collision.CompareTag(Tag.Puzzle_Cube))
+		{
+			this.tree = collision.GetComponentInParent<PuzzleCube>();
+			this.Character_Push();
+			this.anim.SetTrigger("attack");
+		}
+		else if (collision.CompareTag(Tag.Enemy) || collision.CompareTag(Tag.Puzzle_Lava))
+		{
+			this.Character_Die();
+		}
 	}
 
+	/// <summary>
+	/// Runs _value times faster for two seconds; a new boost replaces the running one.
+	/// </summary>
 	private void Booster_Speed(float _value)
 	{
+		if (this.IE_Temp != null)
+		{
+			base.StopCoroutine(this.IE_Temp);
+			this.speed = this.speedTemp;
+		}
+		this.IE_Temp = this.IE_BoosterSpeed(_value);
+		base.StartCoroutine(this.IE_Temp);
 	}
 
 	private IEnumerator IE_BoosterSpeed(float _value)
 	{
-		return null;
+		this.speedTemp = this.speed;
+		this.speed *= _value;
+		CameraManager.instance.Envi_Fly_Booster(true);
+		yield return new WaitForSeconds(2f);
+		this.speed = this.speedTemp;
+		CameraManager.instance.Envi_Fly_Booster(false, this.isEndGame);
+		this.IE_Temp = null;
+		yield break;
 	}
 
 	private void Character_Video()
@@ -325,19 +464,48 @@ public class InputMove : MonoBehaviour
 
 	public void Anim_Eye()
 	{
+		this.isEye = true;
+		this.animEye.SetActive(true);
+		base.Invoke("Default_Face", 1f);
 	}
 
+	/// <summary>
+	/// The take-off: the runner mounts its flyer, rises at velocityY for a second, glides for three and
+	/// comes down running.
+	/// </summary>
 	public void Anim_Fly()
 	{
+		this.mode = PlayMode.Fly;
+		this.objFly.SetActive(true);
+		CameraManager.instance.Envi_Fly(true);
+		base.StartCoroutine(this.IE_fly());
 	}
 
 	private IEnumerator IE_fly()
 	{
-		return null;
+		this.rig.useGravity = false;
+		this.rig.velocity = new Vector3(0f, this.velocityY, this.speed);
+		yield return new WaitForSeconds(1f);
+		this.rig.velocity = new Vector3(0f, 0f, this.speed);
+		yield return new WaitForSeconds(3f);
+		this.rig.useGravity = true;
+		this.objFly.SetActive(false);
+		CameraManager.instance.Envi_Fly(false);
+		this.mode = PlayMode.Normal;
+		this.anim.Play(this.state_Curr);
+		yield break;
 	}
 
+	/// <summary>
+	/// Slow motion for one second of real time.
+	/// </summary>
 	public void Anim_Slow_Start()
 	{
+		Time.timeScale = 0.3f;
+		DG.Tweening.DOVirtual.DelayedCall(1f, delegate
+		{
+			Time.timeScale = 1f;
+		}, true);
 	}
 
 	/// <summary>
@@ -346,26 +514,47 @@ public class InputMove : MonoBehaviour
 	/// </summary>
 	private void OnCollisionEnter(Collision collision)
 	{
+		if (collision.gameObject.CompareTag(Tag.Enemy) || collision.gameObject.CompareTag(Tag.Puzzle_Lava))
+		{
+			this.Character_Die();
+		}
+		else if (this.isJump)
+		{
+			// Back on the ground after a jump pad.
+			this.isJump = false;
+			this.anim.Play(this.state_Curr);
+		}
 	}
 
 	public void Character_Kinematic(bool _b)
 	{
+		this.rig.isKinematic = _b;
+		this.rig.velocity = Vector3.zero;
 	}
 
 	private void Character_Win()
 	{
 	}
 
+	/// <summary>
+	/// Stops the runner against a puzzle.
+	/// </summary>
 	private void Character_Push()
 	{
+		this.isStart = false;
+		this.Character_Kinematic(true);
 	}
 
 	public void Character_Run()
 	{
+		this.Character_Kinematic(false);
+		this.isStart = true;
+		this.anim.Play(this.state_Curr);
 	}
 
 	public void Character_Take()
 	{
+		this.anim.SetTrigger("take");
 	}
 
 	public void Character_Boss_Start(Transform _trans)
@@ -382,6 +571,7 @@ public class InputMove : MonoBehaviour
 
 	public void Puzzle_End()
 	{
+		this.Character_Run();
 	}
 
 	public void Skin_Load(Texture _te)
@@ -439,6 +629,8 @@ public class InputMove : MonoBehaviour
 
 	public void Default_Face()
 	{
+		this.isEye = false;
+		this.animEye.SetActive(false);
 	}
 
 	/// <summary>

@@ -8,7 +8,10 @@ public class MaterialMover : MonoBehaviour
 
 	private void Start()
 	{
-
+		if (this.rend == null)
+		{
+			this.rend = base.GetComponent<Renderer>();
+		}
 	}
 
 	/// <summary>
@@ -17,6 +20,6 @@ public class MaterialMover : MonoBehaviour
 	/// </summary>
 	private void Update()
 	{
-
+		this.rend.material.mainTextureOffset += new Vector2(0f, this.scrollSpeed * Time.deltaTime);
 	}
 }

@@ -48,7 +48,7 @@ public class PuzzleCube : MonoBehaviour
 			base.StartCoroutine(this.IE_Hit());
 		}
 		// The reward popup plays on every hit, including the breaking one, always showing point.
-		UnityEngine.Object.Instantiate<Fx_Text>(Resources.Load<Fx_Text>("PopupReward"), this.transTree.position, Quaternion.Euler(Vector3.zero)).Show(this.point.ToString());
+		UnityEngine.Object.Instantiate<GameObject>(Resources.Load<GameObject>("PopupReward"), this.transTree.position, Quaternion.Euler(Vector3.zero)).GetComponentInChildren<Fx_Text>().Show(this.point.ToString());
 	}
 
 	private IEnumerator IE_Hit()

@@ -1,5 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
+using DG.Tweening;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -15,13 +16,18 @@ public class Puzzle_Gate : Puzzle
 
     void OnEnable()
     {
+        isHit = false;
+        hitBox.enabled = true;
     }
 
     /// <summary>
-    /// _action and _isVideo are ignored here; a hit only starts the dynamite animation.
+    /// Starts the dynamite animation; once it is over the gate opens and _action runs. _isVideo is
+    /// ignored here.
     /// </summary>
     public override void Hit(System.Action _action, bool _isVideo)
     {
+        action = _action;
+        isHit = true;
         StartCoroutine(IE_TNT_start());
     }
 
@@ -35,6 +41,10 @@ public class Puzzle_Gate : Puzzle
             yield return _seconds;
         }
         yield return _seconds;
+        hitBox.enabled = false;
+        gateL.DOLocalRotate(new Vector3(0f, -90f, 0f), 0.5f);
+        gateR.DOLocalRotate(new Vector3(0f, 90f, 0f), 0.5f);
+        action?.Invoke();
         yield break;
     }
 }

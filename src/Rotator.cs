@@ -11,6 +11,6 @@ public class Rotator : MonoBehaviour
 
 	private void Update()
 	{
-
+		base.transform.Rotate(this.direction * this.speed * Time.deltaTime);
 	}
 }

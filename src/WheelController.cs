@@ -13,6 +13,9 @@ public class WheelController : MonoBehaviour
 
 	private void Update()
 	{
-
+		if (this.isRotating)
+		{
+			base.transform.Rotate(this.rotateDirection * this.rotateSpeed * Time.deltaTime);
+		}
 	}
 }
