@@ -42,11 +42,13 @@ public partial class DataManager : MonoBehaviour
         if (MaxSdkCallbacks.Instance != null)
         {
             MaxSdkManager.ins.OnPreLoad();
-            if (!isTest)
+            if (!isTest && !playerData.isNoAds)
             {
                 // The startup ad is skipped when isTest is set, though ads are still preloaded.
                 MaxSdkManager.ins.ShowWithCheckTime();
             }
+            UIManager.Ins.ShowBanner();
+            EventDispatcher.CacheEvent[EventID.Level.ToString()] = ShowInterLevelEnd;
         }
         Application.targetFrameRate = 90;
     }
@@ -62,7 +64,7 @@ public partial class DataManager : MonoBehaviour
         }
         else
         {
-            if (Application.internetReachability != NetworkReachability.NotReachable)
+            if (Application.internetReachability != NetworkReachability.NotReachable && !playerData.isNoAds)
             {
                 MaxSdkManager.ins.ShowWithCheckTime();
             }

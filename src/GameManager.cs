@@ -93,18 +93,27 @@ public partial class GameManager : MonoBehaviour
 
 	public void Buy_NO_ADS()
 	{
+		IapServices.me.BuyIAP(G.NO_ADS, this.BuyNoAdsComplete, this.BuyNoAdsFail);
 	}
 
+	/// <summary>
+	/// Paid: the no-ads flag (the one the ad calls read) is kept and the banner goes.
+	/// </summary>
 	public void BuyNoAdsComplete()
 	{
+		DataManager.Instance.playerData.isNoAds = true;
+		DataManager.Instance.Game_Save();
+		MaxSdkManager.ins.HideBanner();
 	}
 
 	public void BuyNoAdsFail()
 	{
+		UIManager.Ins.ShowWarning("Purchase failed!");
 	}
 
 	public void Restore()
 	{
+		IapServices.me.RestorePurchases();
 	}
 
 	public void Screen_AttackBoss(Action _action)

@@ -3,6 +3,8 @@ using System;
 using System.Runtime.CompilerServices;
 using UnityEngine;
 
+// Starts before NotificationManager, so its cancel comes before the day reminders are scheduled.
+[DefaultExecutionOrder(-1)]
 public partial class MobileNotificationManager : MonoBehaviour
 {
     private static MobileNotificationManager instance;
@@ -57,6 +59,10 @@ public partial class MobileNotificationManager : MonoBehaviour
 
     void Start()
     {
+        // The last start's reminders go; the channel is registered before anything is scheduled.
+        CancelAllScheduledNotifications();
+        RegisterChannel();
+        CreateNotificationDayZ(1);
     }
 
     /// <summary>

@@ -76,6 +76,8 @@ public class NotificationManager : MonoBehaviour
 
     public void SendQuitApplicationNotification()
     {
+        // The next day's reminder.
+        SendDayNotification(1);
     }
 
     public void GetDayData()

@@ -1,4 +1,5 @@
 using System; // Provides basic system functions and core types
+using NotificationSamples; // The device's notifications manager
 
 using UnityEngine; // Unity Engine core functionalities for scripting and game objects
 using DateTime = System.DateTime; // Represents date and time using the Gregorian calendar
@@ -28,6 +29,8 @@ public class NotificationSupport : MonoBehaviour
     /// </summary>
     private void Awake()
     {
+        Ins = this;
+        RegisterChannel();
     }
 
     /// <summary>
@@ -36,6 +39,8 @@ public class NotificationSupport : MonoBehaviour
     /// <param name="content">Notification message content.</param>
     public static void CreateNotificationDayZ(string content, int day)
     {
+        // First at 21:30 in day days, then every day.
+        CreateNotification(content, DateTime.Today.AddDays(day).Add(new TimeSpan(hour, minute, 0)), TimeSpan.FromDays(1));
     }
 
     /// <summary>
@@ -44,9 +49,13 @@ public class NotificationSupport : MonoBehaviour
     /// <param name="content">Notification message content.</param>
     public static int CreateNotifycation(string content, int time, bool fixHour = true)
     {
-        // Returns 0 whatever the content, time or fixHour, so callers cannot tell two schedules
-        // apart by the returned id.
-        return 0;
+        // time is in seconds from now; fixHour keeps that day but moves the time to 21:30.
+        DateTime date = DateTime.Now.AddSeconds(time);
+        if (fixHour)
+        {
+            date = date.Date.Add(new TimeSpan(hour, minute, 0));
+        }
+        return CreateNotification(content, date);
     }
 
     /// <summary>
@@ -54,6 +63,7 @@ public class NotificationSupport : MonoBehaviour
     /// </summary>
     public static void RegisterChannel()
     {
+        GameNotificationsManager.RegisterChannel(channel_id, subject_title, title_noti);
     }
 
     /// <summary>
@@ -64,8 +74,7 @@ public class NotificationSupport : MonoBehaviour
     /// <param name="repeatInterval">The repeat interval for periodically sending notifications.</param>
     public static int CreateNotification(string content, DateTime time_fire, TimeSpan repeatInterval)
     {
-        // Every call yields id 0, regardless of the first fire time or the repeat interval.
-        return 0;
+        return GameNotificationsManager.Schedule(channel_id, title_noti, content, time_fire, repeatInterval);
     }
 
     /// <summary>
@@ -75,9 +84,7 @@ public class NotificationSupport : MonoBehaviour
     /// <param name="time_fire">The DateTime when the notification should be delivered.</param>
     public static int CreateNotification(string content, DateTime time_fire)
     {
-        // Gives the same id 0 as the repeating overload, so an id alone does not show which kind
-        // of notification it was.
-        return 0;
+        return GameNotificationsManager.Schedule(channel_id, title_noti, content, time_fire);
     }
 
     /// <summary>
@@ -86,6 +93,7 @@ public class NotificationSupport : MonoBehaviour
     /// <param name="id">Unique notification identifier.</param>
     public static void CancelScheduleNotification(int id)
     {
+        GameNotificationsManager.Cancel(id);
     }
 
     /// <summary>
@@ -93,6 +101,6 @@ public class NotificationSupport : MonoBehaviour
     /// </summary>
     public void CancelAllScheduledNotifications()
     {
-
+        GameNotificationsManager.Cancel(channel_id);
     }
 }

@@ -204,6 +204,10 @@ public void ResetGame()
     }
     public void ShowBanner()
     {
+        if (!DataManager.Instance.playerData.isNoAds)
+        {
+            MaxSdkManager.ins.ShowBanner();
+        }
     }
     public void Show_TextOnScene(string _str, bool _b)
     {

@@ -7,6 +7,7 @@ namespace NotificationSamples
 {
 	public class PendingNotification
 	{
+		public int Id;
 		public string Channel, Title, Text;
 		public DateTime FireTime;
 		/// <summary>Null for a one-off notification.</summary>
@@ -33,11 +34,20 @@ namespace NotificationSamples
 			Channels[id] = (name, description);
 		}
 
-		public static void Schedule(string channel, string title, string text, DateTime fireTime, TimeSpan? repeatInterval = null)
+		private static int lastId;
+
+		/// <summary>Returns the notification's id, for Cancel(id).</summary>
+		public static int Schedule(string channel, string title, string text, DateTime fireTime, TimeSpan? repeatInterval = null)
 		{
-			var notification = new PendingNotification { Channel = channel, Title = title, Text = text, FireTime = fireTime, RepeatInterval = repeatInterval };
+			var notification = new PendingNotification { Id = ++lastId, Channel = channel, Title = title, Text = text, FireTime = fireTime, RepeatInterval = repeatInterval };
 			Pending.Add(notification);
 			Debug.Log("[Notifications] scheduled " + notification);
+			return notification.Id;
+		}
+
+		public static void Cancel(int id)
+		{
+			Pending.RemoveAll(n => n.Id == id);
 		}
 
 		public static void Cancel(string channel)

@@ -1,0 +1,136 @@
+using System;
+using System.Linq;
+using System.Threading;
+using Firebase.Analytics;
+using NotificationSamples;
+using UnityEngine;
+using UnityEngine.Purchasing;
+using Xunit;
+
+public class ServicesTests : GameTest
+{
+	static PlayerData Player => DataManager.Instance.playerData;
+
+	static void LevelEnd() => EventDispatcher.Post(EventID.Level, new EventParam(TypeAds.InterLevelEnd));
+
+	[Fact]
+	public void AnUnpaidNoAdsPurchaseFailsAndLeavesAdsOn()
+	{
+		Start();
+		GameManager.Instance.Buy_NO_ADS();
+
+		Assert.False(Player.isNoAds);
+		Assert.True(UIManager.Ins.warning.gameObject.activeSelf);
+		Assert.True(MaxSdkManager.ins.bannerShown);
+
+		Restart();
+		Assert.Contains("open", MaxSdkManager.ins.shown);
+		NoException();
+	}
+
+	[Fact]
+	public void APaidNoAdsPurchaseTurnsOffTheOpenBannerAndLevelEndAds()
+	{
+		Start();
+		UnityPurchasing.purchaseSucceedsForTest = true;
+		GameManager.Instance.Buy_NO_ADS();
+
+		Assert.True(Player.isNoAds);
+		Assert.False(MaxSdkManager.ins.bannerShown);
+		Assert.False(UIManager.Ins.warning.gameObject.activeSelf);
+		// Restore asks the store, which hands the owned product back.
+		Player.isNoAds = false;
+		GameManager.Instance.Restore();
+		Assert.True(Player.isNoAds);
+
+		Restart();
+		Assert.True(Player.isNoAds);
+		EngineHost.Pause(true);
+		EngineHost.Pause(false);
+		LevelEnd();
+		Assert.Empty(MaxSdkManager.ins.shown);
+		NoException();
+	}
+
+	[Fact]
+	public void AdsShowOnStartOnResumeAndAtTheLevelEnd()
+	{
+		Start();
+		Assert.Equal(new[] { "open", "banner" }, MaxSdkManager.ins.shown);
+
+		EngineHost.Pause(true);
+		EngineHost.Pause(false);
+		LevelEnd();
+
+		Assert.Equal(new[] { "open", "banner", "open", "interstitial InterLevelEnd" }, MaxSdkManager.ins.shown);
+		Assert.Contains(FirebaseAnalytics.Events, e => e.Name == "callback_inter_network" && (string)e.Parameters[0].Value == "show");
+		NoException();
+	}
+
+	[Fact]
+	public void FirebaseStartsAndAnAnalyticsCallReachesItWithItsParameters()
+	{
+		Start();
+		for (int i = 0; i < 200 && !FirebaseAnalytics.Events.Exists(e => e.Name == "devicetoken"); i++)
+		{
+			Thread.Sleep(5);
+			EngineHost.Frame();
+		}
+		Assert.Contains(FirebaseAnalytics.Events, e => e.Name == "devicetoken");
+
+		Player.skins[0].isWearing = true;
+		UIManager.Ins.claimPanel.Close();
+
+		var outfit = FirebaseAnalytics.Events.Find(e => e.Name == "view_outfit_home");
+		Assert.Equal("skin=skin1", outfit.Parameters.Single().ToString());
+		NoException();
+	}
+
+	[Fact]
+	public void RemindersAreScheduledOnStartAndQuitAndReplacedOnTheNextStart()
+	{
+		Start();
+		Assert.True(GameNotificationsManager.Channels.ContainsKey("move_stop_move"));
+		var pending = GameNotificationsManager.Pending;
+		Assert.Equal(75, pending.Count(n => n.RepeatInterval.HasValue));
+		var day10 = Assert.Single(pending, n => !n.RepeatInterval.HasValue);
+		Assert.Equal(DateTime.Today.AddDays(10), day10.FireTime.Date);
+		Assert.Contains("lumber", day10.Text);
+
+		NotificationManager.Instance.SendDayNotification(13);
+		Assert.Equal(76, pending.Count);
+
+		EngineHost.Quit();
+		Assert.Equal(77, pending.Count);
+		Assert.True(pending[76].FireTime > DateTime.Now.AddHours(23));
+
+		// The device keeps what was scheduled while the game is closed.
+		var kept = pending.ToList();
+		EngineHost.Reset(dataPath);
+		pending.AddRange(kept);
+		Start();
+		Assert.Equal(76, pending.Count);
+		Assert.DoesNotContain(pending, kept.Contains);
+		NoException();
+	}
+
+	[Fact]
+	public void NotificationSupportSchedulesAndCancelsItsOwn()
+	{
+		Start();
+		int before = GameNotificationsManager.Pending.Count;
+		var support = new GameObject("NotificationSupport").AddComponent<NotificationSupport>();
+		Assert.True(GameNotificationsManager.Channels.ContainsKey("Craft Runner"));
+
+		int once = NotificationSupport.CreateNotifycation("once", 10);
+		NotificationSupport.CreateNotificationDayZ("daily", 2);
+		var daily = GameNotificationsManager.Pending.Last();
+		Assert.Equal(DateTime.Today.AddDays(2).AddHours(21.5), daily.FireTime);
+		Assert.Equal(TimeSpan.FromDays(1), daily.RepeatInterval);
+
+		NotificationSupport.CancelScheduleNotification(once);
+		Assert.Equal(new[] { "daily" }, GameNotificationsManager.Pending.Skip(before).Select(n => n.Text));
+		support.CancelAllScheduledNotifications();
+		Assert.Equal(before, GameNotificationsManager.Pending.Count);
+	}
+}
