@@ -37,7 +37,7 @@ public class BubbleChat : MonoBehaviour
         {
             return;
         }
-        PlayerPrefs.SetInt("goi_y_attack_something",1);
+        PlayerPrefs.SetInt("check_goi_y_attack_something",1);
         Button_Shot();
     }
 }

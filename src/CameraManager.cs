@@ -40,16 +40,29 @@ public class CameraManager : MonoBehaviour
 	{
 	}
 
+	/// <summary>
+	/// Show_RunGame and Show_EndGame set the view the follow glides to; Show_StartGame places the
+	/// camera at the start view at once.
+	/// </summary>
 	public void Show_RunGame()
 	{
+		this.distance = this.distanceRun;
+		this.tempRota = this.rotaRun;
 	}
 
 	public void Show_StartGame()
 	{
+		this.distance = this.distanceStart;
+		this.tempRota = this.rotaRun;
+		this.isFollow = true;
+		base.transform.position = this.player.position + this.distance;
+		base.transform.eulerAngles = this.tempRota;
 	}
 
 	public void Show_EndGame()
 	{
+		this.distance = this.distanceEnd;
+		this.tempRota = this.rotaEnd;
 	}
 
 	public void Envi_Fly(bool _b)

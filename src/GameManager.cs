@@ -19,6 +19,12 @@ public partial class GameManager : MonoBehaviour
 
 	public void Button_TapToStart()
 	{
+		UIControl.Instance.Button_TapToStart();
+		this.panelTapToStart.SetActive(false);
+		UIManager.Ins.ShowHome(false);
+		this.Gameplay_Show(true);
+		InputMove.instance.Game_Start();
+		CameraManager.instance.Show_RunGame();
 	}
 
 	public void Emoji_Show()
@@ -31,64 +37,128 @@ public partial class GameManager : MonoBehaviour
 	/// </summary>
 	public void Update_Gold(int _value = 0)
 	{
+		DataManager.Instance.playerData.gold += _value;
+		this.Show_Gold_Update();
+		if (_value > 0)
+		{
+			this.animGold.Stop();
+			this.animGold.Play();
+		}
 	}
 
 	public void Update_Wood(int _value = 0)
 	{
+		this.valueWood += _value;
+		this.txtWood.text = this.valueWood.ToString();
+		if (_value > 0)
+		{
+			this.animWood.Stop();
+			this.animWood.Play();
+		}
 	}
 
 	public void Update_Block(int _value = 0)
 	{
+		this.blockValue += _value;
 	}
 
 	public void Button_Continue()
 	{
+		this.Level_Next();
 	}
 
 	public void Level_Next()
 	{
+		this.NextLevel();
+		this.Show_Game_Start();
 	}
 
+	/// <summary>
+	/// A won level: the complete panel offers the level's gold rate (UIControl.LevelComplete_GoldRate).
+	/// </summary>
 	public void Show_Game_End()
 	{
+		List<int> rate = UIControl.Instance.LevelComplete_GoldRate;
+		this.Gameplay_Show(false);
+		CameraManager.instance.Show_EndGame();
+		UIManager.Ins.completePanel.Init(true, DataManager.Instance.playerData.BuildComplete_Get()?.ratio ?? 0, rate[this.level % rate.Count]);
+		UIManager.Ins.ShowComplete();
 	}
 
 	/// <summary>
 	/// With no arguments this is a first start of the normal game: not a restart, not a minigame,
-	/// mini id 0.
+	/// mini id 0. Levels in the map list play in order, later ones and minigames take a random map
+	/// of their mode, every fifth level is the bonus map, and a restart keeps the map and mode.
 	/// </summary>
 	public void Show_Game_Start(bool isRestart = false, bool isMinigame = false, int gameminiId = 0, string mapname = "")
 	{
+		PlayMode mode = isRestart ? InputMove.instance.mode : this.GetMode(gameminiId);
+		List<GameObject> maps = (mode == PlayMode.Swimning) ? this.map_swimming : this.map;
+		if (!isRestart)
+		{
+			this.isBonus = !isMinigame && this.level % 5 == 4;
+			this._oldMap = (isMinigame || this.level >= maps.Count) ? UnityEngine.Random.Range(0, maps.Count) : this.level;
+		}
+		if (this.mapCurrent != null)
+		{
+			UnityEngine.Object.Destroy(this.mapCurrent);
+		}
+		this.mapCurrent = UnityEngine.Object.Instantiate<GameObject>((mapname != "") ? maps.Find((GameObject x) => x.name == mapname) : (this.isBonus ? this.mapBonus : maps[this._oldMap]), this.transGameplay);
+		this.matTheme.mainTexture = this.isBonus ? this.textureStone : ((mode == PlayMode.Swimning) ? this.textureSand : this.textureGrass);
+		this.Update_Wood(-this.valueWood);
+		this.txtLevel.text = "LEVEL " + (this.level + 1).ToString();
+		InputMove.instance.transform.position = this.transGameplay.position;
+		InputMove.instance.SetPlayer(mode, this.GetSpeed((int)mode));
+		CameraManager.instance.Show_StartGame();
+		UIManager.Ins.HideEndgame();
+		UIManager.Ins.ShowHome(true);
+		this.Gameplay_Show(false);
+		this.panelTapToStart.SetActive(true);
 	}
 
 	/// <summary>
-	/// Returns default(PlayMode) for every id, which is the enum's zero value, so callers cannot
-	/// tell an unknown id from a real mode.
+	/// The minigame id is the mode's number (1 swimming, 2 run and hit, 3 fly); 0 is the normal game.
 	/// </summary>
 	public PlayMode GetMode(int id)
 	{
-		return default(PlayMode);
-	}
-
-	private void Start()
-	{
+		return (PlayMode)id;
 	}
 
 	/// <summary>
-	/// Returns 0 for every id; a caller dividing a distance or time by this speed gets infinity in
-	/// float arithmetic.
+	/// Boots into the first level behind the home screen: the tutorial on a first run, else the
+	/// loading image fades out.
+	/// </summary>
+	private void Start()
+	{
+		this.Show_Game_Start();
+		if (PlayerPrefs.GetInt("Tut", 0) == 0)
+		{
+			UIControl.Instance.Game_Tut();
+		}
+		else
+		{
+			UIControl.Instance.Loading_Hide();
+		}
+	}
+
+	/// <summary>
+	/// The run speed of a mode: swimming is slower and flying faster than running.
 	/// </summary>
 	public float GetSpeed(int id)
 	{
-		return 0f;
+		PlayMode mode = this.GetMode(id);
+		return (mode == PlayMode.Swimning) ? 6f : ((mode == PlayMode.Fly) ? 12f : 9f);
 	}
 
 	public void Show_Gold_Update()
 	{
+		this.txtGold.text = this.txtGoldPlayer.text = this.valueGold.ToString();
+		UIControl.Instance.Update_Gold(0);
 	}
 
 	public void Gameplay_Show(bool _active)
 	{
+		this.panelGameplay.SetActive(_active);
 	}
 
 	public void Buy_NO_ADS()
@@ -120,6 +190,7 @@ public partial class GameManager : MonoBehaviour
 
 	public void Show_TextOnScene(bool _b)
 	{
+		UIManager.Ins.txtOnScene.gameObject.SetActive(_b);
 	}
 
 	/// <summary>
@@ -150,7 +221,7 @@ public partial class GameManager : MonoBehaviour
 	[SerializeField]
 	private GameObject uiKey;
 
-	public int valueGold;
+	public int valueGold => DataManager.Instance.playerData.gold;
 
 	public int valueWood;
 

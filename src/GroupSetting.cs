@@ -27,16 +27,25 @@ public class GroupSetting : MonoBehaviour
 	/// </summary>
 	private void OnEnable()
 	{
-
+		if (this.isAutoRemoveCollider)
+		{
+			this.RemoveCollider();
+		}
 	}
 
+	/// <summary>
+	/// The segment's colliders go a second later; RemoveColliderImediately takes them at once.
+	/// </summary>
 	public void RemoveCollider()
 	{
-
+		base.Invoke("RemoveColliderImediately", 1f);
 	}
 
 	public void RemoveColliderImediately()
 	{
-
+		foreach (Collider collider in base.GetComponentsInChildren<Collider>())
+		{
+			collider.enabled = false;
+		}
 	}
 }

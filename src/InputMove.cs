@@ -212,15 +212,24 @@ public class InputMove : MonoBehaviour
 
 	public bool isStartGame()
 	{
-		return default(bool);
+		return this.isStart;
 	}
 
 	public void State_Run()
 	{
+		this.anim.SetTrigger(this.state_Curr = (this.mode == PlayMode.Swimning) ? "swim" : "run");
 	}
 
+	/// <summary>
+	/// Readies the player at the start of a level: its mode and speed, standing still.
+	/// </summary>
 	public void SetPlayer(PlayMode mode, float speed)
 	{
+		this.mode = mode;
+		this.speed = speed;
+		this.isStart = (this.isEndGame = false);
+		this.rig.velocity = Vector3.zero;
+		this.anim.SetTrigger("idle");
 	}
 
 	/// <summary>
@@ -299,15 +308,23 @@ public class InputMove : MonoBehaviour
 
 	public void RevivePlayer()
 	{
+		base.StartCoroutine(this.IE_Revive());
 	}
 
 	private IEnumerator IE_Revive()
 	{
-		return null;
+		this.anim.SetTrigger("revive");
+		yield return new WaitForSeconds(1f);
+		this.Revive();
 	}
 
+	/// <summary>
+	/// Play goes on from where the player fell.
+	/// </summary>
 	public void Revive()
 	{
+		this.isEndGame = false;
+		this.Game_Start();
 	}
 
 	public void Anim_Weapon()
@@ -354,6 +371,15 @@ public class InputMove : MonoBehaviour
 
 	private void Character_Win()
 	{
+		if (this.isEndGame)
+		{
+			return;
+		}
+		this.isEndGame = true;
+		this.isStart = false;
+		this.rig.velocity = Vector3.zero;
+		this.anim.SetTrigger("win");
+		GameManager.Instance.Show_Game_End();
 	}
 
 	private void Character_Push()
@@ -435,6 +461,8 @@ public class InputMove : MonoBehaviour
 
 	public void Game_Start()
 	{
+		this.isStart = true;
+		this.State_Run();
 	}
 
 	public void Default_Face()

@@ -201,6 +201,9 @@ public void HideAll()
 }
 public void ResetGame()
     {
+        // The end-of-level panels close; the next level starts clean.
+        losePanel.gameObject.SetActive(false);
+        completePanel.gameObject.SetActive(false);
     }
     public void ShowBanner()
     {

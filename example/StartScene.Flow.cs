@@ -1,0 +1,57 @@
+using System.Collections.Generic;
+using System.Reflection;
+using UnityEngine;
+
+/// <summary>
+/// The runner's level flow: the maps GameManager picks from, the counter animations, the player, the camera,
+/// the lose countdown, the multiplier bar and the loading screen (kept across scene loads with DataManager).
+/// </summary>
+public static partial class StartScene
+{
+	static partial void Flow(List<GameObject> roots, GameObject canvas)
+	{
+		var game = roots.Find(r => r.name == "GameManager").GetComponent<GameManager>();
+		var hud = canvas.GetComponent<UIControl>();
+		Add<CanvasGroup>(hud.uiHome);
+		foreach (var panel in new[] { hud.uiTut, hud.uiGameplay, hud.uiGo, hud.uiComplete, hud.uiTapToTurn, hud.uiTapToPull })
+		{
+			panel.SetActive(false);
+		}
+		EngineHost.SetField(game, "map", new[] { Model("Map 1"), Model("Map 2"), Model("Map 3") });
+		EngineHost.SetField(game, "map_swimming", new[] { Model("Map Swimming 1"), Model("Map Swimming 2") });
+		EngineHost.SetField(game, "mapBonus", Model("Map Bonus"));
+		foreach (var (owner, field) in new (Component, string)[] { (game, "animGold"), (game, "animWood"), (hud, "animGold") })
+		{
+			var clip = Art<AnimationClip>("Anim/" + field);
+			EngineHost.SetField(clip, "m_Length", 0.5f);
+			((Animation)owner.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner)).clip = clip;
+		}
+
+		var player = Make("Player", null);
+		roots.Add(player);
+		Add<Rigidbody>(player);
+		Wire(Add<InputMove>(player));
+
+		var camera = Make("Main Camera", null);
+		roots.Add(camera);
+		var follow = Add<CameraManager>(camera);
+		Wire(follow);
+		follow.player = player.transform;
+		follow.distanceStart = new Vector3(0, 5, -7);
+		follow.distanceRun = new Vector3(0, 8, -10);
+		follow.distanceEnd = new Vector3(0, 4, 6);
+		follow.rotaRun = new Vector3(30, 0, 0);
+		follow.rotaEnd = new Vector3(15, 180, 0);
+
+		var ui = canvas.GetComponent<UIManager>();
+		ui.losePanel.time = 5;
+		ui.completePanel.r = 300;
+		ui.completePanel.speed = 3;
+
+		var data = roots.Find(r => r.name == "DataManager");
+		var loading = Add<LoadingScreen>(Make("LoadingScreen", data, true));
+		EngineHost.SetField(loading, "loadingPanel", Make("loadingPanel", loading.gameObject));
+		Wire(loading);
+		data.GetComponent<DataManager>().loadingScreen = loading;
+	}
+}
