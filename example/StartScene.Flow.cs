@@ -4,19 +4,23 @@ using UnityEngine;
 
 /// <summary>
 /// The runner's level flow: the maps GameManager picks from, the counter animations, the player, the camera,
-/// the lose countdown, the multiplier bar and the loading screen (kept across scene loads with DataManager).
+/// the lose countdown, the multiplier bar, the tutorial movie and the loading screen (kept across scene loads
+/// with DataManager). The Lego HUD's panels start hidden, its home fades through a CanvasGroup.
 /// </summary>
 public static partial class StartScene
 {
 	static partial void Flow(List<GameObject> roots, GameObject canvas)
 	{
 		var game = roots.Find(r => r.name == "GameManager").GetComponent<GameManager>();
+
 		var hud = canvas.GetComponent<UIControl>();
 		Add<CanvasGroup>(hud.uiHome);
 		foreach (var panel in new[] { hud.uiTut, hud.uiGameplay, hud.uiGo, hud.uiComplete, hud.uiTapToTurn, hud.uiTapToPull })
 		{
 			panel.SetActive(false);
 		}
+		Add<Movie_Tutorial>(Make("Movie_Tutorial", hud.uiTut, true));
+
 		EngineHost.SetField(game, "map", new[] { Model("Map 1"), Model("Map 2"), Model("Map 3") });
 		EngineHost.SetField(game, "map_swimming", new[] { Model("Map Swimming 1"), Model("Map Swimming 2") });
 		EngineHost.SetField(game, "mapBonus", Model("Map Bonus"));

@@ -19,7 +19,10 @@ public class FlowTests : GameTest
 	{
 		Start();
 		Assert.True(UIControl.Instance.uiTut.activeSelf);
-		Assert.True(Field<GameObject>(Game, "panelTapToStart").activeSelf);
+		Assert.True(Game.panelTapToStart.activeSelf);
+		GameObject.Find("Movie_Tutorial").SendMessage("Event_End");
+		Assert.True(UIControl.Instance.uiGameplay.activeSelf);
+		Assert.False(UIControl.Instance.uiGo.activeSelf);
 
 		Game.Button_TapToStart();
 		Assert.Equal(1, PlayerPrefs.GetInt("Tut", 0));
