@@ -3,8 +3,7 @@ using System.Reflection;
 using UnityEngine;
 
 /// <summary>
-/// The runner's level flow: the maps GameManager picks from, the counter animations, the player, the camera,
-/// the lose countdown, the multiplier bar, the tutorial movie and the loading screen (kept across scene loads
+/// The runner's level flow: the maps GameManager picks from, the counter animations, the lose countdown, the multiplier bar, the tutorial movie and the loading screen (kept across scene loads
 /// with DataManager). The Lego HUD's panels start hidden, its home fades through a CanvasGroup.
 /// </summary>
 public static partial class StartScene
@@ -30,22 +29,6 @@ public static partial class StartScene
 			EngineHost.SetField(clip, "m_Length", 0.5f);
 			((Animation)owner.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner)).clip = clip;
 		}
-
-		var player = Make("Player", null);
-		roots.Add(player);
-		Add<Rigidbody>(player);
-		Wire(Add<InputMove>(player));
-
-		var camera = Make("Main Camera", null);
-		roots.Add(camera);
-		var follow = Add<CameraManager>(camera);
-		Wire(follow);
-		follow.player = player.transform;
-		follow.distanceStart = new Vector3(0, 5, -7);
-		follow.distanceRun = new Vector3(0, 8, -10);
-		follow.distanceEnd = new Vector3(0, 4, 6);
-		follow.rotaRun = new Vector3(30, 0, 0);
-		follow.rotaEnd = new Vector3(15, 180, 0);
 
 		var ui = canvas.GetComponent<UIManager>();
 		ui.losePanel.time = 5;

@@ -65,8 +65,8 @@ public static partial class StartScene
 		// The parts of the scene each area of the game adds (StartScene.<Area>.cs).
 		Save(roots, canvas);
 		Services(roots, canvas);
-		Flow(roots, canvas);
 		Runner(roots, canvas);
+		Flow(roots, canvas);
 		Enemies(roots, canvas);
 		Lego(roots, canvas);
 		Shops(roots, canvas);

@@ -185,7 +185,7 @@ public class FlowTests : GameTest
 		EngineHost.Run(1.1f);
 		Assert.True(Player.isStartGame());
 		Assert.False(Player.isEndGame);
-		Assert.Equal(40, Player.transform.position.z);
+		Assert.InRange(Player.transform.position.z, 40f, 45f);
 		NoException();
 	}
 

@@ -10,7 +10,7 @@ public class RunnerTests : GameTest
 	void Run()
 	{
 		Start();
-		player.isStart = true;
+		GameManager.Instance.Button_TapToStart();
 	}
 
 	static Collider Box(string tag, GameObject parent = null)
@@ -44,7 +44,7 @@ public class RunnerTests : GameTest
 
 		// A sixth of the screen's width steers by a sixth of speedMove (6).
 		Assert.Equal(1f, player.transform.position.x, 2);
-		Assert.Equal(z + 0.5f * 10f, player.transform.position.z, 0);
+		Assert.InRange(player.transform.position.z - z, 0.4f * player.speed, 0.6f * player.speed);
 		Vector3 cam = Camera.main.transform.position - player.transform.position;
 		// The camera lerps after the runner at its run distance (0, 6, -8).
 		Assert.InRange(cam.z, -10.5f, -8f);
@@ -66,12 +66,13 @@ public class RunnerTests : GameTest
 	public void TheTagsRunIntoBoostSwimFlyChangeTheWeaponAndKill()
 	{
 		Run();
+		float speed = player.speed;
 		Hit(Box(Tag.Booster_Speed));
 		EngineHost.Frame();
-		Assert.Equal(15f, player.speed);
+		Assert.Equal(1.5f * speed, player.speed);
 		Assert.True(GameObject.Find("Envi_Fx_Fly_Booster").activeSelf);
 		EngineHost.Run(2.1f);
-		Assert.Equal(10f, player.speed);
+		Assert.Equal(speed, player.speed);
 
 		Hit(Box(Tag.Puzzle_Swim));
 		Assert.Equal(PlayMode.Swimning, player.mode);
