@@ -33,6 +33,8 @@ public class ArcherEnemy : EnemyController
     {
         if (isDead) return;
 
+        LookAtPlayer();
+
         // Applies gravity only while not moving and the controller is enabled.
         if (vMove == Vector3.zero && controller.enabled)
             controller.Move(new Vector3(0, gravity * Time.deltaTime, 0));

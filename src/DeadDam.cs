@@ -7,6 +7,9 @@ public class DeadDam : MonoBehaviour
     /// </summary>
     private void OnCollisionStay(Collision other)
     {
-
+        if (other.transform.CompareTag("Player"))
+        {
+            other.transform.GetComponent<InputMove>().Character_Die();
+        }
     }
 }

@@ -33,7 +33,12 @@ public class E_Bird : Enemy
     // Update is called once per frame
     void Update()
     {
-        
+        // Once it has gone maxDistance from where the attack began, the attack is over.
+        if (state == EnemyState.Attack && Vector3.Distance(posStart, transform.position) >= maxDistance)
+        {
+            Event_Up();
+            State_End();
+        }
     }
 
     public override void State_Attack()
@@ -46,6 +51,8 @@ public class E_Bird : Enemy
         
         // Always 100, the length of a 100-unit step to the left.
         maxDistance = Vector3.Distance(posStart, posStart + Vector3.left * 100);
+        // It moves left at speed until State_End stops the body.
+        GetComponent<Rigidbody>().velocity = Vector3.left * speed;
 
         anim.Play("Bird_Idle");
     }

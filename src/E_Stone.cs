@@ -32,7 +32,12 @@ public class E_Stone : Enemy
     // Update is called once per frame
     void Update()
     {
-        
+        // Once it has gone maxDistance from where the attack began, the attack is over.
+        if (state == EnemyState.Attack && Vector3.Distance(posStart, transform.position) >= maxDistance)
+        {
+            Event_Up();
+            State_End();
+        }
     }
 
     public override void State_Attack()
@@ -48,6 +53,8 @@ public class E_Stone : Enemy
         
         // Always 100, as for the bird.
         maxDistance = Vector3.Distance(posStart, posStart + Vector3.left * 100);
+        // It moves left at speed until State_End stops the body.
+        GetComponent<Rigidbody>().velocity = Vector3.left * speed;
     }
 
     public override void State_End()
@@ -72,9 +79,11 @@ public class E_Stone : Enemy
     
     public void Event_Attack()
     {
+        state = EnemyState.Attack;
     }
 
     public void Event_Up()
     {
+        state = EnemyState.End;
     }
 }

@@ -21,7 +21,8 @@ public class EnemyController : MonoBehaviour, IHealth
     private void Start()
     {
         isDead = false;
-        hp = 1;
+        // The subclasses set hp in OnEnable, which runs first; the player is the runner in the scene.
+        player = InputMove.instance.transform;
     }
 
     /// <summary>

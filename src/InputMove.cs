@@ -187,13 +187,26 @@ public class InputMove : MonoBehaviour
 
 	private Transform transBoss;
 
+	/// <summary>
+	/// One arrow leaves the bow at posArrow with velocityArrow; it hurts the enemy it hits.
+	/// </summary>
 	public void ShootArrow()
 	{
+		GameObject arrow = UnityEngine.Object.Instantiate<GameObject>(this.arrowObj, this.posArrow.position, Quaternion.identity);
+		arrow.SetActive(true);
+		arrow.GetComponent<BulletPlayer>().Shoot(this.velocityArrow);
 	}
 
+	/// <summary>
+	/// While isShoot holds, the player shoots at the boss every attackSpeed seconds.
+	/// </summary>
 	private IEnumerator Ie_Shot()
 	{
-		return null;
+		while (this.isShoot)
+		{
+			this.Anim_Attack(this.transBoss);
+			yield return new WaitForSeconds(this.attackSpeed);
+		}
 	}
 
 	/// <summary>
@@ -368,16 +381,31 @@ public class InputMove : MonoBehaviour
 	{
 	}
 
+	/// <summary>
+	/// The bow comes out and the player keeps shooting at the boss until Character_Boss_End.
+	/// </summary>
 	public void Character_Boss_Start(Transform _trans)
 	{
+		this.transBoss = _trans;
+		this.bowObj.SetActive(true);
+		this.isShoot = true;
+		base.StartCoroutine(this.Ie_Shot());
 	}
 
+	/// <summary>
+	/// The shooting stops, the bow is put away and the phase's callback runs.
+	/// </summary>
 	public void Character_Boss_End(Action _action)
 	{
+		this.isShoot = false;
+		this.bowObj.SetActive(false);
+		_action?.Invoke();
 	}
 
 	public void Anim_Attack(Transform _transTartget)
 	{
+		this.anim.SetTrigger("attack");
+		base.StartCoroutine(this.IE_Shot(this.posArrow.position, _transTartget));
 	}
 
 	public void Puzzle_End()
@@ -446,6 +474,16 @@ public class InputMove : MonoBehaviour
 	/// </summary>
 	private IEnumerator IE_Shot(Vector3 _StartPos, Transform _transTarget)
 	{
-		return null;
+		// The arrow flies straight at the target at the speed of velocityArrow; the target's trigger
+		// takes the hit, and the arrow is gone once it arrives.
+		GameObject arrow = UnityEngine.Object.Instantiate<GameObject>(this.arrowObj, _StartPos, Quaternion.identity);
+		arrow.SetActive(true);
+		while (arrow != null && arrow.transform.position != _transTarget.position)
+		{
+			arrow.transform.LookAt(_transTarget);
+			arrow.transform.position = Vector3.MoveTowards(arrow.transform.position, _transTarget.position, this.velocityArrow.magnitude * Time.deltaTime);
+			yield return null;
+		}
+		UnityEngine.Object.Destroy(arrow);
 	}
 }

@@ -70,6 +70,10 @@ public class PoolingSystem : MonoBehaviour
                 }
             }
         }
+
+        // The registered prefabs by ID come from the catalog DataManager holds.
+        dicPrefab = new Dictionary<ID, Prefab>();
+        DataManager.Instance.prefabsBuild.prefabs.ForEach(x => dicPrefab[x.id] = x);
     }
 
     public GameObject Instantiate(ID _id, Vector3 _pos)
@@ -240,11 +244,11 @@ public class PoolingSystem : MonoBehaviour
     }
     public void SpawnBulletOnPoolingSystemPlayer(string _objectName, int _value)
     {
-        GameObject _g = (GameObject)Resources.Load<GameObject>("Prefabs/Bullet/" + _objectName);
+        SpawnEffectOnPoolingSystem("Prefabs/Bullet/" + _objectName, _value);
     }
     public void SpawnBulletOnPoolingSystemEnemy(string _objectName, int _value)
     {
-        GameObject _g = (GameObject)Resources.Load<GameObject>("Bullet/" + _objectName);
+        SpawnEffectOnPoolingSystem("Bullet/" + _objectName, _value);
     }
 
     /// <summary>
@@ -273,13 +277,14 @@ public class PoolingSystem : MonoBehaviour
     }
 
     /// <summary>
-    /// Marks the object so a pending delayed removal skips hiding it; StopCoroutine with a new
-    /// enumerator does not stop the running one.
+    /// Stops the pending delayed removal of the object, so it stays active.
     /// </summary>
     public void StopRemove(GameObject ga, float waitTime, int childCount = 0)
     {
-        _lstObjRemove.Add(ga);
-        StopCoroutine(CouRemoveObject(ga, waitTime, childCount));
+        if (_dicRemove.TryGetValue(ga, out Coroutine co))
+        {
+            StopCoroutine(co);
+        }
     }
 
 
@@ -287,7 +292,7 @@ public class PoolingSystem : MonoBehaviour
 
     public void RemoveObject(GameObject _object, float waitTime, int childCount = 0)
     {
-        StartCoroutine(CouRemoveObject(_object, waitTime, childCount));
+        _dicRemove[_object] = StartCoroutine(CouRemoveObject(_object, waitTime, childCount));
     }
 
 
@@ -320,4 +325,7 @@ public class PoolingSystem : MonoBehaviour
 
         _object.SetActive(false);
     }
+
+    // The running delayed removal of each object, so StopRemove can stop it.
+    Dictionary<GameObject, Coroutine> _dicRemove = new Dictionary<GameObject, Coroutine>();
 }

@@ -20,6 +20,7 @@ public class PrefabRegister : MonoBehaviour
     /// </summary>
     private void Awake()
     {
+        Ins = this;
     }
 
     /// <summary>
@@ -29,8 +30,7 @@ public class PrefabRegister : MonoBehaviour
     /// <returns>A GameObject associated with the provided ID.</returns>
     public GameObject GetPrefab(string id)
     {
-        // Returns null for every id, so callers must check the result before instantiating or
-        // using it.
-        return null;
+        // Null when no prefab is registered under this id.
+        return prefabs.Find(x => x.id == id)?.prefab;
     }
 }

@@ -12,12 +12,14 @@ public class Stone : MonoBehaviour
 
 	private void OnEnable()
 	{
-
+		// Held in place until the player comes within range.
+		isMove = false;
+		rig.isKinematic = true;
 	}
 
 	private void Start()
 	{
-
+		playerPos = InputMove.instance.transform;
 	}
 
 	/// <summary>
@@ -25,6 +27,11 @@ public class Stone : MonoBehaviour
 	/// </summary>
 	private void FixedUpdate()
 	{
-
+		// Within range the stone is let go, and physics moves it from then on.
+		if (!isMove && Vector3.Distance(transform.position, playerPos.position) < range)
+		{
+			isMove = true;
+			rig.isKinematic = false;
+		}
 	}
 }

@@ -42,15 +42,26 @@ public class Trap_CollumRandom : MonoBehaviour
 
         // Bây giờ không thể bằng với rd nữa vì đã được loại bỏ
         rd = randomIndex;
+
+        // Only the picked column stands.
+        for (i = 0; i < trap.Count; i++)
+        {
+            trap[i].SetActive(i == rd);
+        }
     }
 
 
     private void OnTriggerEnter(Collider other)
     {
+        if (other.CompareTag("Player"))
+        {
+            other.GetComponent<InputMove>().Character_Die();
+        }
     }
 
     [ContextMenu(nameof(Run))]
     public void Run()
     {
+        Event_Random();
     }
 }

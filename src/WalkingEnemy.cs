@@ -37,6 +37,6 @@ public class WalkingEnemy : EnemyController
         Vector3 vMove = player.position - transform.position;
         // Step scales with distance, so the walker slows as it nears the player and never
         // overshoots at small deltaTime.
-        transform.position += vMove * 10f * Time.deltaTime * moveSpeed;
+        transform.position += vMove * 10f * Time.deltaTime * _curSpeed;
     }
 }

@@ -1,0 +1,29 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+public static partial class StartScene
+{
+	/// <summary>
+	/// The pool's rows, a blank template for each kind of pooled object; the player's bow shoots the arrow prefab.
+	/// </summary>
+	static partial void Enemies(List<GameObject> roots, GameObject canvas)
+	{
+		var pool = roots.Find(x => x.name == "PoolingSystem").GetComponent<PoolingSystem>();
+		foreach (EnumPrefab kind in Enum.GetValues(typeof(EnumPrefab)))
+		{
+			pool.Prefabs.Add(new ObjPrefab { prefab = kind, originalPrfab = Model(kind.ToString()) });
+		}
+		Wire(pool);
+		foreach (var root in roots)
+		{
+			var player = root.GetComponentInChildren<InputMove>(true);
+			if (player != null)
+			{
+				player.arrowObj = Resources.Load<GameObject>("Prefabs/Bullet/Arrow");
+				player.velocityArrow = new Vector3(0, 0, 20);
+				player.attackSpeed = 1f;
+			}
+		}
+	}
+}
