@@ -154,6 +154,7 @@ public class EnemiesTests : GameTest
 	[Fact]
 	public void BossPhaseShootsTheBossWhoseDeathEndsIt()
 	{
+		PlayerPrefs.SetInt("isVibra", 1);
 		Start();
 		var player = Player();
 		var bossGo = StartScene.Make("Boss", null);
