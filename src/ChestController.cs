@@ -53,9 +53,10 @@ public partial class ChestController : MonoBehaviour
             var child = keyParent.transform.GetChild(i);
             lstkey.Add(child.gameObject);
         }
+        // The keys shown are the ones the player holds.
+        for (var i = 0; i < lstkey.Count; i++) lstkey[i].SetActive(i < DataManager.Instance.playerData.key);
 
-        // Only chests already flagged as opened are reset, and Disable(false) leaves isOpened
-        // false while hiding the object.
+        // Only chests already flagged as opened are reset: Disable(false) shows them closed again.
         foreach (var c in lstChest)
         {
             if (!c.isOpened) continue;
@@ -277,7 +278,8 @@ public partial class ChestController : MonoBehaviour
         isViewAds = false;
         // One chest is chosen at random and left closed; every other chest is marked opened so
         // OnShowAds reveals only that one.
-        var comp = lstChest[Random.Range(0, lstChest.Count)];
+        var closed = lstChest.FindAll(c => !c.isOpened);
+        var comp = closed[Random.Range(0, closed.Count)];
         foreach (var c in lstChest)
         {
             if (c != comp) c.isOpened = true;
@@ -293,6 +295,9 @@ public partial class ChestController : MonoBehaviour
     public void OnShowAds()
     {
         btnAction.SetActive(false);
+        // The ad's chest gets its reward like a chest opened with a key.
+        var rw = DrawReward();
+        GetLuckyReward(rw, rw.value, false);
         // Only the first unopened chest is revealed; the method returns before the continue button
         // is shown when a chest was found.
         foreach (var c in lstChest)
@@ -322,6 +327,7 @@ public partial class ChestController : MonoBehaviour
             SoundController.PlaySoundEffect(SoundController.Instance.UI_Click);
         }
         UIControl.Instance.Update_Gold(0);
+        KeyManager.Ins.UpdateKey();
         UIManager.Ins.ShowHome(true);
         UIManager.Ins.ShowTopBar(true);
 
@@ -334,16 +340,15 @@ public partial class ChestController : MonoBehaviour
     }
 
     /// <summary>
-    /// Only the first chest in lstChest is considered: if it is already opened nothing happens,
-    /// otherwise it gets the reward.
+    /// The first chest in lstChest not yet opened gets the reward, credited to the player.
     /// </summary>
     public void GetLuckyReward(S_ChestRewardInfo rw, int value, bool isSpecial)
     {
         foreach (var c in lstChest)
         {
-            if (c.isOpened) return;
+            if (c.isOpened) continue;
 
-            c.Init(rw);
+            c.Credit(rw, value);
             c.SetSpecialReward(isSpecial);
             return;
         }
@@ -383,7 +388,7 @@ public partial class ChestLucky : MonoBehaviour
         reward = rw;
         rewardIcon.sprite = rw.icon;
 
-        rewardValue.text = reward.value.ToString();
+        rewardValue.text = value.ToString();
         if (isBest)
         {
             manager.bestReward.sprite = rw.icon;
@@ -395,6 +400,8 @@ public partial class ChestLucky : MonoBehaviour
 
     public void OnClick()
     {
+        // No key, no chest: a closed chest opens by spending one key.
+        if (isOpened || !manager.SpendKey(this)) return;
         StartCoroutine(IeOnClick(false));
     }
 
@@ -423,12 +430,12 @@ public partial class ChestLucky : MonoBehaviour
     }
 
     /// <summary>
-    /// Setting isOpened from b and hiding the object always go together.
+    /// Setting isOpened from b goes with hiding an opened chest and showing a closed one.
     /// </summary>
     public void Disable(bool b)
     {
         isOpened = b;
-        gameObject.SetActive(false);
+        gameObject.SetActive(!b);
     }
 
     /// <summary>

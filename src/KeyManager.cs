@@ -22,22 +22,52 @@ public class KeyManager : MonoBehaviour
 	private List<GameObject> lstKeyPlayer;
 	private void Awake()
 	{
+		KeyManager.Ins = this;
 	}
 
+	/// <summary>
+	/// Shows the first PlayerData.key key objects and the count.
+	/// </summary>
 	public void UpdateKey()
 	{
+		int key = DataManager.Instance.playerData.key;
+		for (int i = 0; i < this.lstKeyPlayer.Count; i++)
+		{
+			this.lstKeyPlayer[i].SetActive(i < key);
+		}
+		UIManager.Ins.txtKey.text = key + "/" + this.lstKeyPlayer.Count;
 	}
 
+	/// <summary>
+	/// A key collected on the track: counted, saved and shown.
+	/// </summary>
 	public void AddKey()
 	{
+		DataManager.Instance.playerData.key++;
+		DataManager.Instance.Game_Save();
+		base.StartCoroutine(this.IeShow(DataManager.Instance.playerData.key));
 	}
 
+	/// <summary>
+	/// The key row moves in from its root place, shows curKey keys for a second and moves back; at three
+	/// keys the chest room opens.
+	/// </summary>
 	private IEnumerator IeShow(int curKey)
 	{
-		return null;
+		this.canvasGroup.alpha = 1f;
+		base.transform.localPosition = this._switchPos;
+		this.UpdateKey();
+		yield return new WaitForSeconds(1f);
+		base.transform.localPosition = this._root;
+		if (UIManager.Ins.chestPanel.CheckCanOpen())
+		{
+			UIManager.Ins.ShowFx();
+		}
 	}
 
 	public void RemoveAllKey()
 	{
+		this.lstKeyPlayer.ForEach(x => x.SetActive(false));
+		this.canvasGroup.alpha = 0f;
 	}
 }

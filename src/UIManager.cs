@@ -183,6 +183,7 @@ public class UIManager : MonoBehaviour
 
     public void ShowChest()
     {
+        chestPanel.gameObject.SetActive(true);
         chestPanel.Open();
 }
 public void ShowButtonBuild(bool b)
