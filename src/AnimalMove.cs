@@ -22,9 +22,13 @@ public class AnimalMove : MonoBehaviour
         posY = path[0].position.y;
         Move();
     }
+    /// <summary>
+    /// Each walk follows the path again from its start.
+    /// </summary>
     public void Move()
     {
         isMove = false;
+        posValue = 1;
         if (path.Count <= 0)
         {
             return;

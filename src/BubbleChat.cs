@@ -8,9 +8,18 @@ public class BubbleChat : MonoBehaviour
     [SerializeField] GameObject objBubble;
 
     public bool isDead;
+    /// <summary>
+    /// While the attack lasts, the target is shot: it is down, and one TNT is spent on it.
+    /// </summary>
     public void Button_Shot()
     {
-        GameManager.Instance.catapult.Attack(transTarget);
+        if (GameManager.Instance.GameState != GameState.Boom)
+        {
+            return;
+        }
+        isDead = true;
+        Hide();
+        UI_Build.Instance.Button_Shoot(transTarget);
         GameManager.Instance.catapult.isShoot = true;
     }
     public void Show()

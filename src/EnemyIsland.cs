@@ -54,7 +54,7 @@ public class EnemyIsland : MonoBehaviour
         // island's country list.
         if (GameManager.Instance.indexEnemy == -1)
         {
-            GameManager.Instance.currentEnemyCountry = countrys[Random.RandomRange(0, countrys.Count - 1)];
+            GameManager.Instance.currentEnemyCountry = countrys[Random.RandomRange(0, countrys.Count)];
         }
         else
         {
@@ -199,6 +199,19 @@ public class EnemyIsland : MonoBehaviour
     public void AddRocketAds()
     {
         rocket++;
+    }
+    /// <summary>
+    /// One TNT is spent: with none left the attack ends, otherwise the live targets show again.
+    /// </summary>
+    public void Rocket_Use()
+    {
+        rocket--;
+        if (rocket <= 0)
+        {
+            UI_Build.Instance.Attack_End();
+            return;
+        }
+        Bubble_Show_Island();
     }
     /// <summary>
     /// Every target comes back to life and is shown again.

@@ -17,7 +17,7 @@ public class IslandItem : MonoBehaviour
         }
         _listPrefab.Clear();
         Transform father = null;
-        // The parent follows the type. A type outside these three leaves the parent null.
+        // The parent follows the type.
         switch (_type)
         {
             case IslandType.House:
@@ -28,6 +28,9 @@ public class IslandItem : MonoBehaviour
                 break;
             case IslandType.Statue:
                 father = transStatue;
+                break;
+            case IslandType.Fly:
+                father = transFly;
                 break;
         }
         _listPrefab.Add(Instantiate(_prefab, father));

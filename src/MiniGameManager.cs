@@ -29,6 +29,7 @@ public class MiniGameManager : MonoBehaviour
     private bool isSpin;
     private bool isShow;
     private bool isLock;
+    private int modeCur;
 
     public static MiniGameManager Instance;
 
@@ -38,8 +39,8 @@ public class MiniGameManager : MonoBehaviour
     [ContextMenu("Random")]
     public void Button_Spin()
     {
-        // A spin already in progress or a level below lvUnlock ignores the press. isSpin is never
-        // cleared here, so only one spin happens per instance.
+        // A spin already in progress or a level below lvUnlock ignores the press; IE_Start clears
+        // isSpin when the picked mode opens.
         if (isSpin || GameManager.Instance.level < lvUnlock)
         {
             return;
@@ -53,14 +54,17 @@ public class MiniGameManager : MonoBehaviour
         {
             case 0:
                 imgModeCur.sprite = sprMode[1];
+                modeCur = 1;
                 UnityEngine.Object.Instantiate<GameObject>(minigame[1].objEff);
                 break;
             case 1:
                 imgModeCur.sprite = sprMode[2];
+                modeCur = 2;
                 UnityEngine.Object.Instantiate<GameObject>(minigame[2].objEff);
                 break;
             default:
                 imgModeCur.sprite = sprMode[0];
+                modeCur = 0;
                 UnityEngine.Object.Instantiate<GameObject>(minigame[0].objEff);
                 break;
         }
@@ -77,6 +81,7 @@ public class MiniGameManager : MonoBehaviour
             isShow = false;
             component.Canvas_UnActive();
         }
+        StartCoroutine(IE_Start());
     }
 
     private void Awake()
@@ -100,6 +105,7 @@ public class MiniGameManager : MonoBehaviour
     public void Open_Mode()
     {
         UI_ScaleTween component = groupSpin.GetComponent<UI_ScaleTween>();
+        minigame.ForEach(x => x.LoadData(GameManager.Instance.level));
         if (GameManager.Instance.level < lvUnlock)
         {
             if (!isLock)
@@ -123,7 +129,7 @@ public class MiniGameManager : MonoBehaviour
                 // starts false, so a player already at lvUnlock on the first call never starts it.
                 StartCoroutine(IE_RandomIcon());
             }
-            // After a spin, the panel toggle is disabled for good.
+            // While a spin runs, the panel toggle is disabled.
             if (!isSpin)
             {
                 if (!isShow)
@@ -175,8 +181,13 @@ public class MiniGameManager : MonoBehaviour
         }
     }
 
+    /// <summary>
+    /// When the spin stops, the picked mode opens and the spinner can spin again.
+    /// </summary>
     private IEnumerator IE_Start()
     {
-        yield break;
+        yield return new WaitUntil(() => !animSpin.isPlaying);
+        isSpin = false;
+        minigame[modeCur].Button_Start(modeCur);
     }
 }

@@ -35,9 +35,26 @@ public class MinigameItem : MonoBehaviour
 	/// </summary>
 	public void LoadData(int _lv)
 	{
+		this.isLock = _lv < this.lvUnlock;
+		this.objLocked.SetActive(this.isLock);
+		this.txtLevel.text = string.Format("Level {0}", this.lvUnlock);
+		this.txtName.text = this.nameLevel;
+		if (!this.isLock)
+		{
+			this.imgMode.sprite = this.sprOn;
+		}
 	}
 
+	/// <summary>
+	/// An unlocked mode closes the hub and starts minigame _value.
+	/// </summary>
 	public void Button_Start(int _value)
 	{
+		if (this.isLock)
+		{
+			return;
+		}
+		MiniGameManager.Instance.Close();
+		GameManager.Instance.Show_Game_Start(isMinigame: true, gameminiId: _value);
 	}
 }

@@ -13,6 +13,11 @@ public class UI_Build : MonoBehaviour
     [SerializeField] private MyIsland myIsland;
     [SerializeField] private EnemyIsland enemyIsland;
 
+    /// <summary>
+    /// Gold that building the island's next item costs.
+    /// </summary>
+    [SerializeField] private int costBuild = 500;
+
     private void Awake()
     {
         Instance = this;
@@ -31,10 +36,17 @@ public class UI_Build : MonoBehaviour
 
     /// <summary>
     /// The short delay lets the state change settle before the camera moves; both camera changes
-    /// run back to back and the view ends on cam_Follow_3.
+    /// run back to back and the view ends on cam_Follow_3. The island's next item is paid for first
+    /// (nothing happens with too little gold or nothing left to build); the chest builds it, then the
+    /// camera flies back.
     /// </summary>
     public void Button_Build_Show()
     {
+        if (DataManager.Instance.playerData.gold < costBuild || !myIsland.Has_Next())
+        {
+            return;
+        }
+        UIControl.Instance.Update_Gold(-costBuild);
         GameManager.Instance.IsBuild = true;
         GameManager.Instance.GameState = GameState.Play;
         GameManager.Instance.UIState = UIState.PlayUI;
@@ -45,6 +57,7 @@ public class UI_Build : MonoBehaviour
 
             myIsland.SetStarFall(true);
             Show_Home(false);
+            myIsland.chest.AutoBuilder(() => myIsland.Build_Next(Button_Build_Hide));
         });
     }
 
@@ -80,6 +93,7 @@ public class UI_Build : MonoBehaviour
         GameManager.Instance.UIState = UIState.PlayUI;
         UIManager.Ins.ShowButtonBuild(false);
 
+        enemyIsland.Show(true);
         enemyIsland.AddRocket();
         enemyIsland.RestartHealthBarEnemy();
         GameManager.Instance.OnAttack?.Invoke();
@@ -102,6 +116,7 @@ public class UI_Build : MonoBehaviour
     public void Button_Shoot(Transform _transTarget)
     {
         catapult.Attack(_transTarget);
+        enemyIsland.Rocket_Use();
     }
 
     public void Attack_End()
@@ -112,17 +127,21 @@ public class UI_Build : MonoBehaviour
     }
 
     /// <summary>
-    /// TNT is added before the attack starts, so the extra rocket is part of this attack; the
-    /// ending panel closes one second later.
+    /// After a rewarded ad, TNT is added before the attack starts, so the extra rocket is part of this
+    /// attack; the ending panel closes one second later. The ad is offered once per level.
     /// </summary>
     public void Button_Ads_Attack()
     {
-        Add_TNT();
-        Button_Build_Attack();
-        DOVirtual.DelayedCall(1f, delegate
+        MaxSdkManager.ins.ShowVideo(delegate
         {
-            UIManager.Ins.HideEndgame();
-        });
+            PlayerPrefs.SetInt("Continute_Attack_Enemy_" + GameManager.Instance.level, 1);
+            Add_TNT();
+            Button_Build_Attack();
+            DOVirtual.DelayedCall(1f, delegate
+            {
+                UIManager.Ins.HideEndgame();
+            });
+        }, null, "TNT");
     }
 
     private void Add_TNT()
@@ -132,6 +151,6 @@ public class UI_Build : MonoBehaviour
 
     public void Show_Continue()
     {
-
+        enemyIsland.Show_Continue();
     }
 }

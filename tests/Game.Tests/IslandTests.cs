@@ -1,0 +1,150 @@
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class IslandTests : GameTest
+{
+	PlayerData player => DataManager.Instance.playerData;
+
+	static T Field<T>(object owner, string name) => (T)owner.GetType().GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).GetValue(owner);
+
+	MyIsland Mine => Field<MyIsland>(UI_Build.Instance, "myIsland");
+	EnemyIsland Enemy => Field<EnemyIsland>(UI_Build.Instance, "enemyIsland");
+
+	[Fact]
+	public void TheBuildButtonPaysBuildsAndSavesTheNextItemAndTheCameraComesBack()
+	{
+		Start();
+		UI_Build.Instance.Button_Build_Show();
+		Assert.Equal(500, player.gold);
+		Assert.True(GameManager.Instance.IsBuild);
+		EngineHost.Run(4f);
+		Assert.Single(player.island);
+		Assert.Equal(ID.House_1, player.island[0].group[0].id);
+		Assert.Equal("Island/House_1(Clone)", Field<Transform>(Mine.items[0], "transHouse").GetChild(0).name);
+		Assert.False(GameManager.Instance.IsBuild);
+		Assert.Equal(GameState.Home, GameManager.Instance.GameState);
+		Assert.Equal(CameraManager.instance.cam_Follow_2.position, CameraManager.instance.transform.position);
+
+		Restart();
+		Assert.Equal("Island/House_1(Clone)", Field<Transform>(Mine.items[0], "transHouse").GetChild(0).name);
+		player.gold = 499;
+		UI_Build.Instance.Button_Build_Show();
+		EngineHost.Run(4f);
+		Assert.Equal(499, player.gold);
+		Assert.Single(player.island);
+		NoException();
+	}
+
+	[Fact]
+	public void TheAnimalWalksShowsItsGoldAndWalksAgainWhenClaimed()
+	{
+		Start(1.5f);
+		var walker = Field<AnimalMove>(Mine.items[1], "animalMove");
+		var bubble = Field<GameObject>(walker, "bubbleGold");
+		Assert.True(bubble.activeSelf);
+		int gold = player.gold;
+
+		bubble.GetComponentInChildren<BubbleGold>().Button_Claim();
+		Assert.Equal(gold + 10, player.gold);
+		EngineHost.Run(0.5f);
+		Assert.False(bubble.activeSelf);
+		Assert.NotEqual(Vector3.zero, walker.transform.localPosition);
+		EngineHost.Run(1f);
+		Assert.True(bubble.activeSelf);
+		NoException();
+	}
+
+	[Fact]
+	public void TheCatapultBlowsUpEachTappedTargetUntilTheAttackEnds()
+	{
+		Start();
+		player.level = 1;
+		UI_Build.Instance.Button_Build_Attack();
+		Assert.True(Enemy.gameObject.activeSelf);
+		Assert.Equal(3, Enemy.rocket);
+		var bubbles = Field<List<BubbleChat>>(Enemy, "bubbleAtk");
+		var names = new HashSet<string>();
+		for (int i = 0; i < 40; i++)
+		{
+			Enemy.Show(true);
+			names.Add(Field<Text>(Enemy, "txtCountry").text);
+		}
+		Assert.Equal(3, names.Count);
+
+		var target = Field<Transform>(bubbles[0], "transTarget");
+		bubbles[0].SendMessage("OnMouseDown");
+		EngineHost.Run(0.6f);
+		GameManager.Instance.catapult.SendMessage("Event_Attack");
+		EngineHost.Run(1.6f);
+		Assert.False(target.gameObject.activeSelf);
+		Assert.Equal(2, Enemy.rocket);
+		bubbles[0].SendMessage("OnMouseDown");
+		Assert.Equal(2, Enemy.rocket);
+
+		bubbles[1].SendMessage("OnMouseDown");
+		bubbles[2].SendMessage("OnMouseDown");
+		Assert.Equal(GameState.AttackAds, GameManager.Instance.GameState);
+		Assert.False(Field<GameObject>(Enemy, "AttackContinue").activeSelf);
+		EngineHost.Run(2.5f);
+		Assert.True(UIManager.Ins.completePanel.gameObject.activeSelf);
+		NoException();
+	}
+
+	[Fact]
+	public void OutOfTntTheAdAddsTntOncePerLevel()
+	{
+		Start();
+		player.level = 2;
+		UI_Build.Instance.Button_Build_Attack();
+		Enemy.rocket = 1;
+		Field<List<BubbleChat>>(Enemy, "bubbleAtk")[0].Button_Shot();
+		Assert.Equal(GameState.AttackAds, GameManager.Instance.GameState);
+		Assert.True(Field<GameObject>(Enemy, "AttackContinue").activeSelf);
+
+		MaxSdkManager.ins.isAvailable = false;
+		UI_Build.Instance.Button_Ads_Attack();
+		Assert.Equal(0, Enemy.rocket);
+		MaxSdkManager.ins.isAvailable = true;
+		UI_Build.Instance.Button_Ads_Attack();
+		Assert.Contains("video TNT", MaxSdkManager.ins.shown);
+		Assert.Equal(4, Enemy.rocket);
+		Assert.Equal(GameState.Boom, GameManager.Instance.GameState);
+		UI_Build.Instance.Show_Continue();
+		Assert.False(Field<GameObject>(Enemy, "AttackContinue").activeSelf);
+		NoException();
+	}
+
+	[Fact]
+	public void TheSpinnerIsLockedBelowLevelFiveAndOpensThePickedModeAtIt()
+	{
+		Start();
+		var spinner = MiniGameManager.Instance;
+		spinner.Open_Mode();
+		Assert.True(Field<GameObject>(spinner, "objLock").activeSelf);
+		Assert.Equal("Level 5", Field<Text>(spinner, "txtLv").text);
+		spinner.Button_Spin();
+		EngineHost.Run(0.5f);
+		Assert.True(spinner.gameObject.activeSelf);
+
+		player.level = 4;
+		spinner.Open_Mode();
+		Assert.True(Field<GameObject>(spinner, "objLock").activeSelf);
+		player.level = 5;
+		spinner.Open_Mode();
+		Assert.False(Field<GameObject>(spinner, "objLock").activeSelf);
+		Assert.True(Field<CanvasGroup>(spinner, "groupSpin").gameObject.activeSelf);
+		spinner.Button_Spin();
+		EngineHost.Run(0.5f);
+		Assert.Single(Object.FindObjectsOfType<GameObject>(), g => g.name.Contains("Eff"));
+		Assert.False(spinner.gameObject.activeSelf);
+		Assert.True(UIManager.Ins.mainMenu.activeSelf);
+
+		spinner.gameObject.SetActive(true);
+		spinner.Button_Spin();
+		EngineHost.Run(0.5f);
+		Assert.Equal(2, System.Array.FindAll(Object.FindObjectsOfType<GameObject>(), g => g.name.Contains("Eff")).Length);
+		NoException();
+	}
+}
