@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.UI;
 
 public static partial class StartScene
 {
@@ -65,18 +64,21 @@ public static partial class StartScene
 		{
 			cameraRoot = Make("Main Camera", null);
 			roots.Add(cameraRoot);
-			Wire(Add<CameraManager>(cameraRoot));
+			Add<CameraManager>(cameraRoot);
 		}
 		var camera = cameraRoot.GetComponent<CameraManager>();
 		camera.cam_Follow_2 = camera.cam_Follow_2 ?? Make("cam_Follow_2", world, true).transform;
 		camera.cam_Follow_3 = camera.cam_Follow_3 ?? Make("cam_Follow_3", world, true).transform;
+		camera.cam_Follow_2.position = new Vector3(0f, 20f, -20f);
+		camera.cam_Follow_3.position = new Vector3(0f, 10f, -10f);
+		Wire(camera);
 
 		var spinner = Add<MiniGameManager>(Make("MiniGame", canvas, true));
 		EngineHost.SetField(spinner, "sprMode", new List<Sprite> { Art<Sprite>("Minigame/Mode0"), Art<Sprite>("Minigame/Mode1"), Art<Sprite>("Minigame/Mode2") });
 		Wire(spinner);
-		var group = (CanvasGroup)typeof(MiniGameManager).GetField("groupSpin", BindingFlags).GetValue(spinner);
-		Add<UI_ScaleTween>(group.gameObject);
-		group.gameObject.SetActive(false);
+		var group = spinner.transform.Find("groupSpin").gameObject;
+		Add<UI_ScaleTween>(group);
+		group.SetActive(false);
 		var modes = new List<MinigameItem>();
 		for (int i = 0; i < 3; i++)
 		{
@@ -89,8 +91,6 @@ public static partial class StartScene
 		}
 		EngineHost.SetField(spinner, "minigame", modes);
 	}
-
-	const System.Reflection.BindingFlags BindingFlags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
 
 	/// <summary>
 	/// An IslandItem with its house, animal, statue and fly holders: a prefab asset when parent is null. With an animal
