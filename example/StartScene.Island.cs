@@ -67,8 +67,8 @@ public static partial class StartScene
 			Add<CameraManager>(cameraRoot);
 		}
 		var camera = cameraRoot.GetComponent<CameraManager>();
-		camera.cam_Follow_2 = camera.cam_Follow_2 ?? Make("cam_Follow_2", world, true).transform;
-		camera.cam_Follow_3 = camera.cam_Follow_3 ?? Make("cam_Follow_3", world, true).transform;
+		camera.cam_Follow_2 = Make("cam_Follow_2", world, true).transform;
+		camera.cam_Follow_3 = Make("cam_Follow_3", world, true).transform;
 		camera.cam_Follow_2.position = new Vector3(0f, 20f, -20f);
 		camera.cam_Follow_3.position = new Vector3(0f, 10f, -10f);
 		Wire(camera);

@@ -118,10 +118,11 @@ public class CameraManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Flies the camera to the view t in one second, then calls done.
+	/// Stops following and flies the camera to the view t in one second, then calls done.
 	/// </summary>
 	public void Change(Transform t, TweenCallback done = null)
 	{
+		this.isFollow = false;
 		base.transform.DOMove(t.position, 1f);
 		base.transform.DORotateQuaternion(t.rotation, 1f).OnComplete(() => done?.Invoke());
 	}

@@ -410,6 +410,11 @@ public class InputMove : MonoBehaviour
 			this.Character_Push();
 			this.anim.SetTrigger("attack");
 		}
+		else if (collision.CompareTag(Tag.Puzzle_Key))
+		{
+			collision.gameObject.SetActive(false);
+			KeyManager.Ins.AddKey();
+		}
 		else if (collision.CompareTag(Tag.Enemy) || collision.CompareTag(Tag.Puzzle_Lava))
 		{
 			this.Character_Die();

@@ -25,7 +25,10 @@ public class ChestsTests : GameTest
 		Rewards(LuckyReward.Gold, 100, 100);
 		for (int i = 0; i < 3; i++)
 		{
-			KeyManager.Ins.AddKey();
+			// The runner collects the keys on the track.
+			var key = new GameObject("Key") { tag = Tag.Puzzle_Key };
+			EngineHost.Trigger(InputMove.instance.gameObject, key.AddComponent<BoxCollider>());
+			Assert.False(key.activeSelf);
 		}
 		EngineHost.Run(2.5f);
 		Assert.True(room.gameObject.activeSelf);
