@@ -10,4 +10,13 @@ public partial class CharacterLego
 	{
 		this.transCam.transform.parent.DORotateQuaternion(Quaternion.Euler(42f, -34f, 0f), 0.5f);
 	}
+
+	/// <summary>
+	/// Runs on along the path after a stop (the farm pieces and the portal hand this back).
+	/// </summary>
+	public void Character_Run()
+	{
+		this.anim.SetTrigger("run");
+		this.isMove = true;
+	}
 }

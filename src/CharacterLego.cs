@@ -95,6 +95,8 @@ public partial class CharacterLego : MonoBehaviour
 		// Character_Carrot, wind halving) do not alter the movement rate used in Move.
 		this.speedTrans = this.speed + 1.5f;
 		this.moveLeft = false;
+		this.Hat_Default();
+		base.StartCoroutine(this.IE_CameraStart());
 		if (this.level > 5 || ResourceManager.Instance.HasSkinCamera)
 		{
 			base.StartCoroutine(this.IE_Skin());
@@ -466,6 +468,23 @@ public partial class CharacterLego : MonoBehaviour
 			}
 			FirebaseManager.Instance.Event_Level_Complete(num, (int)Time.timeSinceLevelLoad);
 		}
+		// The farm pieces on the track: the character stops while it pulls the carrot, works the
+		// lever or goes through the portal, then runs on.
+		if (other.CompareTag(Tag.Lego_Carrot))
+		{
+			this.legoCarrot = other.GetComponent<Lego_Carrot>();
+			CarrotStatus.carrotType = this.legoCarrot.type;
+			this.legoCarrot.Character_Farm(this.Character_Idle, this.Character_Run, this.Character_Drag, this.Character_Carrot);
+		}
+		if (other.CompareTag(Tag.Lego_CanGat))
+		{
+			this.lego_Cangat = other.GetComponent<Lego_CanGat>();
+			this.lego_Cangat.Character_Farm(this.Character_Drag, this.Character_Run);
+		}
+		if (other.CompareTag(Tag.Lego_Portal))
+		{
+			other.GetComponent<Lego_Portal>().Teleport(base.transform, this.Character_Idle, this.Character_Run);
+		}
 	}
 
 	private void Character_In()
@@ -575,6 +594,7 @@ public partial class CharacterLego : MonoBehaviour
 	[ContextMenu("Hammer")]
 	public void Character_Hammer()
 	{
+		SoundController.PlaySoundEffect(SoundController.Instance.Get_Hammer_Start);
 		this.fx_Heart.SetActive(false);
 		this.Hat_Default();
 		this.anim.SetBool("hammershoot", true);
@@ -586,6 +606,7 @@ public partial class CharacterLego : MonoBehaviour
 
 	public void Character_Hammer_Run()
 	{
+		SoundController.PlaySoundEffect(SoundController.Instance.Get_Hammer_Run);
 		base.StartCoroutine(this.IE_CameraMove());
 	}
 
@@ -605,6 +626,9 @@ public partial class CharacterLego : MonoBehaviour
 		PlayerPrefs.SetInt("CarrotShootPoint", 2);
 		EventDispatcher.Post(EventID.UIGameplay, new EventParam(2));
 		BallManager.Instance.SetCarrotPos();
+		SoundController.PlaySoundEffect(SoundController.Instance.NhoCuCarrot);
+		// The carrot minigame: a carrot falls from above for the character to catch (B_Carrot).
+		UnityEngine.Object.Instantiate<GameObject>(this.prefabCarrot, base.transform.position + Vector3.up * 10f, Quaternion.identity);
 	}
 
 	public void Character_Shoot_Start()
@@ -623,6 +647,7 @@ public partial class CharacterLego : MonoBehaviour
 	public void Character_Shoot()
 	{
 		this.legoCarrot.gameObject.SetActive(false);
+		SoundController.PlaySoundEffect(SoundController.Instance.Lego_Shoot);
 		this.anim.SetTrigger("shootcarrot2");
 		this.isMove = false;
 		this.nameAnim = "AttackMove";

@@ -1,30 +1,22 @@
 using UnityEngine;
 
 /// <summary>
-/// Holds the fireworks still to be set off as children; Count is how many are left (active).
+/// Holds the targets of the shoot phase (the Lego enemies) as children; Count is how many still
+/// stand (active). When none is left the character posts ShowFireWork and the fireworks go off.
 /// </summary>
-public class FireWorkManager : MonoBehaviour
+public class FireWorkManager : ActiveChildren
 {
 	public static FireWorkManager Instance;
 
-	public int Count
-	{
-		get
-		{
-			int count = 0;
-			for (int i = 0; i < base.transform.childCount; i++)
-			{
-				if (base.transform.GetChild(i).gameObject.activeSelf)
-				{
-					count++;
-				}
-			}
-			return count;
-		}
-	}
+	public GameObject fireWorks;
 
 	private void Awake()
 	{
 		FireWorkManager.Instance = this;
+		EventDispatcher.CacheEvent[EventID.ShowFireWork.ToString()] = delegate
+		{
+			this.fireWorks.SetActive(true);
+			SoundController.PlaySoundEffect(SoundController.Instance.Fx_Fireworks);
+		};
 	}
 }

@@ -36,6 +36,7 @@ public class LegoTapToPull : MonoBehaviour
 
     private bool isRotate;
 
+    [SerializeField]
     private Vector3 angleTarget;
 
     public float distance = 0f;

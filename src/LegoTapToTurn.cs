@@ -26,5 +26,6 @@ public class LegoTapToTurn : MonoBehaviour
 
     private bool isRotate;
 
+    [SerializeField]
     private Vector3 angleTarget;
 }

@@ -59,6 +59,7 @@ public class Lego_CanGat : MonoBehaviour
 			this.actionStart();
 		}
 		this.objON.SetActive(true);
+		SoundController.PlaySoundEffect(SoundController.Instance.CanGat);
 		Vector3 from = this.transTarget.localPosition;
 		Vector3 to = from + new Vector3(0f, this.moveY, 0f);
 		this.timeStart = Time.time;

@@ -83,6 +83,7 @@ public class Lego_Carrot : MonoBehaviour
 		yield return new WaitForSeconds(timeHit * (float)this.life);
 		this.objON.SetActive(false);
 		this.objOFF.SetActive(true);
+		SoundController.PlaySoundEffect(SoundController.Instance.Get_Hammer_Finish);
 		if (this.actionDrop != null)
 		{
 			this.actionDrop();

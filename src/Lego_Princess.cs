@@ -9,4 +9,9 @@ public class Lego_Princess : MonoBehaviour
 	public static Lego_Princess Instance;
 
 	public Animator anim;
+
+	private void Awake()
+	{
+		Lego_Princess.Instance = this;
+	}
 }

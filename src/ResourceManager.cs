@@ -22,7 +22,7 @@ public class ResourceManager : MonoBehaviour
 	{
 		get
 		{
-			return ShopManager.Ins.isShowShop;
+			return ShopManager.Ins != null && ShopManager.Ins.isShowShop;
 		}
 	}
 

@@ -13,6 +13,7 @@ public class ShootAround : MonoBehaviour
 	private void Awake()
 	{
 		ShootAround.Instance = this;
+		ShootAround.Count = 0;
 	}
 
 	private void OnDisable()

@@ -44,6 +44,8 @@ public partial class UIControl : MonoBehaviour
     {
         // The last UIControl to run Awake becomes Instance.
         UIControl.Instance = this;
+        // The Lego level's win (CharacterLego posts it at the finish) is this panel's complete.
+        EventDispatcher.CacheEvent[EventID.ShowPopupWin.ToString()] = p => this.Game_Complete();
     }
 
     public void Update_level(int _lv)
