@@ -46,18 +46,32 @@ public class DragDrop : MonoBehaviour
     public void Game_Start()
     {
         UIControl.Instance.Game_Play();
+        UIControl.Instance.Game_Lose(false);
+        timeplayed = Time.time;
+        FirebaseManager.Instance.Game_Start(GameManager.Instance.level + 1, GameManager.Instance.legoGold, isCheckPoint);
+        // A new level: the bridge slots are empty again and the inventory is restocked.
+        foreach (LegoHide hide in FindObjectsOfType<LegoHide>())
+        {
+            hide.Bridge_Out();
+        }
+        Inventory_Clear();
     }
 
     public void Game_Complete()
     {
+        FirebaseManager.Instance.Game_Complete(GameManager.Instance.level + 1, (int)(Time.time - timeplayed));
+        UIControl.Instance.Game_Complete();
     }
 
     public void Game_Fail()
     {
+        UIControl.Instance.Game_Lose(true);
     }
 
     private void Awake()
     {
+        Instance = this;
+        inventory = new List<GameObject>();
     }
 
     private void Update()
@@ -181,6 +195,9 @@ public class DragDrop : MonoBehaviour
                             AreaItem.isDrag = true;
                             AreaItem.board.SetActive(true);
                         }
+                        item = null;
+                        itemHide = null;
+                        Check_End();
                     }
                     else
                     {
@@ -297,8 +314,13 @@ public class DragDrop : MonoBehaviour
     [ContextMenu("Inventory_Clear")]
     public void Inventory_Clear()
     {
-        // Random.Range is evaluated again on every loop test, so the count is not a single draw
-        // from 1 to 7.
+        // The old bricks go, then a new stock is made. Random.Range is evaluated again on every
+        // loop test, so the count is not a single draw from 1 to 7.
+        foreach (GameObject brick in inventory)
+        {
+            Destroy(brick);
+        }
+        inventory.Clear();
         for (int i = 0; i < Random.Range(1,8); i++) 
         {
             Inventory_Bridge();
@@ -308,6 +330,9 @@ public class DragDrop : MonoBehaviour
     //---------------------
     public void Button_Level_Next(int _gold)
     {
+        UIControl.Instance.Update_Gold(_gold);
+        UIManager.Ins.HideEndgame();
+        Game_Start();
     }
     
     public void Button_Level_Next_NoAds()
@@ -325,6 +350,8 @@ public class DragDrop : MonoBehaviour
     {
         MaxSdkManager.ins.ShowVideo(() => {
             
+            Reward_Ads_x3();
+            
             UIManager.Ins.HideEndgame();
             
             Game_Start();
@@ -334,14 +361,25 @@ public class DragDrop : MonoBehaviour
     
     void Reward_Ads_x3()
     {
+        // The level's reward was paid once when it was completed; the ad makes it three times.
+        UIControl.Instance.Gold_Earn();
+        UIControl.Instance.Gold_Earn();
     }
     
     public void Button_Level_Reset()
     {
+        UIManager.Ins.HideEndgame();
+        Game_Start();
     }
     
     public void Button_Level_Pre()
     {
+        if (GameManager.Instance.level > 0)
+        {
+            GameManager.Instance.SetLevel(GameManager.Instance.level - 1, true);
+        }
+        UIManager.Ins.HideEndgame();
+        Game_Start();
     }
     
     /// <summary>
@@ -371,6 +409,9 @@ public class DragDrop : MonoBehaviour
                 AreaItem.isDrag = true;
                 AreaItem.board.SetActive(true);
             }
+            item = null;
+            itemHide = null;
+            Check_End();
         }
         else
         {
@@ -391,4 +432,20 @@ public class DragDrop : MonoBehaviour
     }
     
     
+
+    /// <summary>
+    /// After a brick is placed: a full bridge completes the level; an empty inventory before that
+    /// fails it.
+    /// </summary>
+    void Check_End()
+    {
+        if (Array.TrueForAll(FindObjectsOfType<LegoHide>(), hide => hide.isBridge))
+        {
+            Game_Complete();
+        }
+        else if (inventory.Count == 0)
+        {
+            Game_Fail();
+        }
+    }
 }
