@@ -1,8 +1,9 @@
 using UnityEngine;
 
 /// <summary>
-/// Holds the targets of the shoot phase (the Lego enemies) as children; Count is how many still
-/// stand (active). When none is left the character posts ShowFireWork and the fireworks go off.
+/// Holds the fireworks still to be set off: the shoot phase's targets (the Lego enemies), as
+/// children; Count is how many still stand (active). When none is left the character posts
+/// ShowFireWork and the fireworks go off.
 /// </summary>
 public class FireWorkManager : ActiveChildren
 {
