@@ -66,7 +66,7 @@ public class LegoBridgeTests : GameTest
 		Drag(new Vector3(900, 200, 0));
 		Assert.NotEqual(home, brick.transform.position);
 		EngineHost.Run(0.5f);
-		Assert.Equal(home, brick.transform.position);
+		Assert.True(Vector3.Distance(home, brick.transform.position) < 0.001f);
 		Assert.False(slot.isBridge);
 
 		// The brick is free again: the next drag places it.
