@@ -129,17 +129,18 @@ public partial class DataManager : MonoBehaviour
                 index = i;
             }
         }
-        if (index >= 0)
+        // The claimed skin is the catalog's, added once; one already owned is not added again.
+        PlayerSkin skin = skins.Find(x => x.skinType == _skinType);
+        if (index < 0 && skin != null)
         {
-            playerData.skins[index].isClaim = true;
+            skin.isClaim = true;
             // The skin that brings the claim count to four gets rank 5; e.g. three prior claims
             // plus this one gives 4.
             if (claim + 1 == 4)
             {
-                playerData.skins[index].rank = 5;
+                skin.rank = 5;
             }
-            // The entry already in the list is added again, so it then appears twice.
-            Game_Add_Skin(playerData.skins[index]);
+            Game_Add_Skin(skin);
         }
     }
     public void UnWear()

@@ -158,13 +158,17 @@ public class HatItem : MonoBehaviour
 
     public void Button_Buy_Ads()
     {
-        // An ad purchase needs 10 completed ads.
+        // An ad purchase needs 10 completed ads; until then each tap shows one more rewarded ad.
         bool flag = this.hatData.adsWatched >= 10;
         if (flag)
         {
             this.Buy_Success();
             this.Pick();
             SoundController.PlaySoundEffect(SoundController.Instance.UI_Click);
+        }
+        else
+        {
+            MaxSdkManager.ins.ShowVideo(this.Watch_ads_Complete, null, "Hat");
         }
     }
 

@@ -310,17 +310,28 @@ public class InputMove : MonoBehaviour
 	{
 	}
 
+	/// <summary>
+	/// Takes the offered weapon (weaponOffer, from a weapon-change gate): the take animation, then the change.
+	/// </summary>
 	public void Anim_Weapon()
 	{
+		this.anim.SetTrigger("weapon");
+		base.StartCoroutine(this.IE_Weapon());
 	}
 
+	/// <summary>
+	/// The offered weapon goes into the hand and is kept among the player's weapons.
+	/// </summary>
 	public void Anim_Weapon_Change()
 	{
+		this.Weapon_Load_New(this.weaponOffer.obj);
+		DataManager.Instance.Game_Add_Weapon(this.weaponOffer);
 	}
 
 	private IEnumerator IE_Weapon()
 	{
-		return null;
+		yield return new WaitForSeconds(0.2f);
+		this.Anim_Weapon_Change();
 	}
 
 	public void Anim_Eye()
@@ -427,10 +438,12 @@ public class InputMove : MonoBehaviour
 
 	public void Player_Dance_Equiped()
 	{
+		this.RefreshDance(DataManager.Instance.playerData.dance.curType);
 	}
 
 	public void Weapon_Load_Default()
 	{
+		this.Weapon_Load_New(DataManager.Instance.Weapon_Default().obj);
 	}
 
 	public void Game_Start()

@@ -7,14 +7,22 @@ public class ShopManager : MonoBehaviour
 		ShopManager.Ins = this;
 	}
 
+	/// <summary>
+	/// Shows the parents HideShop hides, then the skin shop.
+	/// </summary>
 	public void ShowShop()
 	{
+		this.isShowShop = true;
+		this.skinShop.transform.parent.gameObject.SetActive(true);
+		this.weaponShop.transform.parent.gameObject.SetActive(true);
+		this.animShop.transform.parent.gameObject.SetActive(true);
 		this.OpenSkinPanel(true);
 	}
 
 	public void HideShop()
 	{
 		// Hides the parents of the three shop views, not the panels toggled by the open methods.
+		this.isShowShop = false;
 		this.skinShop.transform.parent.gameObject.SetActive(false);
 		this.weaponShop.transform.parent.gameObject.SetActive(false);
 		this.animShop.transform.parent.gameObject.SetActive(false);
@@ -25,6 +33,9 @@ public class ShopManager : MonoBehaviour
 		this.skinShop.StartShop();
 		this.weaponShop.StartShop();
 		this.animShop.StartShop();
+		// The weapon and dance boards are built at once, so each tab holds its items before a shop opens.
+		this.weaponShop.RefreshShop();
+		this.animShop.RefreshShop();
 	}
 
 	public void OpenSkinShop()
@@ -51,6 +62,7 @@ public class ShopManager : MonoBehaviour
 		this.skinPanel.SetActive(b);
 		if (this.skinPanel.activeSelf)
 		{
+			this.skinShop.OnRefreshBoard();
 			this.OpenWeaponPanel(false);
 			this.OpenAnimPanel(false);
 		}
@@ -61,6 +73,7 @@ public class ShopManager : MonoBehaviour
 		this.weaponPanel.SetActive(b);
 		if (this.weaponPanel.activeSelf)
 		{
+			this.weaponShop.OnRefreshBoard();
 			this.OpenSkinPanel(false);
 			this.OpenAnimPanel(false);
 		}
@@ -71,6 +84,7 @@ public class ShopManager : MonoBehaviour
 		this.animPanel.SetActive(b);
 		if (this.animPanel.activeSelf)
 		{
+			this.animShop.OnRefreshBoard();
 			this.OpenSkinPanel(false);
 			this.OpenWeaponPanel(false);
 		}
@@ -98,4 +112,12 @@ public class ShopManager : MonoBehaviour
 	public GameObject weaponPanel;
 
 	public GameObject animPanel;
+
+	/// <summary>
+	/// The shops are built once, when the scene starts.
+	/// </summary>
+	private void Start()
+	{
+		this.Init();
+	}
 }

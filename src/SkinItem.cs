@@ -63,20 +63,23 @@ public class SkinItem : MonoBehaviour
 
     public void BindData(PlayerDance _dance)
     {
-        skinDance = _dance;
         uiShopAnim = FindObjectOfType<UIShopAnim>(true);
         Bind(_dance, _dance.isLocked, _dance.sprAvatar);
     }
 
     public void BindData(PlayerWeapon _weapon)
     {
-        skinWeapon = _weapon;
         uiShopWeapon = FindObjectOfType<UIShopWeapon>(true);
         Bind(_weapon, _weapon.isLocked, _weapon.sprAvatar);
     }
 
+    // The tile holds this record alone: the serializer fills every record field of a new tile, and
+    // Button_Click takes the first one set.
     private void Bind(object record, bool locked, Sprite avatar)
     {
+        skin = null;
+        skinWeapon = record as PlayerWeapon;
+        skinDance = record as PlayerDance;
         skins = new List<object> { record };
         isLocked = locked;
         imgAvatar.sprite = avatar;
@@ -150,7 +153,7 @@ public class SkinItem : MonoBehaviour
                 }).Button_Hide();
             }
 
-            uiShopWeapon.Show_Weapon(this);
+            uiShopWeapon.Show_Weapon(this, true, true);
 
             Button_Show(true);
             return;
@@ -174,7 +177,7 @@ public class SkinItem : MonoBehaviour
                 }).Button_Hide();
             }
 
-            uiShopAnim.Show_Dance(this);
+            uiShopAnim.Show_Dance(this, true, true);
 
             Button_Show(true);
             return;

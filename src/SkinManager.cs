@@ -54,12 +54,14 @@ public class SkinManager : MonoBehaviour
         {
             keyValuePair.Value.UnEquip();
         }
+        this.hatEquip = null;
         bool flag = _id != EnumHat.Default;
         if (flag)
         {
             // The dictionary indexer throws KeyNotFoundException if _id has no entry. Default
             // skips the lookup.
-            this.dicHat[_id].Hat_Equip();
+            this.hatEquip = this.dicHat[_id];
+            this.hatEquip.Hat_Equip();
         }
     }
 }

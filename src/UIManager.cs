@@ -49,11 +49,28 @@ public class UIManager : MonoBehaviour
         ReloadUpgrade();
     }
 
+    /// <summary>
+    /// Raises the weapon level for its gold cost, or for a key when the button shows the key (gold too short).
+    /// </summary>
     public void BtnUpgradeWeapon()
     {
+        PlayerData data = DataManager.Instance.playerData;
+        if (DataManager.Instance.IsGoldUpgradeWeapon)
+            data.gold -= DataManager.Instance.weaponCost;
+        else if (data.key > 0)
+            data.key--;
+        else
+            return;
+        data.level_Weapon++;
+        Upgraded();
     }
     public void BtnUpgradeEarning()
     {
+        if (!DataManager.Instance.IsGoldUpgradeEarning)
+            return;
+        DataManager.Instance.playerData.gold -= DataManager.Instance.earningCost;
+        DataManager.Instance.playerData.level_Earning++;
+        Upgraded();
     }
     public void ReloadUpgrade()
     {
@@ -126,7 +143,11 @@ public class UIManager : MonoBehaviour
     }
     public void ShowUnlockPanel()
     {
-        unlockPanel.OpenUnlockPanel();
+        // The weapon offer takes the place of the outfit progress when PlayerData says so.
+        if (DataManager.Instance.playerData.ShowWeaponOffer())
+            unlockPanel.OpenUnlockWeapon(DataManager.Instance.GetOfferWeapon());
+        else
+            unlockPanel.OpenUnlockPanel();
     }
     public void HideEndgame()
     {
@@ -209,5 +230,13 @@ public void ResetGame()
     {
         txtOnScene.text = _str;
         txtOnScene.gameObject.SetActive(_b);
+    }
+
+    private void Upgraded()
+    {
+        SoundController.PlaySoundEffect(SoundController.Instance.UI_Click);
+        DataManager.Instance.Game_Save();
+        UIControl.Instance.Update_Gold(0);
+        ReloadUpgrade();
     }
 }

@@ -85,6 +85,7 @@ public class UIShop : MonoBehaviour
 
     public void GetCurTab()
     {
+        SetTab(curTab);
     }
 
     /// <summary>
@@ -94,9 +95,10 @@ public class UIShop : MonoBehaviour
     {
         skinPicked = _skinItem;
         PlayerSkin skin = _skinItem.skin;
-        bool owned = DataManager.Instance.playerData.skins.Exists(x => x.skinType == skin.skinType);
+        bool owned = Owned(skin);
         txtPrice.text = skin.cost.ToString();
         btnUnlock.SetActive(!owned);
+        btnAdsUnlock.SetActive(!owned);
         if (!owned)
             return;
         DataManager.Instance.Wear_Skin(skin);
@@ -108,26 +110,56 @@ public class UIShop : MonoBehaviour
 
     public void Button_Skins_Show()
     {
+        uiSkin.SetActive(true);
+        uiHome.SetActive(false);
+        RefreshShopOpen();
     }
 
     public void Button_Skins_Hide()
     {
+        uiSkin.SetActive(false);
+        uiHome.SetActive(true);
     }
 
+    /// <summary>
+    /// Buys the picked skin for its cost (SkinItem.Unlock takes the gold); too little gold buys nothing.
+    /// </summary>
     public void Button_Buy_Gold()
     {
+        if (skinPicked == null || DataManager.Instance.playerData.gold < skinPicked.skin.cost)
+        {
+            SoundController.PlaySoundEffect(SoundController.Instance.UI_Error);
+            return;
+        }
+        SoundController.PlaySoundEffect(SoundController.Instance.UI_Click);
+        skinPicked.Unlock();
+        Skin_Unlock();
     }
 
     public void Button_Buy_Ads()
     {
+        SoundController.PlaySoundEffect(SoundController.Instance.UI_Click);
+        MaxSdkManager.ins.ShowVideo(AddCoin, null, "UnlockSkin");
     }
 
+    /// <summary>
+    /// The rewarded ad's reward: the picked skin, without gold.
+    /// </summary>
     public void AddCoin()
     {
+        Skin_Unlock();
     }
 
+    /// <summary>
+    /// Unlocks and wears one skin not yet owned, chosen at random.
+    /// </summary>
     public void UnLockRandom()
     {
+        List<SkinItem> locked = new List<SkinItem>(dicSkin.Values).FindAll(x => !Owned(x.skin));
+        if (locked.Count == 0)
+            return;
+        skinPicked = locked[Random.Range(0, locked.Count)];
+        Skin_Unlock();
     }
 
     private void SetBtnUnlockRandomStage()
@@ -145,6 +177,9 @@ public class UIShop : MonoBehaviour
 
     private void Skin_Unlock()
     {
+        if (!Owned(skinPicked.skin))
+            DataManager.Instance.Game_Add_Skin(skinPicked.skin);
+        Show_Skin(skinPicked);
     }
 
     /// <summary>
@@ -154,33 +189,63 @@ public class UIShop : MonoBehaviour
     [ContextMenu("Next")]
     public void Next()
     {
+        NextTab();
     }
 
     public void NextTab()
     {
+        SetTab(Mathf.Min(curTab + 1, skinContainers.Count - 1));
     }
 
     public void PrevTab()
     {
+        SetTab(Mathf.Max(curTab - 1, 0));
     }
 
+    /// <summary>
+    /// Shows only the chosen tab and highlights its dot.
+    /// </summary>
     public void SetTab(int tab)
     {
+        curTab = tab;
+        btnPrev.SetActive(curTab > 0);
+        btnNext.SetActive(curTab != skinContainers.Count - 1);
+        for (int i = 0; i < skinContainers.Count; i++)
+        {
+            skinContainers[i].gameObject.SetActive(i == tab);
+            listDots[i].transform.localScale = i == tab ? new Vector3(1.2f, 1.2f, 1.2f) : Vector3.one;
+            listDots[i].GetComponent<Image>().color = new Color(1f, 1f, 1f, i == tab ? 1f : 0.2f);
+        }
     }
 
+    /// <summary>
+    /// Opens the tab that holds the worn skin (the first tab when none is worn).
+    /// </summary>
     private void OpenFirstTabSkin()
     {
+        PlayerSkin worn = DataManager.Instance.playerData.skins.Find(x => x.isWearing);
+        int index = worn == null ? 0 : Mathf.Max(0, texturePlayer.FindIndex(x => x.skinType == worn.skinType));
+        SetTab(index * skinContainers.Count / texturePlayer.Count);
     }
 
     public void OnRefreshBoard()
     {
+        RefreshShopOpen();
+        RefreshShop();
     }
 
     public void RefreshShop()
     {
+        Refresh();
     }
 
     public void RefreshShopOpen()
     {
+        OpenFirstTabSkin();
+    }
+
+    private bool Owned(PlayerSkin skin)
+    {
+        return DataManager.Instance.playerData.skins.Exists(x => x.skinType == skin.skinType);
     }
 }

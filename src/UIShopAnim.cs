@@ -724,28 +724,12 @@ public class UIShopAnim : MonoBehaviour
     }
 
     /// <summary>
-    /// Finds the dance for the saved type and applies it to the player. skm is null when no match
-    /// is found, and then the RefreshDance call throws.
+    /// Applies the dance for the saved type to the player: the default one, or the saved type's record in the current tab.
     /// </summary>
     public void ReLoad()
     {
-        PlayerDance skm;
-        if ((int)DataManager.Instance.playerData.dance.curType == 1)
-        {
-            skm = texturePlayer[curTab].m_listDance.Find(x => x.type == DataManager.Instance.playerData.dance.curType + 2);
-        }
-        else if (DataManager.Instance.playerData.dance.curType == Dance_Type.DEFAULT || floatExtension.GetLastDigitInFloat(DataManager.Instance.playerData.dance.curType) == 2 || floatExtension.GetLastDigitInFloat(DataManager.Instance.playerData.dance.curType) == 4)
-        {
-            // For these types, the type value is used directly as a position in the sorted list of
-            // the current tab.
-            skm = DataManager.Instance.playerData.dance.curType == Dance_Type.DEFAULT ? skinDefault : texturePlayer[curTab].m_listDance[(int)DataManager.Instance.playerData.dance.curType];
-        }
-        else
-        {
-            // Reads the tab before the current one, so curTab must be at least 1 when this branch
-            // runs.
-            skm = texturePlayer[curTab - 1].m_listDance.Find(x => x.type == DataManager.Instance.playerData.dance.curType + 4);
-        }
+        Dance_Type type = DataManager.Instance.playerData.dance.curType;
+        PlayerDance skm = type == Dance_Type.DEFAULT ? skinDefault : texturePlayer[curTab].m_listDance.Find(x => x.type == type);
 
         if (GameManager.Instance.player != null)
         {

@@ -564,26 +564,12 @@ public class UIShopWeapon : MonoBehaviour
     }
 
     /// <summary>
-    /// Applies the weapon for the saved type to the player. skm is null when no match is found, and
-    /// then the RefreshWeapon call throws.
+    /// Applies the weapon for the saved type to the player: the default one, or the saved type's record in the current tab.
     /// </summary>
     public void ReLoad()
     {
-        PlayerWeapon skm;
-        if ((int)DataManager.Instance.playerData.gun.curType == 1)
-        {
-            skm = texturePlayer[curTab].m_listDance.Find(x => x.type == DataManager.Instance.playerData.gun.curType + 2);
-        }
-        else if (DataManager.Instance.playerData.gun.curType == Weapon_Type.DEFAULT || floatExtension.GetLastDigitInFloat(DataManager.Instance.playerData.gun.curType) == 2 || floatExtension.GetLastDigitInFloat(DataManager.Instance.playerData.gun.curType) == 4)
-        {
-            // The type value is used directly as a position in the current tab's sorted list.
-            skm = DataManager.Instance.playerData.gun.curType == Weapon_Type.DEFAULT ? skinDefault : texturePlayer[curTab].m_listDance[(int)DataManager.Instance.playerData.gun.curType];
-        }
-        else
-        {
-            // Reads the previous tab, so curTab must be at least 1 here.
-            skm = texturePlayer[curTab - 1].m_listDance.Find(x => x.type == DataManager.Instance.playerData.gun.curType + 4);
-        }
+        Weapon_Type type = DataManager.Instance.playerData.gun.curType;
+        PlayerWeapon skm = type == Weapon_Type.DEFAULT ? skinDefault : texturePlayer[curTab].m_listDance.Find(x => x.type == type);
 
         if (GameManager.Instance.player != null)
         {

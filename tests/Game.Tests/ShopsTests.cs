@@ -1,0 +1,292 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+public class ShopsTests : GameTest
+{
+	static PlayerData Data => DataManager.Instance.playerData;
+
+	static InputMove Player => GameManager.Instance.player;
+
+	static T Field<T>(object owner, string name) => (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+
+	static string Weapon => Player.weapons_Current == null ? null : Player.weapons_Current.name;
+
+	static bool Dancing(string dance) => Field<Animator>(Player, "anim").GetCurrentAnimatorStateInfo(0).IsName(dance);
+
+	static SkinItem Tile(List<UITab> tabs, string name) => tabs.SelectMany(t => t.skins).First(x => x.name == name);
+
+	[Fact]
+	public void AHatBoughtWithGoldIsPaidEquippedAndWornByTheCharacter()
+	{
+		Start();
+		Assert.Equal(LegoData.Instance.hats.Count, SkinManager.Instance.dicHat.Count);
+		HatItem thor = SkinManager.Instance.dicHat[EnumHat.Hat_Thor];
+
+		thor.Button_Buy_Gold();
+
+		Assert.Equal(800, Data.gold);
+		Assert.False(thor.hatData.isLock);
+		Assert.Same(thor, SkinManager.Instance.hatEquip);
+		Assert.Equal((int)EnumHat.Hat_Thor, new GameObject().AddComponent<ResourceManager>().HatIndex);
+		NoException();
+	}
+
+	[Fact]
+	public void AHatUnlocksAtTheTenthAdWatched()
+	{
+		Start();
+		HatItem hat = SkinManager.Instance.dicHat[EnumHat.Hat_Ninja];
+		MaxSdkManager.ins.isAvailable = false;
+		hat.Button_Buy_Ads();
+		MaxSdkManager.ins.isAvailable = true;
+		for (int i = 0; i < 9; i++)
+		{
+			hat.Button_Buy_Ads();
+		}
+		Assert.True(hat.hatData.isLock);
+		Assert.Equal(9, hat.hatData.adsWatched);
+
+		hat.Button_Buy_Ads();
+
+		Assert.False(hat.hatData.isLock);
+		Assert.True(hat.hatData.isEquip);
+		Assert.Equal(1000, Data.gold);
+	}
+
+	[Fact]
+	public void TheSkinShopWearsBuysAndUnlocksSkinsOnItsTabs()
+	{
+		Start();
+		ShopManager.Ins.ShowShop();
+		UIShop shop = ShopManager.Ins.skinShop;
+		List<UITab> tabs = shop.uiTabs;
+		Assert.True(shop.gameObject.activeInHierarchy);
+		Assert.Equal(36, tabs.Sum(t => t.skins.Count));
+		Material mat = Field<Material>(Player, "matPlayer");
+
+		Tile(tabs, "skin1").Button_Click();
+		Assert.Same(DataManager.Instance.Get_Skin(Skin_Type.skin1), mat.mainTexture);
+
+		Tile(tabs, "skin5").Button_Click();
+		shop.Button_Buy_Gold();
+		Assert.Equal(600, Data.gold);
+		Assert.Equal("skin5", DataManager.Instance.GetSkinItem());
+		Assert.Same(DataManager.Instance.Get_Skin(Skin_Type.skin5), mat.mainTexture);
+
+		Tile(tabs, "skin30").Button_Click();
+		shop.Button_Buy_Ads();
+		shop.UnLockRandom();
+		Assert.Equal(600, Data.gold);
+		Assert.Equal(4, Data.skins.Select(x => x.skinType).Distinct().Count());
+
+		shop.NextTab();
+		Assert.True(shop.uiTabs[1].container.gameObject.activeSelf);
+		Assert.False(shop.uiTabs[0].container.gameObject.activeSelf);
+		ShopManager.Ins.HideShop();
+		Assert.False(shop.gameObject.activeInHierarchy);
+		NoException();
+	}
+
+	[Fact]
+	public void TooLittleGoldBuysNothing()
+	{
+		Start();
+		Data.gold = 150;
+		HatItem hat = SkinManager.Instance.dicHat[EnumHat.Hat_Thor];
+		hat.Button_Buy_Gold();
+		Assert.True(hat.hatData.isLock);
+
+		ShopManager.Ins.ShowShop();
+		Tile(ShopManager.Ins.skinShop.uiTabs, "skin5").Button_Click();
+		ShopManager.Ins.skinShop.Button_Buy_Gold();
+		Assert.Single(Data.skins);
+
+		GameManager.Instance.coinNeed = 200;
+		ShopManager.Ins.weaponShop.Button_Buy_Gold();
+		Assert.Equal(150, Data.gold);
+	}
+
+	[Fact]
+	public void OnlyOneHatAndOneSkinAreWornAtATime()
+	{
+		Start();
+		Dictionary<EnumHat, HatItem> hats = SkinManager.Instance.dicHat;
+		hats[EnumHat.Hat_Chicken].Button_Buy_Gold();
+		hats[EnumHat.Hat_Thor].Button_Buy_Gold();
+		Assert.Single(hats.Values, x => x.hatData.isEquip);
+
+		ShopManager.Ins.ShowShop();
+		List<UITab> tabs = ShopManager.Ins.skinShop.uiTabs;
+		Tile(tabs, "skin1").Button_Click();
+		Tile(tabs, "skin2").Button_Click();
+		ShopManager.Ins.skinShop.Button_Buy_Gold();
+		Assert.Equal("skin2", Assert.Single(Data.skins, x => x.isWearing).namePrefab);
+		Assert.Single(tabs.SelectMany(t => t.skins), x => x.tick.activeSelf);
+	}
+
+	[Fact]
+	public void TheWeaponShopEquipsBuysAndUnlocksAtRandom()
+	{
+		Start();
+		ShopManager.Ins.OpenWeaponShop();
+		EngineHost.Frame();
+		UIShopWeapon shop = ShopManager.Ins.weaponShop;
+		Assert.Equal(29, shop.uiTabs[0].skins.Count);
+
+		Tile(shop.uiTabs, "skin3").Button_Click();
+		Assert.Equal("Weapons/skin3(Clone)", Weapon);
+
+		GameManager.Instance.coinNeed = 300;
+		shop.Button_Buy_Gold();
+		Assert.Equal(700, Data.gold);
+		shop.Button_Buy_Ads();
+		Assert.Equal(1000, Data.gold);
+
+		shop.UnLockRandom();
+		EngineHost.Run(0.3f);
+		Weapon_Type unlocked = (Weapon_Type)Assert.Single(Data.gun.listUnLock);
+		Assert.Equal(unlocked, Data.gun.curType);
+		Assert.Equal("Weapons/" + unlocked + "(Clone)", Weapon);
+		NoException();
+	}
+
+	[Fact]
+	public void AWeaponChangeGateHandsItsWeaponToThePlayer()
+	{
+		Start();
+		var gate = StartScene.Make("Gate", null);
+		var change = StartScene.Add<WeaponChange>(gate);
+		change.type = Weapon_Type.skin7;
+		StartScene.Wire(change);
+		gate.SetActive(true);
+		EngineHost.Frame();
+
+		EngineHost.Trigger(gate, Player.GetComponent<Collider>());
+		EngineHost.Run(0.3f);
+
+		Assert.Equal("Weapons/skin7(Clone)", Weapon);
+		Assert.Contains(Data.weapons, x => x.type == Weapon_Type.skin7);
+		Assert.False(change.hitBox.enabled);
+		NoException();
+	}
+
+	[Fact]
+	public void TheWeaponIsOfferedWhenFourAreOwnedAndNoneIsEquipped()
+	{
+		Start();
+		UnlockPanel panel = UIManager.Ins.unlockPanel;
+		DataManager.Instance.weapons.Take(3).ToList().ForEach(DataManager.Instance.Game_Add_Weapon);
+		Assert.Equal(4, Data.weapons.Count);
+
+		UIManager.Ins.ShowUnlockPanel();
+		Assert.True(panel.weaponObj.activeSelf);
+		panel.Claim();
+
+		Assert.Equal(5, Data.weapons.Count);
+		Assert.Equal("Weapons/" + Data.weapons[4].type + "(Clone)", Weapon);
+		Assert.False(Data.ShowWeaponOffer());
+		UIManager.Ins.ShowUnlockPanel();
+		Assert.True(panel.skinObj.activeSelf);
+		Assert.False(panel.weaponObj.activeSelf);
+		NoException();
+	}
+
+	[Fact]
+	public void TheDanceShopPlaysTheChosenDanceAndShowsAFacePopup()
+	{
+		Start();
+		Data.dance.listUnLock.Add((int)Dance_Type.Win1);
+		Restart();
+		ShopManager.Ins.OpenAnimShop();
+		EngineHost.Frame();
+		List<UITab> tabs = ShopManager.Ins.animShop.uiTabs;
+
+		Tile(tabs, "Win").Button_Click();
+		Assert.True(Dancing("Win"));
+		Assert.Equal(Dance_Type.Win, Data.dance.curType);
+
+		Tile(tabs, "Win1").Button_Click();
+		Assert.True(Dancing("Win1"));
+		Assert.Equal(2, Object.FindObjectsOfType<PopupFaceSkin>(true).Length);
+		Assert.NotNull(GameManager.Instance.SkinPopupObj.GetComponent<PopupFaceSkin>());
+
+		ShopManager.Ins.animShop.UnLockRandom();
+		EngineHost.Run(0.3f);
+		Assert.Equal((Dance_Type)Data.dance.LastUnlock(), Data.dance.curType);
+		Assert.True(Dancing(Data.dance.curType.ToString()));
+		NoException();
+	}
+
+	[Fact]
+	public void TheOutfitProgressFillsThenTheOutfitIsClaimedOrLost()
+	{
+		Start();
+		UnlockPanel panel = UIManager.Ins.unlockPanel;
+		UIManager.Ins.ShowUnlockPanel();
+		EngineHost.Run(1.1f);
+		Assert.Equal("25%", panel.txtProgress.text);
+		Assert.True(panel.btnContinue.activeSelf);
+		panel.Continue();
+		for (int i = 0; i < 3; i++)
+		{
+			UIManager.Ins.ShowUnlockPanel();
+			EngineHost.Run(1.1f);
+		}
+		Assert.True(panel.btnGetIt.activeSelf);
+		Skin_Type outfit = Data.unlockItem.outfitId;
+
+		panel.Claim();
+
+		Assert.Contains(Data.skins, x => x.skinType == outfit && x.isClaim);
+		Assert.True(UIManager.Ins.claimPanel.gameObject.activeSelf);
+		Assert.Equal(0f, Data.unlockItem.progress);
+		Assert.DoesNotContain(Data.skins, x => x.skinType == Data.unlockItem.outfitId);
+		UIManager.Ins.claimPanel.Close();
+		Assert.False(UIManager.Ins.claimPanel.gameObject.activeSelf);
+
+		UIManager.Ins.ShowUnlockPanel();
+		panel.LoseIt();
+		Assert.Equal(0f, Data.unlockItem.progress);
+		Assert.False(panel.gameObject.activeSelf);
+		NoException();
+	}
+
+	[Fact]
+	public void TheFourthClaimedSkinGetsRankFiveAndAClaimIsAddedOnce()
+	{
+		Start();
+		foreach (Skin_Type type in new[] { Skin_Type.skin2, Skin_Type.skin3, Skin_Type.skin3, Skin_Type.skin4, Skin_Type.skin5 })
+		{
+			DataManager.Instance.Game_Add_Skin_Claim(type);
+		}
+		Assert.Equal(5, Data.skins.Count);
+		Assert.Equal(new[] { 0, 0, 0, 0, 5 }, Data.skins.Select(x => x.rank));
+	}
+
+	[Fact]
+	public void UpgradesSpendGoldOrAKeyAndShowTheNextCost()
+	{
+		Start();
+		UIManager ui = UIManager.Ins;
+		ui.BtnUpgradeWeapon();
+		ui.BtnUpgradeEarning();
+		Assert.Equal(750, Data.gold);
+		Assert.Equal("Lv.1", ui.txt_LevelWeapon.text);
+		Assert.Equal("200", ui.txt_CostWeapon.text);
+		Assert.Equal("300", ui.txt_CostEarning.text);
+
+		Data.gold = 100;
+		ui.BtnUpgradeEarning();
+		ui.BtnUpgradeWeapon();
+		Assert.Equal(1, Data.level_Earning);
+		Assert.Equal(1, Data.level_Weapon);
+		Data.key = 1;
+		ui.BtnUpgradeWeapon();
+		Assert.Equal(2, Data.level_Weapon);
+		Assert.Equal(0, Data.key);
+		Assert.Equal(100, Data.gold);
+	}
+}
