@@ -4,7 +4,7 @@ using UnityEngine.UI;
 
 /// <summary>
 /// The shops' part of the start scene: the hat rows (SkinManager), the skin, weapon and dance shops (ShopManager) with
-/// their tabs, the face popup, and the player who shows what they sell.
+/// their tabs and the face popup.
 /// </summary>
 public static partial class StartScene
 {
@@ -25,10 +25,6 @@ public static partial class StartScene
 			d.IconTexture_Required = Art<Texture>("Dances/" + d.type);
 		}
 
-		var player = Make("Player", null);
-		roots.Add(player);
-		player.AddComponent<BoxCollider>();
-		Wire(Add<InputMove>(player));
 
 		var skinManager = Add<SkinManager>(Make("HatShop", canvas, true));
 		var hatRow = EngineHost.Asset(new GameObject("HatItem"));

@@ -391,10 +391,6 @@ public class InputMove : MonoBehaviour
 				this.Booster_Speed(1.5f);
 			}
 		}
-		else if (collision.CompareTag(Tag.WeaponChange))
-		{
-			this.RefreshWeapon(collision.GetComponent<WeaponChange>().type);
-		}
 		else if (collision.CompareTag(Tag.Puzzle))
 		{
 			Puzzle puzzle = collision.GetComponentInParent<Puzzle>();

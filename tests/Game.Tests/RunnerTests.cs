@@ -63,7 +63,7 @@ public class RunnerTests : GameTest
 	}
 
 	[Fact]
-	public void TheTagsRunIntoBoostSwimFlyChangeTheWeaponAndKill()
+	public void TheTagsRunIntoBoostSwimFlyAndKill()
 	{
 		Run();
 		float speed = player.speed;
@@ -89,11 +89,6 @@ public class RunnerTests : GameTest
 		EngineHost.Run(3.1f);
 		Assert.Equal(PlayMode.Normal, player.mode);
 		Assert.False(player.objFly.activeSelf);
-
-		var gate = Box(Tag.WeaponChange);
-		gate.gameObject.AddComponent<WeaponChange>().type = DataManager.Instance.weapons[1].weaponType;
-		Hit(gate);
-		Assert.Equal(DataManager.Instance.weapons[1].obj.name + "(Clone)", player.weapons_Current.name);
 
 		Hit(Box(Tag.Puzzle_Lava));
 		Assert.True(player.isEndGame);
