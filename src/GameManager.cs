@@ -63,9 +63,13 @@ public partial class GameManager : MonoBehaviour
 		this.blockValue += _value;
 	}
 
+	/// <summary>
+	/// After a won level: the next level starts, and the outfit progress (or the weapon offer) shows over it.
+	/// </summary>
 	public void Button_Continue()
 	{
 		this.Level_Next();
+		UIManager.Ins.ShowUnlockPanel();
 	}
 
 	public void Level_Next()

@@ -182,12 +182,13 @@ public class MiniGameManager : MonoBehaviour
     }
 
     /// <summary>
-    /// When the spin stops, the picked mode opens and the spinner can spin again.
+    /// When the spin stops, the picked mode opens and the spinner can spin again. The minigames are
+    /// the play modes after Normal, so mode 0 starts PlayMode 1.
     /// </summary>
     private IEnumerator IE_Start()
     {
         yield return new WaitUntil(() => !animSpin.isPlaying);
         isSpin = false;
-        minigame[modeCur].Button_Start(modeCur);
+        minigame[modeCur].Button_Start(modeCur + 1);
     }
 }

@@ -120,6 +120,7 @@ public class FlowTests : GameTest
 		Game.level = 1;
 		Game.Show_Game_Start();
 		Assert.Equal("Map 2(Clone)", MapName);
+		Assert.True(UIManager.Ins.unlockPanel.gameObject.activeSelf);
 
 		Game.level = 4;
 		Game.Show_Game_Start();

@@ -140,6 +140,8 @@ public class IslandTests : GameTest
 		Assert.Single(Object.FindObjectsOfType<GameObject>(), g => g.name.Contains("Eff"));
 		Assert.False(spinner.gameObject.activeSelf);
 		Assert.True(UIManager.Ins.mainMenu.activeSelf);
+		// The picked minigame's level is loaded in its play mode.
+		Assert.NotEqual(PlayMode.Normal, InputMove.instance.mode);
 
 		spinner.gameObject.SetActive(true);
 		spinner.Button_Spin();
