@@ -120,7 +120,6 @@ public class FlowTests : GameTest
 		Game.level = 1;
 		Game.Show_Game_Start();
 		Assert.Equal("Map 2(Clone)", MapName);
-		Assert.True(UIManager.Ins.unlockPanel.gameObject.activeSelf);
 
 		Game.level = 4;
 		Game.Show_Game_Start();
@@ -237,6 +236,7 @@ public class FlowTests : GameTest
 		Assert.Equal(1, DataManager.Instance.playerData.level);
 		Assert.False(complete.gameObject.activeSelf);
 		Assert.Equal("Map 2(Clone)", MapName);
+		Assert.True(UIManager.Ins.unlockPanel.gameObject.activeSelf);
 
 		Game.Button_TapToStart();
 		Player.SendMessage("Character_Win");
