@@ -173,7 +173,7 @@ public class EnemiesTests : GameTest
 		// The arrow's hit kills the boss: it leaps home, then dances or flips.
 		EngineHost.Trigger(check.gameObject, arrow.GetComponent<Collider>());
 		Assert.False(check.hitBox.enabled);
-		var anim = (Animator)typeof(Lego_Boss_1).GetField("anim", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(boss);
+		var anim = Field<Animator>(boss, "anim");
 		Assert.True(anim.GetBool("Jump"));
 		EngineHost.Run(1.5f);
 		Assert.Contains(MoreMountains.NiceVibrations.HapticTypes.MediumImpact, MoreMountains.NiceVibrations.MMVibrationManager.Haptics);

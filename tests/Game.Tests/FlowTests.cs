@@ -7,7 +7,6 @@ using Xunit;
 /// <summary>A runner level from boot to its end: tap to start, the map, counters, death and revive or restart, the win.</summary>
 public class FlowTests : GameTest
 {
-	static T Field<T>(object owner, string name) => (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(owner);
 
 	static GameManager Game => GameManager.Instance;
 	static InputMove Player => InputMove.instance;

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -31,6 +32,9 @@ public abstract class GameTest : IDisposable
 		EngineHost.Reset(dataPath);
 		Start(seconds);
 	}
+
+	/// <summary>A field as the inspector shows it, private or public.</summary>
+	protected static T Field<T>(object owner, string name) => (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(owner);
 
 	/// <summary>Exceptions the engine caught in lifecycle methods, coroutines and messages.</summary>
 	protected void NoException()

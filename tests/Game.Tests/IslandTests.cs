@@ -7,7 +7,6 @@ public class IslandTests : GameTest
 {
 	PlayerData player => DataManager.Instance.playerData;
 
-	static T Field<T>(object owner, string name) => (T)owner.GetType().GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).GetValue(owner);
 
 	MyIsland Mine => Field<MyIsland>(UI_Build.Instance, "myIsland");
 	EnemyIsland Enemy => Field<EnemyIsland>(UI_Build.Instance, "enemyIsland");

@@ -10,7 +10,6 @@ public class ShopsTests : GameTest
 
 	static InputMove Player => GameManager.Instance.player;
 
-	static T Field<T>(object owner, string name) => (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
 
 	static string Weapon => Player.weapons_Current == null ? null : Player.weapons_Current.name;
 
