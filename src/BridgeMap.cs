@@ -28,22 +28,25 @@ public class BridgeMap : MonoBehaviour
         }
         // camValue records how many path points LoadCam should rebuild.
         camValue = path.Count;
+        camSaved = cam.ConvertAll(x => x.Copy());
     }
 
     [ContextMenu("Load")]
     public void LoadCam()
     {
-        // Rebuilds cam entries from the path points' parents. Only the transform comes back; rota,
-        // size, height and distance are left at their defaults. path needs at least camValue
-        // entries.
+        // Rebuilds cam entries from the path points' parents, with the rota, size, height and
+        // distance SaveCam kept. path needs at least camValue entries.
         cam.Clear();
         for (int i = 0; i < camValue; i++)
         {
-            CamData camData = new CamData();
+            CamData camData = camSaved[i].Copy();
             camData.cam = path[i].parent;
             cam.Add(camData);
         }
     }
+
+    [SerializeField, HideInInspector]
+    private List<CamData> camSaved;
 }
 [Serializable]
 public class CamData
@@ -57,4 +60,9 @@ public class CamData
     public float height;
 
     public float distance;
+
+    public CamData Copy()
+    {
+        return (CamData)MemberwiseClone();
+    }
 }

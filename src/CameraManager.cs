@@ -19,12 +19,18 @@ public class CameraManager : MonoBehaviour
 		this.isFollow = true;
 	}
 
+	/// <summary>
+	/// The video view: until VideoRecord_OFF the camera follows at its video distance, angle and speed,
+	/// whatever view the game asks for.
+	/// </summary>
 	public void VideoRecord_ON()
 	{
+		this.isVideo = true;
 	}
 
 	public void VideoRecord_OFF()
 	{
+		this.isVideo = false;
 	}
 
 	/// <summary>
@@ -54,7 +60,7 @@ public class CameraManager : MonoBehaviour
 	{
 		if (this.isFollow)
 		{
-			base.transform.position = Vector3.Lerp(base.transform.position, this.player.position + this.distance, this.speed * Time.deltaTime);
+			base.transform.position = Vector3.Lerp(base.transform.position, this.player.position + (this.isVideo ? this.distanceVideo : this.distance), (this.isVideo ? this.speedVideo : this.speed) * Time.deltaTime);
 		}
 	}
 
@@ -62,7 +68,7 @@ public class CameraManager : MonoBehaviour
 	{
 		if (this.isFollow)
 		{
-			base.transform.rotation = Quaternion.Lerp(base.transform.rotation, Quaternion.Euler(this.tempRota), this.speed * Time.deltaTime);
+			base.transform.rotation = Quaternion.Lerp(base.transform.rotation, Quaternion.Euler(this.isVideo ? this.rotaVideo : this.tempRota), (this.isVideo ? this.speedVideo : this.speed) * Time.deltaTime);
 		}
 		if (this.isShake)
 		{

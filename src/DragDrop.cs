@@ -314,14 +314,13 @@ public class DragDrop : MonoBehaviour
     [ContextMenu("Inventory_Clear")]
     public void Inventory_Clear()
     {
-        // The old bricks go, then a new stock is made. Random.Range is evaluated again on every
-        // loop test, so the count is not a single draw from 1 to 7.
+        // The old bricks go, then a new stock of 1 to 7 is made.
         foreach (GameObject brick in inventory)
         {
             Destroy(brick);
         }
         inventory.Clear();
-        for (int i = 0; i < Random.Range(1,8); i++) 
+        for (int i = 0, count = Random.Range(1,8); i < count; i++) 
         {
             Inventory_Bridge();
         }

@@ -246,6 +246,10 @@ public class InputMove : MonoBehaviour
 		this.isStart = (this.isEndGame = false);
 		this.rig.velocity = Vector3.zero;
 		this.anim.SetTrigger("idle");
+		if (this.isVideo)
+		{
+			this.Character_Video();
+		}
 	}
 
 	/// <summary>
@@ -443,8 +447,13 @@ public class InputMove : MonoBehaviour
 		yield break;
 	}
 
+	/// <summary>
+	/// A recorded run (isVideo) shows the player's skins (texturePlayer) in turn, the next one at each level.
+	/// </summary>
 	private void Character_Video()
 	{
+		this.Skin_Load(this.texturePlayer[this.numberTexture].texture);
+		this.numberTexture = (this.numberTexture + 1) % this.texturePlayer.Count;
 	}
 
 	public void Character_Die()

@@ -8,10 +8,19 @@ public class VideoRecord : MonoBehaviour
 {
 	private void Start()
 	{
+		this.matPlayer.mainTexture = this.skin[this.stt];
 	}
 
+	/// <summary>
+	/// Each tap puts the next skin of the list on, the last one followed by the first.
+	/// </summary>
 	private void Update()
 	{
+		if (Input.GetMouseButtonDown(0))
+		{
+			this.stt = (this.stt + 1) % this.skin.Count;
+			this.matPlayer.mainTexture = this.skin[this.stt];
+		}
 	}
 
 	[SerializeField]

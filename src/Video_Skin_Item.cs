@@ -7,6 +7,7 @@ public class Video_Skin_Item : MonoBehaviour
 	/// </summary>
 	public void Pick(bool _b)
 	{
+		this.objPick.SetActive(_b);
 	}
 
 	public GameObject objPick;

@@ -82,6 +82,8 @@ namespace UnityEngine
 			return t;
 		}
 		public IEnumerator GetEnumerator() => children.ToArray().GetEnumerator();
+		public int GetSiblingIndex() => par == null ? 0 : par.children.IndexOf(this);
+		public void SetSiblingIndex(int index) { if (par == null) return; par.children.Remove(this); par.children.Insert(Math.Clamp(index, 0, par.children.Count), this); }
 	}
 
 	/// <summary>

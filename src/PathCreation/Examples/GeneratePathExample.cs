@@ -9,8 +9,15 @@ namespace PathCreation.Examples
 	[RequireComponent(typeof(PathCreator))]
 	public class GeneratePathExample : MonoBehaviour
 	{
+		/// <summary>
+		/// The path runs through the waypoints, back to the first when closedLoop is set.
+		/// </summary>
 		private void Start()
 		{
+			if (this.waypoints.Length > 0)
+			{
+				base.GetComponent<PathCreator>().bezierPath = new BezierPath(this.waypoints, this.closedLoop, PathSpace.xyz);
+			}
 		}
 
 		public bool closedLoop;
