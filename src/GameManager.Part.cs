@@ -104,8 +104,14 @@ public partial class GameManager
 
 	public List<Prefab> animals, statues;
 
+	/// <summary>
+	/// Deaths on the current level, for the fail event; a new level starts from none.
+	/// </summary>
+	public int failCount;
+
 	public void NextLevel()
 	{
+		this.failCount = 0;
 		this.SetLevel(this.level + 1, true);
 	}
 

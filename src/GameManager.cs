@@ -25,6 +25,7 @@ public partial class GameManager : MonoBehaviour
 		this.Gameplay_Show(true);
 		InputMove.instance.Game_Start();
 		CameraManager.instance.Show_RunGame();
+		FirebaseManager.Instance.Event_Level_Start(this.level + 1, DataManager.Instance.playerData.gold);
 	}
 
 	public void Emoji_Show()
@@ -44,6 +45,7 @@ public partial class GameManager : MonoBehaviour
 		{
 			this.animGold.Stop();
 			this.animGold.Play();
+			FirebaseManager.Instance.Event_Earn_Virtual_Currency(_value, "level");
 		}
 	}
 
@@ -88,6 +90,7 @@ public partial class GameManager : MonoBehaviour
 		CameraManager.instance.Show_EndGame();
 		UIManager.Ins.completePanel.Init(true, DataManager.Instance.playerData.BuildComplete_Get()?.ratio ?? 0, rate[this.level % rate.Count]);
 		UIManager.Ins.ShowComplete();
+		FirebaseManager.Instance.Event_Level_Complete(this.level + 1, (int)Time.timeSinceLevelLoad);
 	}
 
 	/// <summary>

@@ -466,6 +466,7 @@ public class InputMove : MonoBehaviour
 		this.isStart = false;
 		this.anim.SetTrigger("die");
 		UIManager.Ins.ShowLose();
+		FirebaseManager.Instance.Event_Level_Fail(GameManager.Instance.level + 1, ++GameManager.Instance.failCount);
 	}
 
 	public void RevivePlayer()

@@ -82,6 +82,7 @@ public partial class UIControl : MonoBehaviour
                 }
                 this.animGold.Play();
             }
+            FirebaseManager.Instance.Event_Earn_Virtual_Currency(_value, "reward");
         }
     }
 

@@ -83,6 +83,13 @@ public class ServicesTests : GameTest
 
 		var outfit = FirebaseAnalytics.Events.Find(e => e.Name == "view_outfit_home");
 		Assert.Equal("skin=skin1", outfit.Parameters.Single().ToString());
+
+		// A runner level's start, a death and gold earned reach it too.
+		GameManager.Instance.Button_TapToStart();
+		InputMove.instance.Character_Die();
+		GameManager.Instance.Update_Gold(50);
+		Assert.Equal("level=1, failcount=1", string.Join<Parameter>(", ", FirebaseAnalytics.Events.Find(e => e.Name == "level_fail").Parameters));
+		Assert.Contains(FirebaseAnalytics.Events, e => e.Name == FirebaseAnalytics.EventEarnVirtualCurrency && e.Parameters.Any(p => p.ToString() == "source=level"));
 		NoException();
 	}
 
