@@ -21,6 +21,10 @@ public class FirebaseManager : MonoBehaviour
 			FirebaseApp firebaseApp = FirebaseApp.DefaultInstance;
 			this.fireBaseReady = true;
 		});
+		// Rewarded ads report through the ad wrapper's callbacks.
+		MaxSdkManager.ins.OnRewardShown += this.Event_Ads_Reward_Show;
+		MaxSdkManager.ins.OnRewardCompleted += this.Event_Ads_Reward_Complete;
+		MaxSdkManager.ins.OnRewardFailed += this.Event_Ads_Reward_Fail;
 	}
 
 	private IEnumerator Start()

@@ -15,9 +15,13 @@ public class MaxSdkManager
 
 	public bool bannerShown;
 
+	/// <summary>The wrapper's callbacks for analytics: a rewarded ad shown, its reward given, or its failure (placement, error code).</summary>
+	public event Action<string> OnRewardShown, OnRewardCompleted;
+	public event Action<string, int> OnRewardFailed;
+
 	private MaxSdkManager()
 	{
-		EngineHost.OnReset += () => { isAvailable = true; shown.Clear(); bannerShown = false; };
+		EngineHost.OnReset += () => { isAvailable = true; shown.Clear(); bannerShown = false; OnRewardShown = OnRewardCompleted = null; OnRewardFailed = null; };
 	}
 
 	public void OnPreLoad()
@@ -44,10 +48,13 @@ public class MaxSdkManager
 	{
 		if (Show("video " + placement))
 		{
+			OnRewardShown?.Invoke(placement);
 			done?.Invoke();
+			OnRewardCompleted?.Invoke(placement);
 		}
 		else
 		{
+			OnRewardFailed?.Invoke(placement, -1);
 			fail?.Invoke();
 		}
 	}

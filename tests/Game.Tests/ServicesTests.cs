@@ -90,6 +90,9 @@ public class ServicesTests : GameTest
 		GameManager.Instance.Update_Gold(50);
 		Assert.Equal("level=1, failcount=1", string.Join<Parameter>(", ", FirebaseAnalytics.Events.Find(e => e.Name == "level_fail").Parameters));
 		Assert.Contains(FirebaseAnalytics.Events, e => e.Name == FirebaseAnalytics.EventEarnVirtualCurrency && e.Parameters.Any(p => p.ToString() == "source=level"));
+		// So does a rewarded ad: the revive's ad is shown and completed.
+		UIManager.Ins.losePanel.Revive();
+		Assert.Equal(2, FirebaseAnalytics.Events.Count(e => e.Name == "rv_network_credited_callback" && e.Parameters.Any(p => p.ToString() == "level_name=revive")));
 		NoException();
 	}
 
