@@ -23,9 +23,10 @@ public class MyIsland : MonoBehaviour
     {
         // What the save holds is built again, in the order it was built.
         List<IslandGroup> saved = DataManager.Instance.playerData.island;
+        List<KeyValuePair<int, Island>> plan = Plan();
         for (int i = 0; i < saved.Count; i++)
         {
-            Place(Plan()[i].Key, saved[i].group[0]);
+            Place(plan[i].Key, saved[i].group[0]);
         }
     }
 
