@@ -10,12 +10,10 @@ public class RePos : MonoBehaviour
 	/// Context menu entries are run by hand from the component's inspector menu, not by game code
 	/// during play.
 	/// </summary>
-	/// <summary>
-	/// The copies RePrefab made (children named newName) are made again from newObj as it is now.
-	/// </summary>
 	[ContextMenu("reload")]
 	public void reload()
 	{
+		// The copies RePrefab made (children named newName) are made again from newObj as it is now.
 		this.Replace(this.newName);
 	}
 
