@@ -38,7 +38,8 @@ public class PoolingSystem : MonoBehaviour
 
 
 
-    List<GameObject> _lstObjRemove = new List<GameObject>();
+    // The running delayed removal of each object, so StopRemove can stop it.
+    Dictionary<GameObject, Coroutine> _dicRemove = new Dictionary<GameObject, Coroutine>();
 
 
     /// <summary>
@@ -308,24 +309,13 @@ public class PoolingSystem : MonoBehaviour
 
 
     /// <summary>
-    /// After the delay, an object marked by StopRemove is unmarked and left active; otherwise it is
-    /// hidden, not destroyed.
+    /// After the delay, unless StopRemove stopped it, the object is hidden, not destroyed.
     /// </summary>
     IEnumerator CouRemoveObject(GameObject _object, float waitTime, int childCount)
     {
         yield return new WaitForSeconds(waitTime);
 
 
-        if (_lstObjRemove.Contains(_object))
-        {
-            _lstObjRemove.Remove(_object);
-            yield break;
-        }
-
-
         _object.SetActive(false);
     }
-
-    // The running delayed removal of each object, so StopRemove can stop it.
-    Dictionary<GameObject, Coroutine> _dicRemove = new Dictionary<GameObject, Coroutine>();
 }
