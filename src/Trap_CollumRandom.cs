@@ -44,7 +44,7 @@ public class Trap_CollumRandom : MonoBehaviour
         rd = randomIndex;
 
         // Only the picked column stands.
-        for (i = 0; i < trap.Count; i++)
+        for (int i = 0; i < trap.Count; i++)
         {
             trap[i].SetActive(i == rd);
         }
