@@ -38,8 +38,7 @@ public class CameraManager : MonoBehaviour
 	/// </summary>
 	public void SetCameraDefault()
 	{
-		this.distance = this.distanceRun;
-		this.tempRota = this.rotaRun;
+		this.Show_RunGame();
 	}
 
 	private void ShakeCameraUpdate()
