@@ -233,7 +233,9 @@ public class InputMove : MonoBehaviour
 
 	public void State_Run()
 	{
-		this.anim.SetTrigger(this.state_Curr = (this.mode == PlayMode.Swimning) ? "swim" : "run");
+		bool swim = this.mode == PlayMode.Swimning;
+		this.state_Curr = swim ? this.state_swim : this.state_Run;
+		this.anim.SetTrigger(swim ? "swim" : "run");
 	}
 
 	/// <summary>
