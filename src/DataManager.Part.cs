@@ -2,7 +2,8 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// Catalog defaults, the worn records by name, and the weapon/earning upgrade values the HUD shows.
+/// Catalog defaults, the worn records by name, the weapon/earning upgrade values the HUD shows, and
+/// the level-end interstitial.
 /// </summary>
 public partial class DataManager
 {
@@ -62,5 +63,20 @@ public partial class DataManager
     private static int UpgradeCost(List<int> costs, int level)
     {
         return costs[Mathf.Min(level, costs.Count - 1)];
+    }
+
+    /// <summary>
+    /// The interstitial at the end of a level: CharacterLego posts EventID.Level with TypeAds.InterLevelEnd.
+    /// </summary>
+    private void ShowInterLevelEnd(EventParam param)
+    {
+        if (!(param.value is TypeAds.InterLevelEnd) || playerData.isNoAds) return;
+        if (!MaxSdkManager.ins.IsLoaded())
+        {
+            MaxSdkManager.ins.OnPreLoad();
+            return;
+        }
+        MaxSdkManager.ins.ShowInterstitial(TypeAds.InterLevelEnd.ToString());
+        FirebaseManager.Instance.Event_Ads_Inter_Show();
     }
 }
