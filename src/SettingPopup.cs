@@ -101,18 +101,12 @@ public class SettingPopup : MonoBehaviour
 
 	public void Vibrate_Trigger()
 	{
-		if (this.isVibra)
-		{
-			MMVibrationManager.Haptic(HapticTypes.Selection);
-		}
+		MMVibrationManager.Haptic(HapticTypes.Selection);
 	}
 
 	public void Vibrate_LightImpact()
 	{
-		if (this.isVibra)
-		{
-			MMVibrationManager.Haptic(HapticTypes.LightImpact);
-		}
+		MMVibrationManager.Haptic(HapticTypes.LightImpact);
 	}
 
 	public static SettingPopup Ins;
