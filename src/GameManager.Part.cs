@@ -201,7 +201,7 @@ public partial class GameManager
 	public IEnumerator Play_Complete()
 	{
 		yield return new WaitForSeconds(2f);
-		this.SetLevel(this.level, true);
+		DataManager.Instance.Game_Save();
 		UIManager.Ins.ShowHome(true);
 	}
 }
