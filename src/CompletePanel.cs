@@ -27,7 +27,7 @@ public class CompletePanel : MonoBehaviour
 		{
 			float pos = this.r * Mathf.Sin(Time.time * this.speed);
 			this.IPoint.localPosition = new Vector3(pos, this.IPoint.localPosition.y, 0f);
-			this.txtMultiValue.text = (this._rewardNormal * this.GetMultiply(pos)).ToString();
+			this.txtMultiValue.text = this.OnRollClickDone().ToString();
 		}
 	}
 
