@@ -59,14 +59,7 @@ public static partial class StartScene
 		EngineHost.SetField(build, "myIsland", mine);
 		EngineHost.SetField(build, "enemyIsland", enemy);
 
-		var cameraRoot = roots.Find(r => r.GetComponent<CameraManager>() != null);
-		if (cameraRoot == null)
-		{
-			cameraRoot = Make("Main Camera", null);
-			roots.Add(cameraRoot);
-			Add<CameraManager>(cameraRoot);
-		}
-		var camera = cameraRoot.GetComponent<CameraManager>();
+		var camera = roots.Find(r => r.GetComponent<CameraManager>() != null).GetComponent<CameraManager>();
 		camera.cam_Follow_2 = Make("cam_Follow_2", world, true).transform;
 		camera.cam_Follow_3 = Make("cam_Follow_3", world, true).transform;
 		camera.cam_Follow_2.position = new Vector3(0f, 20f, -20f);

@@ -32,14 +32,7 @@ public static partial class StartScene
 		cam.orthographic = true;
 		cam.orthographicSize = 11f;
 		Make("Lens", cam.gameObject, true);
-		if (!roots.Exists(r => r.GetComponentInChildren<CameraManager>(true) != null))
-		{
-			Add<CameraManager>(cam.gameObject);
-		}
-		if (!roots.Exists(r => r.GetComponentInChildren<EventSystem>(true) != null))
-		{
-			Add<EventSystem>(Make("EventSystem", level, true));
-		}
+		Add<EventSystem>(Make("EventSystem", level, true));
 
 		// The character: its model (first child) carries the animator, the animation-event relay and the hat.
 		var body = Make("CharacterLego", level, true);
@@ -142,20 +135,10 @@ public static partial class StartScene
 		var game = roots.Find(r => r.name == "GameManager").GetComponent<GameManager>();
 		game.starPrefab = Model("StarEnd");
 		game.pos_StarEnd = Make("StarEndPos", level, true).transform;
-		if (game.listHard == null || game.listHard.Count == 0)
+		game.listHard = new List<int>();
+		for (int i = 0; i < 100; i++)
 		{
-			game.listHard = new List<int>();
-			for (int i = 0; i < 100; i++)
-			{
-				game.listHard.Add(i);
-			}
-		}
-		// The clips the Lego moments play (hammer, carrot, lever, shot, fireworks, brick, win).
-		Wire(roots.Find(r => r.name == "SoundController").GetComponent<SoundController>());
-		var hud = canvas.GetComponent<UIControl>();
-		if (hud.uiHome.GetComponent<CanvasGroup>() == null)
-		{
-			hud.uiHome.AddComponent<CanvasGroup>();
+			game.listHard.Add(i);
 		}
 
 		// The bridge: the inventory (an Area) the bricks are stocked in, and the slots they are dropped into.

@@ -5,7 +5,7 @@ public static partial class StartScene
 {
 	/// <summary>
 	/// The runner (InputMove with its Rigidbody, its model with the Animator, the animation-event relay and the hand),
-	/// the camera rig that follows it, the emoji, and the effects the runner's puzzles spawn from the pool.
+	/// the camera rig that follows it and the emoji.
 	/// </summary>
 	static partial void Runner(List<GameObject> roots, GameObject canvas)
 	{
@@ -59,9 +59,5 @@ public static partial class StartScene
 		var emoji = Panel<Emoji>(canvas, "Emoji");
 		EngineHost.SetField(emoji, "sprEmoji", new[] { Art<Sprite>("Emoji/Happy"), Art<Sprite>("Emoji/Wow"), Art<Sprite>("Emoji/Sad") });
 		roots.Find(r => r.name == "GameManager").GetComponent<GameManager>().emoji = emoji;
-
-		var pool = roots.Find(r => r.name == "PoolingSystem").GetComponent<PoolingSystem>();
-		pool.Prefabs.Add(new ObjPrefab { prefab = EnumPrefab.Fx_Explosive, originalPrfab = Model("Fx_Explosive") });
-		pool.Prefabs.Add(new ObjPrefab { prefab = EnumPrefab.fx_Swim, originalPrfab = Model("Fx_Swim") });
 	}
 }

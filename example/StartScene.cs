@@ -64,7 +64,6 @@ public static partial class StartScene
 
 		// The parts of the scene each area of the game adds (StartScene.<Area>.cs).
 		Save(roots, canvas);
-		Services(roots, canvas);
 		Runner(roots, canvas);
 		Flow(roots, canvas);
 		Enemies(roots, canvas);
@@ -80,7 +79,6 @@ public static partial class StartScene
 	}
 
 	static partial void Save(List<GameObject> roots, GameObject canvas);
-	static partial void Services(List<GameObject> roots, GameObject canvas);
 	static partial void Flow(List<GameObject> roots, GameObject canvas);
 	static partial void Runner(List<GameObject> roots, GameObject canvas);
 	static partial void Enemies(List<GameObject> roots, GameObject canvas);

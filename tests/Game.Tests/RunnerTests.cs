@@ -76,7 +76,7 @@ public class RunnerTests : GameTest
 
 		Hit(Box(Tag.Puzzle_Swim));
 		Assert.Equal(PlayMode.Swimning, player.mode);
-		Assert.True(GameObject.Find("Fx_Swim(Clone)").activeSelf);
+		Assert.True(GameObject.Find("fx_Swim(Clone)").activeSelf);
 		Hit(Box(Tag.Puzzle_Swim));
 		Assert.Equal(PlayMode.Normal, player.mode);
 
