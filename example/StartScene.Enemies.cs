@@ -9,21 +9,15 @@ public static partial class StartScene
 	/// </summary>
 	static partial void Enemies(List<GameObject> roots, GameObject canvas)
 	{
-		var pool = roots.Find(x => x.name == "PoolingSystem").GetComponent<PoolingSystem>();
+		var pool = Find<PoolingSystem>(roots);
 		foreach (EnumPrefab kind in Enum.GetValues(typeof(EnumPrefab)))
 		{
 			pool.Prefabs.Add(new ObjPrefab { prefab = kind, originalPrfab = Model(kind.ToString()) });
 		}
 		Wire(pool);
-		foreach (var root in roots)
-		{
-			var player = root.GetComponentInChildren<InputMove>(true);
-			if (player != null)
-			{
-				player.arrowObj = Resources.Load<GameObject>("Prefabs/Bullet/Arrow");
-				player.velocityArrow = new Vector3(0, 0, 20);
-				player.attackSpeed = 1f;
-			}
-		}
+		var player = Find<InputMove>(roots);
+		player.arrowObj = Resources.Load<GameObject>("Prefabs/Bullet/Arrow");
+		player.velocityArrow = new Vector3(0, 0, 20);
+		player.attackSpeed = 1f;
 	}
 }

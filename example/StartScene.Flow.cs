@@ -10,7 +10,7 @@ public static partial class StartScene
 {
 	static partial void Flow(List<GameObject> roots, GameObject canvas)
 	{
-		var game = roots.Find(r => r.name == "GameManager").GetComponent<GameManager>();
+		var game = Find<GameManager>(roots);
 
 		var hud = canvas.GetComponent<UIControl>();
 		Add<CanvasGroup>(hud.uiHome);
@@ -35,10 +35,10 @@ public static partial class StartScene
 		ui.completePanel.r = 300;
 		ui.completePanel.speed = 3;
 
-		var data = roots.Find(r => r.name == "DataManager");
-		var loading = Add<LoadingScreen>(Make("LoadingScreen", data, true));
+		var data = Find<DataManager>(roots);
+		var loading = Add<LoadingScreen>(Make("LoadingScreen", data.gameObject, true));
 		EngineHost.SetField(loading, "loadingPanel", Make("loadingPanel", loading.gameObject));
 		Wire(loading);
-		data.GetComponent<DataManager>().loadingScreen = loading;
+		data.loadingScreen = loading;
 	}
 }

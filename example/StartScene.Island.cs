@@ -9,8 +9,8 @@ public static partial class StartScene
 	/// </summary>
 	static partial void Island(List<GameObject> roots, GameObject canvas)
 	{
-		var data = roots.Find(r => r.GetComponent<DataManager>() != null).GetComponent<DataManager>();
-		var game = roots.Find(r => r.GetComponent<GameManager>() != null).GetComponent<GameManager>();
+		var data = Find<DataManager>(roots);
+		var game = Find<GameManager>(roots);
 		var plan = ScriptableObject.CreateInstance<IslandDataScriptable>();
 		plan.island = new List<IslandData>
 		{
@@ -59,7 +59,7 @@ public static partial class StartScene
 		EngineHost.SetField(build, "myIsland", mine);
 		EngineHost.SetField(build, "enemyIsland", enemy);
 
-		var camera = roots.Find(r => r.GetComponent<CameraManager>() != null).GetComponent<CameraManager>();
+		var camera = Find<CameraManager>(roots);
 		camera.cam_Follow_2 = Make("cam_Follow_2", world, true).transform;
 		camera.cam_Follow_3 = Make("cam_Follow_3", world, true).transform;
 		camera.cam_Follow_2.position = new Vector3(0f, 20f, -20f);

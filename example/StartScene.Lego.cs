@@ -132,7 +132,7 @@ public static partial class StartScene
 		resource.pl3 = Add<LegoPlacement>(Make("Placement3", level, true));
 		resource.pl1.id = 7;
 
-		var game = roots.Find(r => r.name == "GameManager").GetComponent<GameManager>();
+		var game = Find<GameManager>(roots);
 		game.starPrefab = Model("StarEnd");
 		game.pos_StarEnd = Make("StarEndPos", level, true).transform;
 		game.listHard = new List<int>();

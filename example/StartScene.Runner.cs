@@ -58,6 +58,6 @@ public static partial class StartScene
 
 		var emoji = Panel<Emoji>(canvas, "Emoji");
 		EngineHost.SetField(emoji, "sprEmoji", new[] { Art<Sprite>("Emoji/Happy"), Art<Sprite>("Emoji/Wow"), Art<Sprite>("Emoji/Sad") });
-		roots.Find(r => r.name == "GameManager").GetComponent<GameManager>().emoji = emoji;
+		Find<GameManager>(roots).emoji = emoji;
 	}
 }

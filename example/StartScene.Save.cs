@@ -20,8 +20,8 @@ public static partial class StartScene
 				build.builds.Add(id);
 			}
 		}
-		roots[0].GetComponent<DataManager>().buildAnimal = build;
-		Wire(roots.Find(x => x.name == "SoundController").GetComponent<SoundController>());
+		Find<DataManager>(roots).buildAnimal = build;
+		Wire(Find<SoundController>(roots));
 		var rate = canvas.GetComponent<UIManager>().rate;
 		for (int i = 1; i <= 5; i++)
 		{

@@ -10,7 +10,7 @@ public static partial class StartScene
 {
 	static partial void Shops(List<GameObject> roots, GameObject canvas)
 	{
-		var data = roots[0].GetComponent<DataManager>();
+		var data = Find<DataManager>(roots);
 		// The weapon and dance rows as the shops' inspector holds them: the index is the type, and each tab gets its own tile.
 		foreach (var w in data.weapons)
 		{
@@ -53,7 +53,7 @@ public static partial class StartScene
 		// The face popup the dance shop reads, hidden until a dance with a face is picked.
 		var popup = Object.Instantiate(Resources.Load<GameObject>("CanvasFaceSkin"));
 		popup.SetActive(false);
-		roots.Find(x => x.GetComponent<GameManager>() != null).GetComponent<GameManager>().SkinPopupObj = popup;
+		Find<GameManager>(roots).SkinPopupObj = popup;
 	}
 
 	/// <summary>The four tabs of a weapon or dance shop, each with every row.</summary>

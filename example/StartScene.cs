@@ -137,6 +137,9 @@ public static partial class StartScene
 
 	public static T Add<T>(GameObject go) where T : Component => go.AddComponent<T>();
 
+	/// <summary>The T on one of the start objects.</summary>
+	static T Find<T>(List<GameObject> roots) where T : Component => roots.Find(r => r.GetComponent<T>() != null).GetComponent<T>();
+
 	/// <summary>A popup or panel: a hidden child holding T, its engine fields filled.</summary>
 	public static T Panel<T>(GameObject parent, string name) where T : Component
 	{
