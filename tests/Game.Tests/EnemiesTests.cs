@@ -187,11 +187,8 @@ public class EnemiesTests : GameTest
 		NoException();
 
 		// The boss ground hurts the Lego player once.
-		var lego = StartScene.Make("Lego", null);
-		lego.AddComponent<CharacterLego>();
-		lego.SetActive(true);
 		var ground = Live<Lego_GroundBoss>(StartScene.Make("Ground", null, true));
-		EngineHost.Trigger(ground.gameObject, lego.AddComponent<BoxCollider>());
+		EngineHost.Trigger(ground.gameObject, CharacterLego.Instance.GetComponent<Collider>());
 		Assert.Equal(0f, GameManager.Instance.HpBar);
 		Assert.True(GameManager.Instance.redFlash.activeSelf);
 	}

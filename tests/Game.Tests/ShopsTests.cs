@@ -29,7 +29,7 @@ public class ShopsTests : GameTest
 		Assert.Equal(800, Data.gold);
 		Assert.False(thor.hatData.isLock);
 		Assert.Same(thor, SkinManager.Instance.hatEquip);
-		Assert.Equal((int)EnumHat.Hat_Thor, new GameObject().AddComponent<ResourceManager>().HatIndex);
+		Assert.Equal((int)EnumHat.Hat_Thor, ResourceManager.Instance.HatIndex);
 		NoException();
 	}
 
