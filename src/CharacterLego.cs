@@ -252,7 +252,7 @@ public partial class CharacterLego : MonoBehaviour
 		yield return new WaitUntil(() => GameManager.Instance != null);
 		if (GameManager.Instance.firstPlay && GameManager.Instance.level == 0)
 		{
-			// CameraFollow is turned off during the scripted fly-in so it does not fight the
+			// CameraManager is turned off during the scripted fly-in so it does not fight the
 			// tweens, and turned back on before the rig swings toward home.
 			CameraManager component = this.transCam.GetComponent<CameraManager>();
 			if (component != null)
@@ -730,7 +730,6 @@ public partial class CharacterLego : MonoBehaviour
 		{
 			UnityEngine.Object.Destroy(this.objHat);
 		}
-		int num = (int)_id;
 		// The hat prefab is loaded by the hat's name from Resources/Hats.
 		GameObject prefab = Resources.Load<GameObject>("Hats/" + _id);
 		// An unknown hat leaves the character without a hat, since the previous one was already
@@ -752,8 +751,8 @@ public partial class CharacterLego : MonoBehaviour
 		{
 			UnityEngine.Object.Destroy(this.objHat);
 		}
-		// Instantiate is called before the null check, so the default prefab must exist in the
-		// cache.
+		// Instantiate is called before the null check, so the default prefab must exist in
+		// Resources/Hats.
 		GameObject prefab = Resources.Load<GameObject>("Hats/Default");
 		this.objHat = UnityEngine.Object.Instantiate<GameObject>(prefab);
 		if (null != this.objHat)
