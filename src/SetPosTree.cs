@@ -19,11 +19,12 @@ public class SetPosTree : MonoBehaviour
 		do
 		{
 			bool flag = true;
+			string hat = "Hat" + num;
 			for (int i = 0; i < this.parent.childCount; i++)
 			{
 				// A child already named "<hat>_<slot>" is just repositioned, so rerunning this
 				// creates no duplicates.
-				if (this.parent.GetChild(i).name == ("Hat" + num) + "_" + num)
+				if (this.parent.GetChild(i).name == hat + "_" + num)
 				{
 					flag = false;
 					this.parent.GetChild(i).localPosition = new Vector3(this.parent.localPosition.x + (float)(num2 * 350), this.parent.localPosition.y, 530f);
@@ -34,10 +35,10 @@ public class SetPosTree : MonoBehaviour
 			{
 				// Hat0 reuses the first child instead of instantiating, renaming it so later runs
 				// find it by name.
-				if (("Hat" + num) == "Hat0")
+				if (hat == "Hat0")
 				{
 					this.parent.GetChild(0).localPosition = new Vector3(this.parent.localPosition.x + (float)(num2 * 350), this.parent.localPosition.y, 530f);
-					this.parent.GetChild(0).name = ("Hat" + num) + "_" + num;
+					this.parent.GetChild(0).name = hat + "_" + num;
 					num2++;
 				}
 				else
@@ -48,18 +49,18 @@ public class SetPosTree : MonoBehaviour
 					// copy visible.
 					for (int j = 0; j < this.parent.childCount; j++)
 					{
-						if (this.parent.GetChild(j).name == ("Hat" + num))
+						if (this.parent.GetChild(j).name == hat)
 						{
 							this.parent.GetChild(j).gameObject.SetActive(false);
 						}
 					}
 					CharacterMenuPos component = gameObject.GetComponent<CharacterMenuPos>();
-					component.ResizePart("Hat" + num);
+					component.ResizePart(hat);
 					gameObject.SetActive(true);
 					// The new preview is first placed at depth 0 and only moved to depth 530 after
 					// ResizePart and activation.
 					gameObject.transform.localPosition = new Vector3(this.parent.localPosition.x + (float)(num2 * 350), this.parent.localPosition.y, 530f);
-					gameObject.transform.name = ("Hat" + num) + "_" + num;
+					gameObject.transform.name = hat + "_" + num;
 					num2++;
 				}
 			}
