@@ -512,15 +512,9 @@ public class UIShopAnim : MonoBehaviour
         txt.transform.localPosition = Vector3.zero;
     }
 
-    /// <summary>
-    /// The flag on the sound marks the direction only when leaving the first tab.
-    /// </summary>
     public void NextTab()
     {
-        if (curTab == 0)
-            SoundController.PlaySoundEffect(SoundController.Instance.UI_Click);
-        else
-            SoundController.PlaySoundEffect(SoundController.Instance.UI_Click);
+        SoundController.PlaySoundEffect(SoundController.Instance.UI_Click);
 
         curTab++;
         // Clamps at the last tab. When there is no next tab this stops on the last one, not past
@@ -533,10 +527,7 @@ public class UIShopAnim : MonoBehaviour
 
     public void PrevTab()
     {
-        if (curTab == 0)
-            SoundController.PlaySoundEffect(SoundController.Instance.UI_Click);
-        else
-            SoundController.PlaySoundEffect(SoundController.Instance.UI_Click);
+        SoundController.PlaySoundEffect(SoundController.Instance.UI_Click);
 
 
         curTab--;
