@@ -7,7 +7,7 @@ public class BootTests : GameTest
 	{
 		Start();
 		NoException();
-		PlayerData first = DataManager.Instance.playerData;
+		PlayerData first = Data;
 		Assert.Equal(1000, first.gold);
 		Assert.Single(first.weapons);
 		first.gold = 1234;
@@ -15,7 +15,7 @@ public class BootTests : GameTest
 		Restart();
 
 		NoException();
-		Assert.NotSame(first, DataManager.Instance.playerData);
-		Assert.Equal(1234, DataManager.Instance.playerData.gold);
+		Assert.NotSame(first, Data);
+		Assert.Equal(1234, Data.gold);
 	}
 }

@@ -5,7 +5,6 @@ using Xunit;
 public class ChestsTests : GameTest
 {
 	ChestController room => UIManager.Ins.chestPanel;
-	PlayerData player => DataManager.Instance.playerData;
 
 	void Rewards(LuckyReward type, int min, int max)
 	{
@@ -33,29 +32,29 @@ public class ChestsTests : GameTest
 		EngineHost.Run(2.5f);
 		Assert.True(room.gameObject.activeSelf);
 		Assert.Equal(3, room.lstkey.FindAll(k => k.activeSelf).Count);
-		int gold = player.gold;
+		int gold = Data.gold;
 
 		Tap(0);
 		Tap(1);
-		Assert.Equal(1, player.key);
+		Assert.Equal(1, Data.key);
 		Assert.Single(room.lstkey.FindAll(k => k.activeSelf));
 		Assert.False(room.btnContinue.activeSelf);
 		Tap(2);
-		Assert.Equal(gold + 300, player.gold);
-		Assert.Equal(0, player.key);
+		Assert.Equal(gold + 300, Data.gold);
+		Assert.Equal(0, Data.key);
 		Assert.False(room.lstChest[2].gameObject.activeSelf);
 		Assert.True(room.btnAction.activeSelf);
 		Assert.True(room.btnContinue.activeSelf);
 
 		room.OnShowAdsDone();
 		Assert.Contains("video Chest", MaxSdkManager.ins.shown);
-		Assert.Equal(gold + 400, player.gold);
+		Assert.Equal(gold + 400, Data.gold);
 		Assert.Equal(4, room.lstChest.FindAll(c => !c.gameObject.activeSelf).Count);
 
 		room.Cancel();
 		Assert.False(room.gameObject.activeSelf);
 		Assert.True(UIManager.Ins.mainMenu.activeSelf);
-		player.key = 3;
+		Data.key = 3;
 		UIManager.Ins.ShowChest();
 		Assert.True(room.lstChest.TrueForAll(c => c.gameObject.activeSelf && !c.isOpened));
 		NoException();
@@ -71,11 +70,11 @@ public class ChestsTests : GameTest
 		Assert.False(room.gameObject.activeSelf);
 		Assert.Equal("2/3", UIManager.Ins.txtKey.text);
 
-		player.key = 0;
+		Data.key = 0;
 		UIManager.Ins.ShowChest();
-		int gold = player.gold;
+		int gold = Data.gold;
 		Tap(0);
-		Assert.Equal(gold, player.gold);
+		Assert.Equal(gold, Data.gold);
 		Assert.True(room.lstChest[0].gameObject.activeSelf);
 		Assert.False(room.lstChest[0].isOpened);
 		NoException();
@@ -86,21 +85,21 @@ public class ChestsTests : GameTest
 	{
 		Start();
 		Rewards(LuckyReward.Gold, 50, 5000);
-		player.key = 2;
+		Data.key = 2;
 		UIManager.Ins.ShowChest();
-		int gold = player.gold;
+		int gold = Data.gold;
 		room.lstChest[4].OnClick();
 		room.lstChest[4].OnClick();
 		EngineHost.Run(0.5f);
 		Tap(4);
-		Assert.Equal(gold + int.Parse(room.lstChest[4].rewardValue.text), player.gold);
-		Assert.Equal(1, player.key);
+		Assert.Equal(gold + int.Parse(room.lstChest[4].rewardValue.text), Data.gold);
+		Assert.Equal(1, Data.key);
 
 		Rewards(LuckyReward.LUCKY, 1, 1);
-		int skins = player.skins.Count;
+		int skins = Data.skins.Count;
 		Tap(5);
-		Assert.Equal(skins + 1, player.skins.Count);
-		Assert.Same(room.skin, player.skins[skins]);
+		Assert.Equal(skins + 1, Data.skins.Count);
+		Assert.Same(room.skin, Data.skins[skins]);
 		NoException();
 	}
 }

@@ -143,7 +143,7 @@ public class FlowTests : GameTest
 	{
 		Start();
 		Game.Update_Gold(50);
-		Assert.Equal(1050, DataManager.Instance.playerData.gold);
+		Assert.Equal(1050, Data.gold);
 		Assert.Equal("1050", Field<Text>(Game, "txtGold").text);
 		Assert.Equal("1050", Field<Text>(UIControl.Instance, "txtGold").text);
 		Assert.True(Field<Animation>(Game, "animGold").isPlaying);
@@ -229,10 +229,10 @@ public class FlowTests : GameTest
 		Assert.Equal("LEVEL 1", complete.txtLevel.text);
 
 		complete.NoThanks();
-		Assert.Equal(1100, DataManager.Instance.playerData.gold);
+		Assert.Equal(1100, Data.gold);
 		Assert.True(complete.continueBtn.activeSelf);
 		complete.Continue();
-		Assert.Equal(1, DataManager.Instance.playerData.level);
+		Assert.Equal(1, Data.level);
 		Assert.False(complete.gameObject.activeSelf);
 		Assert.Equal("Map 2(Clone)", MapName);
 		Assert.True(UIManager.Ins.unlockPanel.gameObject.activeSelf);
@@ -244,7 +244,7 @@ public class FlowTests : GameTest
 		EngineHost.Run(0.5f);
 		int multiple = complete.GetMultiply(complete.IPoint.localPosition.x);
 		Assert.Contains("video x_reward", MaxSdkManager.ins.shown);
-		Assert.Equal(1100 + 150 * multiple, DataManager.Instance.playerData.gold);
+		Assert.Equal(1100 + 150 * multiple, Data.gold);
 		NoException();
 	}
 
@@ -264,8 +264,8 @@ public class FlowTests : GameTest
 	{
 		Start();
 		UIControl.Instance.Game_Complete();
-		Assert.Equal(1, DataManager.Instance.playerData.level);
-		Assert.Equal(1150, DataManager.Instance.playerData.gold);
+		Assert.Equal(1, Data.level);
+		Assert.Equal(1150, Data.gold);
 		Assert.True(UIControl.Instance.uiComplete.activeSelf);
 		EngineHost.Run(2.1f);
 		Assert.True(UIManager.Ins.mainMenu.activeSelf);

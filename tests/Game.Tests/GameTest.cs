@@ -33,6 +33,9 @@ public abstract class GameTest : IDisposable
 		Start(seconds);
 	}
 
+	/// <summary>The player's saved data.</summary>
+	protected static PlayerData Data => DataManager.Instance.playerData;
+
 	/// <summary>A field as the inspector shows it, private or public.</summary>
 	protected static T Field<T>(object owner, string name) => (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(owner);
 

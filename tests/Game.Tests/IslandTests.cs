@@ -5,9 +5,6 @@ using Xunit;
 
 public class IslandTests : GameTest
 {
-	PlayerData player => DataManager.Instance.playerData;
-
-
 	MyIsland Mine => Field<MyIsland>(UI_Build.Instance, "myIsland");
 	EnemyIsland Enemy => Field<EnemyIsland>(UI_Build.Instance, "enemyIsland");
 
@@ -16,11 +13,11 @@ public class IslandTests : GameTest
 	{
 		Start();
 		UI_Build.Instance.Button_Build_Show();
-		Assert.Equal(500, player.gold);
+		Assert.Equal(500, Data.gold);
 		Assert.True(GameManager.Instance.IsBuild);
 		EngineHost.Run(4f);
-		Assert.Single(player.island);
-		Assert.Equal(ID.House_1, player.island[0].group[0].id);
+		Assert.Single(Data.island);
+		Assert.Equal(ID.House_1, Data.island[0].group[0].id);
 		Assert.Equal("Island/House_1(Clone)", Field<Transform>(Mine.items[0], "transHouse").GetChild(0).name);
 		Assert.False(GameManager.Instance.IsBuild);
 		Assert.Equal(GameState.Home, GameManager.Instance.GameState);
@@ -28,11 +25,11 @@ public class IslandTests : GameTest
 
 		Restart();
 		Assert.Equal("Island/House_1(Clone)", Field<Transform>(Mine.items[0], "transHouse").GetChild(0).name);
-		player.gold = 499;
+		Data.gold = 499;
 		UI_Build.Instance.Button_Build_Show();
 		EngineHost.Run(4f);
-		Assert.Equal(499, player.gold);
-		Assert.Single(player.island);
+		Assert.Equal(499, Data.gold);
+		Assert.Single(Data.island);
 		NoException();
 	}
 
@@ -43,10 +40,10 @@ public class IslandTests : GameTest
 		var walker = Field<AnimalMove>(Mine.items[1], "animalMove");
 		var bubble = Field<GameObject>(walker, "bubbleGold");
 		Assert.True(bubble.activeSelf);
-		int gold = player.gold;
+		int gold = Data.gold;
 
 		bubble.GetComponentInChildren<BubbleGold>().Button_Claim();
-		Assert.Equal(gold + 10, player.gold);
+		Assert.Equal(gold + 10, Data.gold);
 		EngineHost.Run(0.5f);
 		Assert.False(bubble.activeSelf);
 		Assert.NotEqual(Vector3.zero, walker.transform.localPosition);
@@ -59,7 +56,7 @@ public class IslandTests : GameTest
 	public void TheCatapultBlowsUpEachTappedTargetUntilTheAttackEnds()
 	{
 		Start();
-		player.level = 1;
+		Data.level = 1;
 		UI_Build.Instance.Button_Build_Attack();
 		Assert.True(Enemy.gameObject.activeSelf);
 		Assert.Equal(3, Enemy.rocket);
@@ -95,7 +92,7 @@ public class IslandTests : GameTest
 	public void OutOfTntTheAdAddsTntOncePerLevel()
 	{
 		Start();
-		player.level = 2;
+		Data.level = 2;
 		UI_Build.Instance.Button_Build_Attack();
 		Enemy.rocket = 1;
 		Field<List<BubbleChat>>(Enemy, "bubbleAtk")[0].Button_Shot();
@@ -127,10 +124,10 @@ public class IslandTests : GameTest
 		EngineHost.Run(0.5f);
 		Assert.True(spinner.gameObject.activeSelf);
 
-		player.level = 4;
+		Data.level = 4;
 		spinner.Open_Mode();
 		Assert.True(Field<GameObject>(spinner, "objLock").activeSelf);
-		player.level = 5;
+		Data.level = 5;
 		spinner.Open_Mode();
 		Assert.False(Field<GameObject>(spinner, "objLock").activeSelf);
 		Assert.True(Field<CanvasGroup>(spinner, "groupSpin").gameObject.activeSelf);

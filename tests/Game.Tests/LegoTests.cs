@@ -93,7 +93,7 @@ public class LegoTests : GameTest
 		Assert.Equal(1, GameManager.Instance.level);
 
 		Restart();
-		Assert.Equal(1, DataManager.Instance.playerData.level);
+		Assert.Equal(1, Data.level);
 	}
 
 	[Fact]

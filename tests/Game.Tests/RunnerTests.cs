@@ -104,7 +104,7 @@ public class RunnerTests : GameTest
 		var tree = new GameObject("Tree").AddComponent<PuzzleCube>();
 		var trunk = Box(Tag.Puzzle_Cube, tree.gameObject);
 		EngineHost.SetField(tree, "transTree", trunk.transform);
-		int gold = DataManager.Instance.playerData.gold;
+		int gold = Data.gold;
 
 		for (int cut = 1; cut <= 3; cut++)
 		{
@@ -124,7 +124,7 @@ public class RunnerTests : GameTest
 			}
 		}
 		Assert.True(tree == null);
-		Assert.Equal(gold + 30, DataManager.Instance.playerData.gold);
+		Assert.Equal(gold + 30, Data.gold);
 		Assert.True(GameObject.Find("Fx_Explosive(Clone)").activeSelf);
 		// Each popup removes itself after its second.
 		Assert.Empty(Object.FindObjectsOfType<Fx_Text>());

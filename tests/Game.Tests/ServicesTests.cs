@@ -9,8 +9,6 @@ using Xunit;
 
 public class ServicesTests : GameTest
 {
-	static PlayerData Player => DataManager.Instance.playerData;
-
 	static void LevelEnd() => EventDispatcher.Post(EventID.Level, new EventParam(TypeAds.InterLevelEnd));
 
 	[Fact]
@@ -19,7 +17,7 @@ public class ServicesTests : GameTest
 		Start();
 		GameManager.Instance.Buy_NO_ADS();
 
-		Assert.False(Player.isNoAds);
+		Assert.False(Data.isNoAds);
 		Assert.True(UIManager.Ins.warning.gameObject.activeSelf);
 		Assert.True(MaxSdkManager.ins.bannerShown);
 
@@ -35,16 +33,16 @@ public class ServicesTests : GameTest
 		UnityPurchasing.purchaseSucceedsForTest = true;
 		GameManager.Instance.Buy_NO_ADS();
 
-		Assert.True(Player.isNoAds);
+		Assert.True(Data.isNoAds);
 		Assert.False(MaxSdkManager.ins.bannerShown);
 		Assert.False(UIManager.Ins.warning.gameObject.activeSelf);
 		// Restore asks the store, which hands the owned product back.
-		Player.isNoAds = false;
+		Data.isNoAds = false;
 		GameManager.Instance.Restore();
-		Assert.True(Player.isNoAds);
+		Assert.True(Data.isNoAds);
 
 		Restart();
-		Assert.True(Player.isNoAds);
+		Assert.True(Data.isNoAds);
 		EngineHost.Pause(true);
 		EngineHost.Pause(false);
 		LevelEnd();
@@ -78,7 +76,7 @@ public class ServicesTests : GameTest
 		}
 		Assert.Contains(FirebaseAnalytics.Events, e => e.Name == "devicetoken");
 
-		Player.skins[0].isWearing = true;
+		Data.skins[0].isWearing = true;
 		UIManager.Ins.claimPanel.Close();
 
 		var outfit = FirebaseAnalytics.Events.Find(e => e.Name == "view_outfit_home");

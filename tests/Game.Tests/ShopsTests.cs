@@ -6,10 +6,7 @@ using Xunit;
 
 public class ShopsTests : GameTest
 {
-	static PlayerData Data => DataManager.Instance.playerData;
-
 	static InputMove Player => GameManager.Instance.player;
-
 
 	static string Weapon => Player.weapons_Current == null ? null : Player.weapons_Current.name;
 
