@@ -64,7 +64,6 @@ public static partial class StartScene
 
 		// The parts of the scene each area of the game adds (StartScene.<Area>.cs).
 		Save(roots, canvas);
-		Services(roots, canvas);
 		Runner(roots, canvas);
 		Flow(roots, canvas);
 		Enemies(roots, canvas);
@@ -80,7 +79,6 @@ public static partial class StartScene
 	}
 
 	static partial void Save(List<GameObject> roots, GameObject canvas);
-	static partial void Services(List<GameObject> roots, GameObject canvas);
 	static partial void Flow(List<GameObject> roots, GameObject canvas);
 	static partial void Runner(List<GameObject> roots, GameObject canvas);
 	static partial void Enemies(List<GameObject> roots, GameObject canvas);
@@ -138,6 +136,9 @@ public static partial class StartScene
 	}
 
 	public static T Add<T>(GameObject go) where T : Component => go.AddComponent<T>();
+
+	/// <summary>The T on one of the start objects.</summary>
+	static T Find<T>(List<GameObject> roots) where T : Component => roots.Find(r => r.GetComponent<T>() != null).GetComponent<T>();
 
 	/// <summary>A popup or panel: a hidden child holding T, its engine fields filled.</summary>
 	public static T Panel<T>(GameObject parent, string name) where T : Component

@@ -1,15 +1,11 @@
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
 public class ShopsTests : GameTest
 {
-	static PlayerData Data => DataManager.Instance.playerData;
-
 	static InputMove Player => GameManager.Instance.player;
-
 
 	static string Weapon => Player.weapons_Current == null ? null : Player.weapons_Current.name;
 
@@ -29,7 +25,7 @@ public class ShopsTests : GameTest
 		Assert.Equal(800, Data.gold);
 		Assert.False(thor.hatData.isLock);
 		Assert.Same(thor, SkinManager.Instance.hatEquip);
-		Assert.Equal((int)EnumHat.Hat_Thor, new GameObject().AddComponent<ResourceManager>().HatIndex);
+		Assert.Equal((int)EnumHat.Hat_Thor, ResourceManager.Instance.HatIndex);
 		NoException();
 	}
 
