@@ -4,42 +4,53 @@ using DG.Tweening.Core;
 using DG.Tweening.Plugins;
 using DG.Tweening.Plugins.Options;
 using UnityEngine;
-using UnityEngine.UI;
 
 namespace DG.Tweening
 {
 	public static class ShortcutExtensions
 	{
 		public static TweenerCore<Vector3, Vector3, VectorOptions> DOMove(this Transform target, Vector3 endValue, float duration, bool snapping = false) { return Lerp.Vector(target, () => target.position, v => target.position = v, endValue, duration, -1); }
-		public static TweenerCore<Vector3, Vector3, VectorOptions> DOMoveX(this Transform target, float endValue, float duration, bool snapping = false) { return Lerp.Vector(target, () => target.position, v => target.position = v, new Vector3(endValue, 0f, 0f), duration, 0); }
-		public static TweenerCore<Vector3, Vector3, VectorOptions> DOMoveY(this Transform target, float endValue, float duration, bool snapping = false) { return Lerp.Vector(target, () => target.position, v => target.position = v, new Vector3(0f, endValue, 0f), duration, 1); }
 		public static TweenerCore<Vector3, Vector3, VectorOptions> DOMoveZ(this Transform target, float endValue, float duration, bool snapping = false) { return Lerp.Vector(target, () => target.position, v => target.position = v, new Vector3(0f, 0f, endValue), duration, 2); }
 		public static TweenerCore<Vector3, Vector3, VectorOptions> DOLocalMove(this Transform target, Vector3 endValue, float duration, bool snapping = false) { return Lerp.Vector(target, () => target.localPosition, v => target.localPosition = v, endValue, duration, -1); }
-		public static TweenerCore<Vector3, Vector3, VectorOptions> DOLocalMoveX(this Transform target, float endValue, float duration, bool snapping = false) { return Lerp.Vector(target, () => target.localPosition, v => target.localPosition = v, new Vector3(endValue, 0f, 0f), duration, 0); }
-		public static TweenerCore<Vector3, Vector3, VectorOptions> DOLocalMoveY(this Transform target, float endValue, float duration, bool snapping = false) { return Lerp.Vector(target, () => target.localPosition, v => target.localPosition = v, new Vector3(0f, endValue, 0f), duration, 1); }
-		public static TweenerCore<Vector3, Vector3, VectorOptions> DOLocalMoveZ(this Transform target, float endValue, float duration, bool snapping = false) { return Lerp.Vector(target, () => target.localPosition, v => target.localPosition = v, new Vector3(0f, 0f, endValue), duration, 2); }
 		public static TweenerCore<Vector3, Vector3, VectorOptions> DOScale(this Transform target, Vector3 endValue, float duration) { return Lerp.Vector(target, () => target.localScale, v => target.localScale = v, endValue, duration, -1); }
-		public static TweenerCore<Vector3, Vector3, VectorOptions> DOScale(this Transform target, float endValue, float duration) { return target.DOScale(new Vector3(endValue, endValue, endValue), duration); }
 
-		public static TweenerCore<Quaternion, Vector3, QuaternionOptions> DORotate(this Transform target, Vector3 endValue, float duration, RotateMode mode = RotateMode.Fast) { return Rotate(target, false, endValue, duration, mode); }
-		public static TweenerCore<Quaternion, Vector3, QuaternionOptions> DOLocalRotate(this Transform target, Vector3 endValue, float duration, RotateMode mode = RotateMode.Fast) { return Rotate(target, true, endValue, duration, mode); }
+		public static TweenerCore<Quaternion, Vector3, QuaternionOptions> DOLocalRotate(this Transform target, Vector3 endValue, float duration, RotateMode mode = RotateMode.Fast)
+		{
+			return new TweenerCore<Quaternion, Vector3, QuaternionOptions>(target, duration, () =>
+			{
+				Quaternion from = target.localRotation, to = Quaternion.Euler(endValue);
+				return f => target.localRotation = Quaternion.Slerp(from, to, f);
+			});
+		}
 
 		public static TweenerCore<Quaternion, Quaternion, NoOptions> DORotateQuaternion(this Transform target, Quaternion endValue, float duration)
 		{
-			return new TweenerCore<Quaternion, Quaternion, NoOptions>(target, duration, relative =>
+			return new TweenerCore<Quaternion, Quaternion, NoOptions>(target, duration, () =>
 			{
 				Quaternion from = target.rotation;
 				return f => target.rotation = Quaternion.Slerp(from, endValue, f);
 			});
 		}
 
-		public static Sequence DOJump(this Transform target, Vector3 endValue, float jumpPower, int numJumps, float duration, bool snapping = false) { return Jump(target, () => target.position, v => target.position = v, endValue, jumpPower, numJumps, duration); }
-		public static Sequence DOLocalJump(this Transform target, Vector3 endValue, float jumpPower, int numJumps, float duration, bool snapping = false) { return Jump(target, () => target.localPosition, v => target.localPosition = v, endValue, jumpPower, numJumps, duration); }
+		public static Sequence DOLocalJump(this Transform target, Vector3 endValue, float jumpPower, int numJumps, float duration, bool snapping = false)
+		{
+			var move = new TweenerCore<Vector3, Vector3, VectorOptions>(target, duration, () =>
+			{
+				Vector3 from = target.localPosition;
+				int jumps = Math.Max(numJumps, 1);
+				return f =>
+				{
+					float g = f * jumps % 1f;
+					target.localPosition = from + (endValue - from) * f + new Vector3(0f, jumpPower * 4f * g * (1f - g), 0f);
+				};
+			});
+			return DOTween.Sequence().Append(move).SetTarget(target);
+		}
 
 		/// <summary>Shakes the local position by up to strength per axis, fading out, and puts it back at the end.</summary>
 		public static Tweener DOShakePosition(this Transform target, float duration, Vector3 strength, int vibrato = 10, float randomness = 90f, bool snapping = false, bool fadeOut = true)
 		{
-			return new TweenerCore<Vector3, Vector3, VectorOptions>(target, duration, relative =>
+			return new TweenerCore<Vector3, Vector3, VectorOptions>(target, duration, () =>
 			{
 				Vector3 from = target.localPosition;
 				return f =>
@@ -53,87 +64,38 @@ namespace DG.Tweening
 		public static TweenerCore<float, float, FloatOptions> DOOrthoSize(this Camera target, float endValue, float duration) { return Lerp.Float(target, () => target.orthographicSize, v => target.orthographicSize = v, endValue, duration); }
 
 		public static int DOKill(this Component target, bool complete = false) { return DOTween.Kill(target, complete); }
-
-		private static TweenerCore<Quaternion, Vector3, QuaternionOptions> Rotate(Transform target, bool local, Vector3 endValue, float duration, RotateMode mode)
-		{
-			return new TweenerCore<Quaternion, Vector3, QuaternionOptions>(target, duration, relative =>
-			{
-				Quaternion from = local ? target.localRotation : target.rotation;
-				Action<Quaternion> set = q => { if (local) target.localRotation = q; else target.rotation = q; };
-				if (mode == RotateMode.Fast && !relative)
-				{
-					Quaternion to = Quaternion.Euler(endValue);
-					return f => set(Quaternion.Slerp(from, to, f));
-				}
-				Vector3 a = from.eulerAngles, b = relative || mode >= RotateMode.WorldAxisAdd ? a + endValue : endValue;
-				return f => set(Quaternion.Euler(a + (b - a) * f));
-			});
-		}
-
-		private static Sequence Jump(Transform target, Func<Vector3> get, Action<Vector3> set, Vector3 endValue, float jumpPower, int numJumps, float duration)
-		{
-			var move = new TweenerCore<Vector3, Vector3, VectorOptions>(target, duration, relative =>
-			{
-				Vector3 from = get();
-				int jumps = Math.Max(numJumps, 1);
-				return f =>
-				{
-					float g = f * jumps % 1f;
-					set(from + (endValue - from) * f + new Vector3(0f, jumpPower * 4f * g * (1f - g), 0f));
-				};
-			});
-			return DOTween.Sequence().Append(move).SetTarget(target);
-		}
 	}
 
 	public static class DOTweenModuleUI
 	{
 		public static TweenerCore<float, float, FloatOptions> DOFade(this CanvasGroup target, float endValue, float duration) { return Lerp.Float(target, () => target.alpha, v => target.alpha = v, endValue, duration); }
-
-		public static TweenerCore<Color, Color, ColorOptions> DOFade(this Graphic target, float endValue, float duration)
-		{
-			return new TweenerCore<Color, Color, ColorOptions>(target, duration, relative =>
-			{
-				Color from = target.color;
-				return f => target.color = new Color(from.r, from.g, from.b, from.a + (endValue - from.a) * f);
-			});
-		}
-
-		public static TweenerCore<Color, Color, ColorOptions> DOColor(this Graphic target, Color endValue, float duration)
-		{
-			return new TweenerCore<Color, Color, ColorOptions>(target, duration, relative =>
-			{
-				Color a = target.color;
-				return f => target.color = new Color(a.r + (endValue.r - a.r) * f, a.g + (endValue.g - a.g) * f, a.b + (endValue.b - a.b) * f, a.a + (endValue.a - a.a) * f);
-			});
-		}
 	}
 }
 
 namespace DG.Tweening.Plugins
 {
-	/// <summary>The value plugins: a tween from the value at start to the end value (relative: start + end).</summary>
+	/// <summary>The value plugins: a tween from the value at start to the end value.</summary>
 	internal static class Lerp
 	{
 		internal static TweenerCore<float, float, FloatOptions> Float(object target, Func<float> get, Action<float> set, float endValue, float duration)
 		{
-			return new TweenerCore<float, float, FloatOptions>(target, duration, relative =>
+			return new TweenerCore<float, float, FloatOptions>(target, duration, () =>
 			{
-				float a = get(), b = relative ? a + endValue : endValue;
-				return f => set(a + (b - a) * f);
+				float a = get();
+				return f => set(a + (endValue - a) * f);
 			});
 		}
 
 		/// <summary>axis -1 tweens the whole vector; 0, 1 or 2 only that component, the others left as they are.</summary>
 		internal static TweenerCore<Vector3, Vector3, VectorOptions> Vector(object target, Func<Vector3> get, Action<Vector3> set, Vector3 endValue, float duration, int axis)
 		{
-			return new TweenerCore<Vector3, Vector3, VectorOptions>(target, duration, relative =>
+			return new TweenerCore<Vector3, Vector3, VectorOptions>(target, duration, () =>
 			{
-				Vector3 a = get(), b = relative ? a + endValue : endValue;
-				if (axis < 0) return f => set(a + (b - a) * f);
+				Vector3 a = get();
+				if (axis < 0) return f => set(a + (endValue - a) * f);
 				return f =>
 				{
-					Vector3 v = get(), w = a + (b - a) * f;
+					Vector3 v = get(), w = a + (endValue - a) * f;
 					set(new Vector3(axis == 0 ? w.x : v.x, axis == 1 ? w.y : v.y, axis == 2 ? w.z : v.z));
 				};
 			});

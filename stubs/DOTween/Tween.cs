@@ -9,30 +9,21 @@ namespace DG.Tweening
 {
 	public delegate void TweenCallback();
 
-	/// <summary>Accepted by SetEase; this stand-in eases linearly.</summary>
-	public enum Ease { Unset, Linear, InSine, OutSine, InOutSine, InQuad, OutQuad, InOutQuad, InCubic, OutCubic, InOutCubic, InBack, OutBack, InOutBack, InBounce, OutBounce, InOutBounce, InElastic, OutElastic, InOutElastic }
-
-	public enum LoopType { Restart, Yoyo, Incremental }
-
-	public enum RotateMode { Fast, FastBeyond360, WorldAxisAdd, LocalAxisAdd }
+	public enum RotateMode { Fast }
 
 	public abstract class Tween
 	{
-		internal object target, id;
+		internal object target;
 		internal float duration, delay, position;
-		internal int loops = 1;
-		internal LoopType loopType;
-		internal Ease ease = Ease.OutQuad;
-		internal bool isRelative, isIndependentUpdate, autoKill = true, isPlaying = true, isStarted, isComplete, isKilled;
-		internal TweenCallback onStart, onUpdate, onComplete, onKill;
+		internal bool isIndependentUpdate, isStarted, isComplete, isKilled;
+		internal TweenCallback onStart, onComplete;
 
 		internal Tween()
 		{
 			TweenManager.Add(this);
 		}
 
-		/// <summary>Delay and every loop (an endless loop counts once).</summary>
-		internal float FullDuration => delay + duration * Math.Max(loops, 1);
+		internal float FullDuration => delay + duration;
 
 		/// <summary>Puts the tween at time pos (delay included): starts it once, applies its value, completes it once.</summary>
 		internal void Goto(float pos)
@@ -50,12 +41,8 @@ namespace DG.Tweening
 				onStart?.Invoke();
 			}
 			float t = pos - delay;
-			bool done = loops >= 0 && t >= duration * loops - 0.0001f;
-			int loop = done ? Math.Max(loops - 1, 0) : duration > 0f ? (int)(t / duration) : 0;
-			float f = done || duration <= 0f ? 1f : t / duration - loop;
-			if (loopType == LoopType.Yoyo && loop % 2 == 1) f = 1f - f;
-			Apply(f, loop);
-			onUpdate?.Invoke();
+			bool done = t >= duration - 0.0001f;
+			Apply(done || duration <= 0f ? 1f : t / duration);
 			if (done)
 			{
 				isComplete = true;
@@ -65,8 +52,8 @@ namespace DG.Tweening
 
 		internal void DoComplete()
 		{
-			if (!isKilled && !isComplete && loops >= 0) Goto(FullDuration);
-			if (isComplete && autoKill) DoKill(false);
+			if (!isKilled && !isComplete) Goto(FullDuration);
+			if (isComplete) DoKill(false);
 		}
 
 		internal void DoKill(bool complete)
@@ -75,13 +62,12 @@ namespace DG.Tweening
 			if (isKilled) return;
 			isKilled = true;
 			TweenManager.Remove(this);
-			onKill?.Invoke();
 		}
 
 		internal virtual void Startup() { }
 
-		/// <summary>f: 0..1 within the loop numbered loop.</summary>
-		internal abstract void Apply(float f, int loop);
+		/// <summary>f: 0..1 through the tween.</summary>
+		internal abstract void Apply(float f);
 	}
 
 	public abstract class Tweener : Tween
@@ -91,51 +77,32 @@ namespace DG.Tweening
 	public sealed class Sequence : Tween
 	{
 		private readonly List<(float at, Tween tween, TweenCallback callback)> items = new List<(float, Tween, TweenCallback)>();
-		internal float lastAppendAt;
 		private float lastTime = -1f;
-		private int lastLoop;
 
 		internal Sequence() { }
 
-		internal Sequence Add(float at, Tween tween, TweenCallback callback, bool append)
+		/// <summary>Adds the tween (or callback) at the current end.</summary>
+		internal Sequence Add(Tween tween, TweenCallback callback)
 		{
-			if (append) lastAppendAt = at;
+			items.Add((duration, tween, callback));
 			if (tween != null)
 			{
 				TweenManager.Remove(tween);
-				duration = Math.Max(duration, at + tween.FullDuration);
+				duration += tween.FullDuration;
 			}
-			duration = Math.Max(duration, at);
-			items.Add((at, tween, callback));
 			return this;
-		}
-
-		internal Sequence Prepend(Tween tween)
-		{
-			float shift = tween.FullDuration;
-			for (int i = 0; i < items.Count; i++) items[i] = (items[i].at + shift, items[i].tween, items[i].callback);
-			duration += shift;
-			lastAppendAt += shift;
-			return Add(0f, tween, null, false);
 		}
 
 		internal Sequence AppendInterval(float interval)
 		{
-			lastAppendAt = duration;
 			duration += interval;
 			return this;
 		}
 
-		internal override void Apply(float f, int loop)
+		internal override void Apply(float f)
 		{
-			if (loop != lastLoop)
-			{
-				lastLoop = loop;
-				lastTime = -1f;
-				foreach (var item in items) if (item.tween != null) item.tween.isComplete = false;
-			}
 			float time = f * duration;
-			foreach (var item in items.OrderBy(i => i.at))
+			foreach (var item in items)
 			{
 				if (item.tween != null) item.tween.Goto(time - item.at);
 				else if (item.at > lastTime && item.at <= time + 0.0001f) item.callback?.Invoke();
@@ -170,10 +137,10 @@ namespace DG.Tweening
 		{
 			foreach (Tween t in active.ToArray())
 			{
-				if (t.isKilled || !t.isPlaying || t.isComplete) continue;
+				if (t.isKilled || t.isComplete) continue;
 				t.position += t.isIndependentUpdate ? deltaTime : deltaTime * Time.timeScale;
 				t.Goto(t.position);
-				if (t.isComplete && t.autoKill) t.DoKill(false);
+				if (t.isComplete) t.DoKill(false);
 			}
 		}
 	}
@@ -183,20 +150,20 @@ namespace DG.Tweening.Core
 {
 	public class TweenerCore<T1, T2, TPlugOptions> : Tweener where TPlugOptions : struct, IPlugOptions
 	{
-		private readonly Func<bool, Action<float>> setup;
+		private readonly Func<Action<float>> setup;
 		private Action<float> apply;
 
-		/// <summary>setup(isRelative) reads the start value when the tween starts and gives the setter for 0..1.</summary>
-		internal TweenerCore(object target, float duration, Func<bool, Action<float>> setup)
+		/// <summary>setup() reads the start value when the tween starts and gives the setter for 0..1.</summary>
+		internal TweenerCore(object target, float duration, Func<Action<float>> setup)
 		{
 			this.target = target;
 			this.duration = duration;
 			this.setup = setup;
 		}
 
-		internal override void Startup() { apply = setup(isRelative); }
+		internal override void Startup() { apply = setup(); }
 
-		internal override void Apply(float f, int loop) { apply(f); }
+		internal override void Apply(float f) { apply(f); }
 	}
 }
 
@@ -207,5 +174,4 @@ namespace DG.Tweening.Plugins.Options
 	public struct FloatOptions : IPlugOptions { }
 	public struct VectorOptions : IPlugOptions { }
 	public struct QuaternionOptions : IPlugOptions { }
-	public struct ColorOptions : IPlugOptions { }
 }
