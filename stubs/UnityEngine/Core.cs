@@ -11,53 +11,38 @@ namespace UnityEngine
 	/// <summary>Clock advanced by EngineHost.Frame; inside FixedUpdate, time/deltaTime are the fixed-step values.</summary>
 	public class Time
 	{
-		internal static float now, delta, unscaledNow, unscaledDelta, fixedNow, levelLoad;
+		internal static float now, delta, unscaledNow, fixedNow, levelLoad;
 		internal static int frames;
 		internal static bool inFixed;
 		public static float time => inFixed ? fixedNow : now;
 		public static float deltaTime => inFixed ? fixedDeltaTime : delta;
 		public static float unscaledTime => unscaledNow;
-		public static float unscaledDeltaTime => unscaledDelta;
-		public static float fixedTime => fixedNow;
 		public static float fixedDeltaTime { get; set; } = 0.02f;
 		public static float timeScale { get; set; } = 1f;
 		public static float timeSinceLevelLoad => now - levelLoad;
 		public static int frameCount => frames;
-		internal static void Reset() { now = delta = unscaledNow = unscaledDelta = fixedNow = levelLoad = 0; frames = 0; inFixed = false; timeScale = 1; fixedDeltaTime = 0.02f; }
-		internal static void Advance(float dt) { frames++; unscaledDelta = dt; unscaledNow += dt; delta = dt * timeScale; now += delta; }
+		internal static void Reset() { now = delta = unscaledNow = fixedNow = levelLoad = 0; frames = 0; inFixed = false; timeScale = 1; fixedDeltaTime = 0.02f; }
+		internal static void Advance(float dt) { frames++; unscaledNow += dt; delta = dt * timeScale; now += delta; }
 	}
 
-	public enum TouchPhase { Began = 0, Moved = 1, Stationary = 2, Ended = 3, Canceled = 4 }
 	public struct Touch
 	{
-		public int fingerId { get; set; }
-		public Vector2 position { get; set; }
-		public Vector2 deltaPosition { get; set; }
-		public TouchPhase phase { get; set; }
 	}
 
-	/// <summary>Pointer state set by EngineHost.Mouse. As on a phone, the pressed pointer is also touch 0 (Began, Moved/Stationary, Ended).</summary>
+	/// <summary>Pointer state set by EngineHost.Mouse.</summary>
 	public class Input
 	{
-		internal static Vector3 pos, lastPos, frameDelta;
+		internal static Vector3 pos;
 		internal static bool held, wasHeld, down, up;
 		public static Vector3 mousePosition => pos;
 		public static bool GetMouseButton(int button) => button == 0 && held;
 		public static bool GetMouseButtonDown(int button) => button == 0 && down;
 		public static bool GetMouseButtonUp(int button) => button == 0 && up;
-		public static int touchCount => held || up ? 1 : 0;
-		public static Touch GetTouch(int index)
-		{
-			if (index != 0 || touchCount == 0) throw new ArgumentException("Index out of bounds.");
-			return new Touch { position = pos, deltaPosition = frameDelta,
-				phase = down ? TouchPhase.Began : up ? TouchPhase.Ended : frameDelta != Vector3.zero ? TouchPhase.Moved : TouchPhase.Stationary };
-		}
-		internal static void BeginFrame() { down = held && !wasHeld; up = !held && wasHeld; wasHeld = held; frameDelta = pos - lastPos; lastPos = pos; }
-		internal static void Reset() { pos = lastPos = frameDelta = Vector3.zero; held = wasHeld = down = up = false; }
+		internal static void BeginFrame() { down = held && !wasHeld; up = !held && wasHeld; wasHeld = held; }
+		internal static void Reset() { pos = Vector3.zero; held = wasHeld = down = up = false; }
 	}
 
-	public enum NetworkReachability { NotReachable = 0, ReachableViaCarrierDataNetwork = 1, ReachableViaLocalAreaNetwork = 2 }
-	public enum RuntimePlatform { IPhonePlayer = 8, Android = 11 }
+	public enum NetworkReachability { NotReachable = 0, ReachableViaLocalAreaNetwork = 2 }
 
 	public class Application
 	{
@@ -65,7 +50,6 @@ namespace UnityEngine
 		public static string persistentDataPath { get => path ??= Path.GetFullPath(Directory.CreateDirectory("persistent").FullName); internal set => path = value; }
 		static string path;
 		public static string identifier => "com.example.game";
-		public static RuntimePlatform platform => RuntimePlatform.Android;
 		public static int targetFrameRate { get; set; } = -1;
 		public static NetworkReachability internetReachability => NetworkReachability.ReachableViaLocalAreaNetwork;
 		/// <summary>No browser: the URL is written to the log (EngineHost.Log).</summary>
@@ -74,25 +58,19 @@ namespace UnityEngine
 
 	public sealed class Screen
 	{
-		public static int width { get; private set; } = 1080;
-		public static int height { get; private set; } = 1920;
-		public static void SetResolution(int width, int height, bool fullscreen) { Screen.width = width; Screen.height = height; }
+		public static int width => 1080;
+		public static int height => 1920;
 	}
 
 	public sealed class QualitySettings { public static int vSyncCount { get; set; } = 1; }
 
-	/// <summary>Prints to the console and keeps every line in EngineHost.Log ("Warning: …", "Error: …", "Exception: …").</summary>
+	/// <summary>Prints to the console and keeps every line in EngineHost.Log ("Error: …", "Exception: …").</summary>
 	public class Debug
 	{
 		internal static void Write(string line) { EngineHost.Log.Add(line); Console.WriteLine(line); }
 		public static void Log(object message) => Write(message?.ToString() ?? "Null");
-		public static void Log(object message, Object context) => Log(message);
-		public static void LogWarning(object message) => Write("Warning: " + message);
-		public static void LogWarning(object message, Object context) => LogWarning(message);
 		public static void LogError(object message) => Write("Error: " + message);
-		public static void LogError(object message, Object context) => LogError(message);
 		public static void LogException(Exception exception) => Write("Exception: " + exception);
-		public static void LogException(Exception exception, Object context) => LogException(exception);
 	}
 
 	/// <summary>Keys kept in Application.persistentDataPath/PlayerPrefs.json, written on every change and re-read by EngineHost.Reset.</summary>
@@ -108,19 +86,15 @@ namespace UnityEngine
 			store.Clear(); loadedFrom = Application.persistentDataPath;
 			if (!File.Exists(FilePath)) return;
 			foreach (var p in JObject.Parse(File.ReadAllText(FilePath)).Properties())
-				store[p.Name] = p.Value.Type == JTokenType.Integer ? (object)(int)p.Value : p.Value.Type == JTokenType.Float ? (float)p.Value : (string)p.Value;
+				store[p.Name] = p.Value.Type == JTokenType.Integer ? (object)(int)p.Value : (string)p.Value;
 		}
 		public static void Save() { Directory.CreateDirectory(Application.persistentDataPath); File.WriteAllText(FilePath, JsonConvert.SerializeObject(data, Formatting.Indented)); }
 
 		public static void SetInt(string key, int value) { data[key] = value; Save(); }
-		public static void SetFloat(string key, float value) { data[key] = value; Save(); }
 		public static void SetString(string key, string value) { data[key] = value; Save(); }
 		public static int GetInt(string key, int defaultValue = 0) => data.TryGetValue(key, out var v) && v is int i ? i : defaultValue;
-		public static float GetFloat(string key, float defaultValue = 0f) => data.TryGetValue(key, out var v) && v is float f ? f : defaultValue;
 		public static string GetString(string key, string defaultValue = "") => data.TryGetValue(key, out var v) && v is string s ? s : defaultValue;
-		public static bool HasKey(string key) => data.ContainsKey(key);
 		public static void DeleteKey(string key) { data.Remove(key); Save(); }
-		public static void DeleteAll() { data.Clear(); Save(); }
 	}
 
 	/// <summary>Unity's JSON rules through Newtonsoft: public and [SerializeField] fields of serializable types, no properties, no engine objects.</summary>
@@ -133,30 +107,25 @@ namespace UnityEngine
 			protected override JsonProperty CreateProperty(System.Reflection.MemberInfo m, MemberSerialization ms) { var p = base.CreateProperty(m, ms); p.Ignored = false; p.Readable = p.Writable = true; return p; }
 		}
 		static readonly JsonSerializerSettings settings = new JsonSerializerSettings { ContractResolver = new Fields(), ObjectCreationHandling = ObjectCreationHandling.Replace };
-		public static string ToJson(object obj) => ToJson(obj, false);
-		public static string ToJson(object obj, bool prettyPrint) => obj == null ? "" : JsonConvert.SerializeObject(obj, prettyPrint ? Formatting.Indented : Formatting.None, settings);
-		public static T FromJson<T>(string json) => JsonConvert.DeserializeObject<T>(json, settings);
-		public static object FromJson(string json, Type type) => JsonConvert.DeserializeObject(json, type, settings);
+		public static string ToJson(object obj) => obj == null ? "" : JsonConvert.SerializeObject(obj, settings);
 		public static void FromJsonOverwrite(string json, object objectToOverwrite) => JsonConvert.PopulateObject(json, objectToOverwrite, settings);
 	}
 
 	// ---- script attributes (read by the inspector in the engine; here only RequireComponent and DefaultExecutionOrder act) ----
 	[AttributeUsage(AttributeTargets.Field)] public sealed class SerializeField : Attribute { }
 	[AttributeUsage(AttributeTargets.Field)] public sealed class HideInInspector : Attribute { }
-	[AttributeUsage(AttributeTargets.Field, Inherited = true, AllowMultiple = false)] public abstract class PropertyAttribute : Attribute { public int order { get; set; } }
-	[AttributeUsage(AttributeTargets.Field, Inherited = true, AllowMultiple = true)] public class HeaderAttribute : PropertyAttribute { public readonly string header; public HeaderAttribute(string header) { this.header = header; } }
-	public sealed class RangeAttribute : PropertyAttribute { public readonly float min, max; public RangeAttribute(float min, float max) { this.min = min; this.max = max; } }
-	[AttributeUsage(AttributeTargets.Method, AllowMultiple = true)] public sealed class ContextMenu : Attribute { public readonly string menuItem; public ContextMenu(string itemName) { menuItem = itemName; } }
-	[AttributeUsage(AttributeTargets.Class)] public sealed class CreateAssetMenuAttribute : Attribute { public string menuName { get; set; } public string fileName { get; set; } public int order { get; set; } }
+	[AttributeUsage(AttributeTargets.Field, Inherited = true, AllowMultiple = false)] public abstract class PropertyAttribute : Attribute { }
+	[AttributeUsage(AttributeTargets.Field, Inherited = true, AllowMultiple = true)] public class HeaderAttribute : PropertyAttribute { public HeaderAttribute(string header) { } }
+	public sealed class RangeAttribute : PropertyAttribute { public RangeAttribute(float min, float max) { } }
+	[AttributeUsage(AttributeTargets.Method, AllowMultiple = true)] public sealed class ContextMenu : Attribute { public ContextMenu(string itemName) { } }
+	[AttributeUsage(AttributeTargets.Class)] public sealed class CreateAssetMenuAttribute : Attribute { public string menuName { get; set; } }
 	[AttributeUsage(AttributeTargets.Class)] public sealed class ExecuteInEditMode : Attribute { }
 	[AttributeUsage(AttributeTargets.Class)] public sealed class DefaultExecutionOrder : Attribute { public int order { get; } public DefaultExecutionOrder(int order) { this.order = order; } }
 	/// <summary>AddComponent adds the required components first (a RectTransform replaces the Transform).</summary>
 	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
 	public sealed class RequireComponent : Attribute
 	{
-		public Type m_Type0, m_Type1, m_Type2;
+		public Type m_Type0;
 		public RequireComponent(Type requiredComponent) { m_Type0 = requiredComponent; }
-		public RequireComponent(Type requiredComponent, Type requiredComponent2) : this(requiredComponent) { m_Type1 = requiredComponent2; }
-		public RequireComponent(Type requiredComponent, Type requiredComponent2, Type requiredComponent3) : this(requiredComponent, requiredComponent2) { m_Type2 = requiredComponent3; }
 	}
 }

@@ -14,7 +14,7 @@ namespace UnityEngine
 		internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
 		internal static readonly List<Invocation> invokes = new List<Invocation>();
 		static readonly List<(Object obj, float at)> doomed = new List<(Object, float)>();
-		internal sealed class Invocation { public MonoBehaviour owner; public string name; public float at, rate; }
+		internal sealed class Invocation { public MonoBehaviour owner; public string name; public float at; }
 
 		// ---- messages: private/protected/virtual methods found by name, cached per type ----
 		internal sealed class Msg { public MethodInfo Method; public Type Param; }
@@ -191,7 +191,7 @@ namespace UnityEngine
 			foreach (var i in invokes.OrderBy(i => i.at).ToArray())
 			{
 				if (!invokes.Contains(i) || i.at > Time.time) continue;
-				if (i.rate <= 0) invokes.Remove(i); else i.at += i.rate;
+				invokes.Remove(i);
 				Message(i.owner, i.name);
 			}
 		}
@@ -203,8 +203,10 @@ namespace UnityEngine
 		}
 
 		// ---- Instantiate: copy of a hierarchy, its components and their serialized fields ----
-		internal static Object Clone(Object original, Transform parent, bool worldStays, Vector3? pos, Quaternion? rot)
+		/// <summary>pos/rot, when given, place the copy in world space (and it keeps its world scale under parent).</summary>
+		internal static Object Clone(Object original, Transform parent, Vector3? pos, Quaternion? rot)
 		{
+			bool worldStays = pos.HasValue;
 			if (original == null) throw new ArgumentException("The Object you want to instantiate is null.");
 			var map = new Dictionary<object, object>(ReferenceEqualityComparer.Instance);
 			var src = original as GameObject ?? (original as Component)?.go;

@@ -28,7 +28,7 @@ namespace UnityEngine
 			Resources.cache.Clear();
 			UnityEngine.EventSystems.EventSystem.current = null;
 			UnityEngine.SceneManagement.SceneManager.Reset();
-			AudioListener.volume = 1; AudioListener.pause = false;
+			AudioListener.volume = 1;
 			Physics.gravity = new Vector3(0, -9.81f, 0);
 			dataPath = Path.GetFullPath(dataPath ?? Path.Combine(Directory.GetCurrentDirectory(), "persistent"));
 			Directory.CreateDirectory(dataPath);

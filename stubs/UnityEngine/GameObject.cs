@@ -12,7 +12,6 @@ namespace UnityEngine
 
 		public GameObject() : this("New Game Object") { }
 		public GameObject(string name) : this(name, true) { }
-		public GameObject(string name, params Type[] components) : this(name, true) { foreach (var t in components) AddComponent(t); }
 		internal GameObject(string name, bool live)
 		{
 			objName = name;
@@ -60,9 +59,8 @@ namespace UnityEngine
 		{
 			if (type == typeof(RectTransform)) { if (!(tr is RectTransform)) SwapTransform(new RectTransform()); return tr; }
 			foreach (RequireComponent rc in type.GetCustomAttributes(typeof(RequireComponent), true))
-				foreach (var rt in new[] { rc.m_Type0, rc.m_Type1, rc.m_Type2 })
-					if (rt == typeof(RectTransform) && !(tr is RectTransform)) SwapTransform(new RectTransform());
-					else if (rt != null && !rt.IsAbstract && GetComponent(rt) == null) AddComponent(rt);
+				if (rc.m_Type0 == typeof(RectTransform) && !(tr is RectTransform)) SwapTransform(new RectTransform());
+				else if (!rc.m_Type0.IsAbstract && GetComponent(rc.m_Type0) == null) AddComponent(rc.m_Type0);
 			var c = (Component)Activator.CreateInstance(type, true);
 			Engine.Defaults(c);
 			Attach(c);
@@ -72,7 +70,6 @@ namespace UnityEngine
 
 		public T GetComponent<T>() => (T)(object)GetComponent(typeof(T));
 		public Component GetComponent(Type type) { foreach (var c in components) if (type.IsInstanceOfType(c)) return c; return null; }
-		public bool TryGetComponent<T>(out T component) { component = GetComponent<T>(); return component != null; }
 		public T[] GetComponents<T>() => components.FindAll(c => c is T).ConvertAll(c => (T)(object)c).ToArray();
 		public T GetComponentInChildren<T>(bool includeInactive = false) { var a = GetComponentsInChildren<T>(includeInactive); return a.Length > 0 ? a[0] : default; }
 		public T[] GetComponentsInChildren<T>(bool includeInactive = false)
@@ -85,15 +82,13 @@ namespace UnityEngine
 		public T GetComponentInParent<T>() { for (var t = tr; t != null; t = t.parent) if (t.gameObject.activeInHierarchy && t.gameObject.GetComponent<T>() is T x && x != null) return x; return default; }
 
 		/// <summary>Calls the named method on every MonoBehaviour of this (active) object, as animation events and SendMessage do.</summary>
-		public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
+		public void SendMessage(string methodName)
 		{
 			bool found = false;
-			if (activeInHierarchy) foreach (var c in components.ToArray()) if (c is MonoBehaviour mb && !mb.destroyed) found |= Engine.Message(mb, methodName, value);
-			if (!found && options == SendMessageOptions.RequireReceiver) Debug.LogError("SendMessage " + methodName + " has no receiver!");
+			if (activeInHierarchy) foreach (var c in components.ToArray()) if (c is MonoBehaviour mb && !mb.destroyed) found |= Engine.Message(mb, methodName);
+			if (!found) Debug.LogError("SendMessage " + methodName + " has no receiver!");
 		}
 	}
-
-	public enum SendMessageOptions { RequireReceiver = 0, DontRequireReceiver = 1 }
 
 	public class Component : Object
 	{
@@ -103,13 +98,10 @@ namespace UnityEngine
 		public string tag { get => go.tag; set => go.tag = value; }
 		public bool CompareTag(string t) => go.tag == t;
 		public T GetComponent<T>() => go.GetComponent<T>();
-		public Component GetComponent(Type type) => go.GetComponent(type);
-		public bool TryGetComponent<T>(out T component) => go.TryGetComponent(out component);
-		public T[] GetComponents<T>() => go.GetComponents<T>();
 		public T GetComponentInChildren<T>(bool includeInactive = false) => go.GetComponentInChildren<T>(includeInactive);
 		public T[] GetComponentsInChildren<T>(bool includeInactive = false) => go.GetComponentsInChildren<T>(includeInactive);
 		public T GetComponentInParent<T>() => go.GetComponentInParent<T>();
-		public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) => go.SendMessage(methodName, value, options);
+		public void SendMessage(string methodName) => go.SendMessage(methodName);
 	}
 
 	public class Behaviour : Component

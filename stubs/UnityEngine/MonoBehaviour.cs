@@ -22,17 +22,13 @@ namespace UnityEngine
 		public void StopCoroutine(IEnumerator routine) { foreach (var c in Engine.coroutines) if (c.owner == this && c.root == routine) c.done = true; }
 		public void StopAllCoroutines() { foreach (var c in Engine.coroutines) if (c.owner == this) c.done = true; }
 
-		/// <summary>Calls the named method (any access) after time seconds of scaled time; repeating every repeatRate seconds.</summary>
-		public void Invoke(string methodName, float time) => InvokeRepeating(methodName, time, -1);
-		public void InvokeRepeating(string methodName, float time, float repeatRate)
+		/// <summary>Calls the named method (any access) after time seconds of scaled time.</summary>
+		public void Invoke(string methodName, float time)
 		{
 			if (Engine.Lookup(GetType(), methodName) == null) { Debug.LogError("Trying to Invoke method: " + GetType().Name + "." + methodName + " couldn't be called."); return; }
-			Engine.invokes.Add(new Engine.Invocation { owner = this, name = methodName, at = Time.time + time, rate = repeatRate });
+			Engine.invokes.Add(new Engine.Invocation { owner = this, name = methodName, at = Time.time + time });
 		}
 		public void CancelInvoke() => Engine.invokes.RemoveAll(i => i.owner == this);
-		public void CancelInvoke(string methodName) => Engine.invokes.RemoveAll(i => i.owner == this && i.name == methodName);
-		public bool IsInvoking() => Engine.invokes.Exists(i => i.owner == this);
-		public bool IsInvoking(string methodName) => Engine.invokes.Exists(i => i.owner == this && i.name == methodName);
 	}
 
 	public class YieldInstruction { }

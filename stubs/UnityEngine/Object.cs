@@ -40,16 +40,10 @@ namespace UnityEngine
 			if (go != null) go.transform.root.gameObject.persistent = true;
 		}
 
-		public static T Instantiate<T>(T original) where T : Object => (T)Engine.Clone(original, null, false, null, null);
-		public static T Instantiate<T>(T original, Transform parent) where T : Object => (T)Engine.Clone(original, parent, false, null, null);
-		public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object => (T)Engine.Clone(original, parent, worldPositionStays, null, null);
-		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object => (T)Engine.Clone(original, null, true, position, rotation);
-		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object => (T)Engine.Clone(original, parent, true, position, rotation);
-		public static Object Instantiate(Object original) => Instantiate<Object>(original);
-		public static Object Instantiate(Object original, Transform parent) => Instantiate<Object>(original, parent);
-		public static Object Instantiate(Object original, Transform parent, bool instantiateInWorldSpace) => Instantiate<Object>(original, parent, instantiateInWorldSpace);
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) => Instantiate<Object>(original, position, rotation);
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation, Transform parent) => Instantiate<Object>(original, position, rotation, parent);
+		public static T Instantiate<T>(T original) where T : Object => (T)Engine.Clone(original, null, null, null);
+		public static T Instantiate<T>(T original, Transform parent) where T : Object => (T)Engine.Clone(original, parent, null, null);
+		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object => (T)Engine.Clone(original, null, position, rotation);
+		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object => (T)Engine.Clone(original, parent, position, rotation);
 
 		public static T FindObjectOfType<T>() where T : Object => FindObjectOfType<T>(false);
 		public static T FindObjectOfType<T>(bool includeInactive) where T : Object { foreach (var o in Engine.Find(typeof(T), includeInactive)) return (T)o; return null; }

@@ -35,7 +35,6 @@ namespace UnityEngine
 		internal static readonly Dictionary<(string, Type), Object> cache = new Dictionary<(string, Type), Object>();
 
 		public static T Load<T>(string path) where T : Object => (T)Load(path, typeof(T));
-		public static Object Load(string path) => Load(path, typeof(GameObject));
 		/// <summary>GameObject or component: the prefab file if it exists, else a blank asset GameObject (holding that component); art: a blank placeholder. Cached per path.</summary>
 		public static Object Load(string path, Type systemTypeInstance)
 		{
@@ -50,12 +49,11 @@ namespace UnityEngine
 			string name = Path.GetFileName(path);
 			if (t == typeof(GameObject)) o = File.Exists(FileOf(path)) ? Build(JObject.Parse(File.ReadAllText(FileOf(path))), name) : EngineHost.Asset(new GameObject(name));
 			else if (typeof(ScriptableObject).IsAssignableFrom(t)) o = ScriptableObject.CreateInstance(t);
-			else o = (Object)Activator.CreateInstance(t == typeof(Texture) ? typeof(Texture2D) : t, true);
+			else o = (Object)Activator.CreateInstance(t, true);
 			o.name = name;
 			return cache[(path, t)] = o;
 		}
 		public static AsyncOperation UnloadUnusedAssets() { var op = new AsyncOperation(); op.Finish(); return op; }
-		public static void UnloadAsset(Object assetToUnload) { }
 
 		static string FileOf(string path) => Path.Combine(AppContext.BaseDirectory, "Resources", path + ".prefab.json");
 
