@@ -1,11 +1,7 @@
-// Stand-in for the AppLovin MAX SDK (MaxSdk, MaxSdkBase, MaxSdkCallbacks): no ad network; it records what was asked.
+// Stand-in for the AppLovin MAX SDK (MaxSdk, MaxSdkCallbacks): no ad network; it records what was asked.
 using UnityEngine;
 
-public class MaxSdkBase
-{
-}
-
-public class MaxSdk : MaxSdkBase
+public class MaxSdk
 {
 	public static void ShowMediationDebugger()
 	{
@@ -30,10 +26,5 @@ public class MaxSdkCallbacks : MonoBehaviour
 			}
 			return instance;
 		}
-	}
-
-	private void Awake()
-	{
-		instance = this;
 	}
 }

@@ -9,7 +9,6 @@ namespace Firebase.Analytics
 	{
 		public Parameter(string parameterName, string parameterValue) { Name = parameterName; Value = parameterValue; }
 		public Parameter(string parameterName, long parameterValue) { Name = parameterName; Value = parameterValue; }
-		public Parameter(string parameterName, double parameterValue) { Name = parameterName; Value = parameterValue; }
 
 		public string Name { get; }
 		public object Value { get; }
@@ -35,8 +34,6 @@ namespace Firebase.Analytics
 		public static void LogEvent(string name) { LogEvent(name, new Parameter[0]); }
 		public static void LogEvent(string name, string parameterName, string parameterValue) { LogEvent(name, new Parameter(parameterName, parameterValue)); }
 		public static void LogEvent(string name, string parameterName, int parameterValue) { LogEvent(name, new Parameter(parameterName, parameterValue)); }
-		public static void LogEvent(string name, string parameterName, long parameterValue) { LogEvent(name, new Parameter(parameterName, parameterValue)); }
-		public static void LogEvent(string name, string parameterName, double parameterValue) { LogEvent(name, new Parameter(parameterName, parameterValue)); }
 
 		public static void LogEvent(string name, params Parameter[] parameters)
 		{

@@ -5,18 +5,12 @@ namespace Firebase
 {
 	public enum DependencyStatus
 	{
-		Available,
-		UnavailableOther
+		Available
 	}
 
 	public enum LogLevel
 	{
-		Verbose,
-		Debug,
-		Info,
-		Warning,
-		Error,
-		Assert
+		Debug
 	}
 
 	public sealed class FirebaseApp
@@ -28,7 +22,7 @@ namespace Firebase
 			get { return defaultInstance ?? (defaultInstance = new FirebaseApp()); }
 		}
 
-		public static LogLevel LogLevel { get; set; } = LogLevel.Info;
+		public static LogLevel LogLevel { get; set; }
 
 		public static Task<DependencyStatus> CheckAndFixDependenciesAsync()
 		{

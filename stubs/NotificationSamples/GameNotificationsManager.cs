@@ -54,10 +54,5 @@ namespace NotificationSamples
 		{
 			Pending.RemoveAll(n => n.Channel == channel);
 		}
-
-		public static void CancelAll()
-		{
-			Pending.Clear();
-		}
 	}
 }

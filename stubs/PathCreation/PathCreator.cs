@@ -6,9 +6,9 @@ using UnityEngine;
 
 namespace PathCreation
 {
-	public enum EndOfPathInstruction { Loop, Reverse, Stop }
+	public enum EndOfPathInstruction { Loop, Stop }
 
-	public enum PathSpace { xyz, xy, xz }
+	public enum PathSpace { xyz }
 
 	/// <summary>The path's anchor points (straight segments between them in this stand-in).</summary>
 	public class BezierPath
@@ -17,7 +17,7 @@ namespace PathCreation
 
 		public BezierPath(IEnumerable<Vector3> points, bool isClosed = false, PathSpace space = PathSpace.xyz)
 		{
-			this.points = points.Select(p => space == PathSpace.xy ? new Vector3(p.x, p.y, 0f) : space == PathSpace.xz ? new Vector3(p.x, 0f, p.z) : p).ToList();
+			this.points = points.ToList();
 			IsClosed = isClosed;
 		}
 
@@ -38,18 +38,14 @@ namespace PathCreation
 		{
 			var list = new List<Vector3>();
 			for (int i = 0; i < (bezierPath?.NumPoints ?? 0); i++) list.Add(bezierPath.GetPoint(i));
-			isClosedLoop = bezierPath != null && bezierPath.IsClosed;
-			if (isClosedLoop && list.Count > 1) list.Add(list[0]);
+			if (bezierPath != null && bezierPath.IsClosed && list.Count > 1) list.Add(list[0]);
 			points = list.ToArray();
 			distances = new float[points.Length];
 			for (int i = 1; i < points.Length; i++) distances[i] = distances[i - 1] + Vector3.Distance(points[i - 1], points[i]);
 			length = points.Length > 0 ? distances[points.Length - 1] : 0f;
 		}
 
-		public bool isClosedLoop { get; }
 		public float length { get; }
-		public int NumPoints => points.Length;
-		public Vector3 GetPoint(int i) { return points[i]; }
 
 		public Vector3 GetPointAtDistance(float dst, EndOfPathInstruction endOfPathInstruction = EndOfPathInstruction.Loop)
 		{
@@ -89,8 +85,7 @@ namespace PathCreation
 		{
 			if (length <= 0f) { t = 0f; return 0; }
 			if (end == EndOfPathInstruction.Stop) dst = Mathf.Clamp(dst, 0f, length);
-			else if (end == EndOfPathInstruction.Loop) dst = ((dst % length) + length) % length;
-			else { dst = ((dst % (2f * length)) + 2f * length) % (2f * length); if (dst > length) dst = 2f * length - dst; }
+			else dst = ((dst % length) + length) % length;
 			int i = 0;
 			while (i < points.Length - 2 && distances[i + 1] < dst) i++;
 			float segLength = distances[i + 1] - distances[i];

@@ -1,17 +1,16 @@
 // Stand-in for Unity IAP (UnityEngine.Purchasing, 4.5 shape): a store that answers unpaid - nothing owned, every purchase fails.
 using System;
 using System.Collections.Generic;
-using System.Linq;
 
 namespace UnityEngine.Purchasing
 {
-	public enum ProductType { Consumable, NonConsumable, Subscription }
+	public enum ProductType { NonConsumable }
 
-	public enum InitializationFailureReason { PurchasingUnavailable, NoProductsAvailable, AppNotKnown }
+	public enum InitializationFailureReason { }
 
-	public enum PurchaseFailureReason { PurchasingUnavailable, ExistingPurchasePending, ProductUnavailable, SignatureInvalid, UserCancelled, PaymentDeclined, DuplicateTransaction, Unknown }
+	public enum PurchaseFailureReason { ProductUnavailable, PaymentDeclined }
 
-	public enum PurchaseProcessingResult { Complete, Pending }
+	public enum PurchaseProcessingResult { Complete }
 
 	public interface IStoreListener
 	{
@@ -23,10 +22,7 @@ namespace UnityEngine.Purchasing
 
 	public interface IStoreController
 	{
-		ProductCollection products { get; }
-		void InitiatePurchase(Product product);
 		void InitiatePurchase(string productId);
-		void ConfirmPendingPurchase(Product product);
 	}
 
 	public interface IStoreExtension { }
@@ -41,34 +37,16 @@ namespace UnityEngine.Purchasing
 		void RestoreTransactions(Action<bool> callback);
 	}
 
-	public class ProductDefinition
-	{
-		public ProductDefinition(string id, ProductType type) { this.id = id; this.type = type; }
-		public string id { get; }
-		public ProductType type { get; }
-	}
-
 	public class Product
 	{
-		internal Product(ProductDefinition definition) { this.definition = definition; }
-		public ProductDefinition definition { get; }
-		public bool availableToPurchase => true;
-		public bool hasReceipt { get; internal set; }
-		public string receipt => hasReceipt ? "{\"Store\":\"stand-in\",\"Payload\":\"test\"}" : null;
-		public string transactionID { get; internal set; }
-	}
-
-	public class ProductCollection
-	{
-		internal ProductCollection(IEnumerable<Product> products) { all = products.ToArray(); }
-		public Product[] all { get; }
-		public Product WithID(string id) { return all.FirstOrDefault(p => p.definition.id == id); }
+		internal Product(string id) { this.id = id; }
+		internal readonly string id;
+		internal bool hasReceipt;
 	}
 
 	public class PurchaseEventArgs
 	{
-		internal PurchaseEventArgs(Product product) { purchasedProduct = product; }
-		public Product purchasedProduct { get; }
+		internal PurchaseEventArgs() { }
 	}
 
 	public interface IPurchasingModule { }
@@ -81,9 +59,9 @@ namespace UnityEngine.Purchasing
 
 	public class ConfigurationBuilder
 	{
-		internal readonly List<ProductDefinition> products = new List<ProductDefinition>();
+		internal readonly List<string> products = new List<string>();
 		public static ConfigurationBuilder Instance(IPurchasingModule first, params IPurchasingModule[] rest) { return new ConfigurationBuilder(); }
-		public ConfigurationBuilder AddProduct(string id, ProductType type) { products.Add(new ProductDefinition(id, type)); return this; }
+		public ConfigurationBuilder AddProduct(string id, ProductType type) { products.Add(id); return this; }
 	}
 
 	public static class UnityPurchasing
@@ -99,43 +77,39 @@ namespace UnityEngine.Purchasing
 			listener.OnInitialized(store, store);
 		}
 
+		/// <summary>Its products are all non-consumable: a paid one is owned (hasReceipt) and restored.</summary>
 		private class Store : IStoreController, IExtensionProvider, IAppleExtensions
 		{
 			private readonly IStoreListener listener;
+			private readonly List<Product> products;
 
-			public Store(IStoreListener listener, IEnumerable<ProductDefinition> definitions)
+			public Store(IStoreListener listener, List<string> ids)
 			{
 				this.listener = listener;
-				products = new ProductCollection(definitions.Select(d => new Product(d)));
+				products = ids.ConvertAll(id => new Product(id));
 			}
 
-			public ProductCollection products { get; }
-
-			public void InitiatePurchase(string productId) { InitiatePurchase(products.WithID(productId)); }
-
-			public void InitiatePurchase(Product product)
+			public void InitiatePurchase(string productId)
 			{
+				Product product = products.Find(p => p.id == productId);
 				if (product == null || !purchaseSucceedsForTest)
 				{
-					Debug.Log("[IAP] purchase failed: " + product?.definition.id);
+					Debug.Log("[IAP] purchase failed: " + product?.id);
 					listener.OnPurchaseFailed(product, product == null ? PurchaseFailureReason.ProductUnavailable : PurchaseFailureReason.PaymentDeclined);
 					return;
 				}
-				product.hasReceipt = product.definition.type != ProductType.Consumable;
-				product.transactionID = Guid.NewGuid().ToString();
-				Debug.Log("[IAP] purchased (test): " + product.definition.id);
-				listener.ProcessPurchase(new PurchaseEventArgs(product));
+				product.hasReceipt = true;
+				Debug.Log("[IAP] purchased (test): " + product.id);
+				listener.ProcessPurchase(new PurchaseEventArgs());
 			}
-
-			public void ConfirmPendingPurchase(Product product) { }
 
 			public T GetExtension<T>() where T : IStoreExtension { return this is T t ? t : default(T); }
 
 			public void RestoreTransactions(Action<bool> callback)
 			{
-				foreach (Product p in products.all.Where(p => p.hasReceipt))
+				foreach (Product p in products.FindAll(p => p.hasReceipt))
 				{
-					listener.ProcessPurchase(new PurchaseEventArgs(p));
+					listener.ProcessPurchase(new PurchaseEventArgs());
 				}
 				callback?.Invoke(true);
 			}
