@@ -13,7 +13,7 @@ namespace PathCreation
 	/// <summary>The path's anchor points (straight segments between them in this stand-in).</summary>
 	public class BezierPath
 	{
-		private readonly List<Vector3> points;
+		internal readonly List<Vector3> points;
 
 		public BezierPath(IEnumerable<Vector3> points, bool isClosed = false, PathSpace space = PathSpace.xyz)
 		{
@@ -25,8 +25,6 @@ namespace PathCreation
 			: this(transforms.Select(t => t.position), isClosed, space) { }
 
 		public bool IsClosed { get; }
-		public int NumPoints => points.Count;
-		public Vector3 GetPoint(int i) { return points[i]; }
 	}
 
 	public class VertexPath
@@ -36,8 +34,7 @@ namespace PathCreation
 
 		public VertexPath(BezierPath bezierPath)
 		{
-			var list = new List<Vector3>();
-			for (int i = 0; i < (bezierPath?.NumPoints ?? 0); i++) list.Add(bezierPath.GetPoint(i));
+			var list = bezierPath == null ? new List<Vector3>() : new List<Vector3>(bezierPath.points);
 			if (bezierPath != null && bezierPath.IsClosed && list.Count > 1) list.Add(list[0]);
 			points = list.ToArray();
 			distances = new float[points.Length];
