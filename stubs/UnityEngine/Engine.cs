@@ -155,7 +155,7 @@ namespace UnityEngine
 			{
 				Disable(m);
 				if (m.awoken) Message(m, "OnDestroy");
-				StopAll(m); invokes.RemoveAll(i => i.owner == m); behaviours.Remove(m);
+				StopAll(m); m.CancelInvoke(); behaviours.Remove(m);
 			}
 			c.destroyed = true;
 		}
@@ -206,7 +206,6 @@ namespace UnityEngine
 		/// <summary>pos/rot, when given, place the copy in world space (and it keeps its world scale under parent).</summary>
 		internal static Object Clone(Object original, Transform parent, Vector3? pos, Quaternion? rot)
 		{
-			bool worldStays = pos.HasValue;
 			if (original == null) throw new ArgumentException("The Object you want to instantiate is null.");
 			var map = new Dictionary<object, object>(ReferenceEqualityComparer.Instance);
 			var src = original as GameObject ?? (original as Component)?.go;
@@ -221,11 +220,11 @@ namespace UnityEngine
 			foreach (var kv in map.ToArray()) if (kv.Key is Component) CopyFields(kv.Key, kv.Value, map, 0);
 			root.objName = src.objName + "(Clone)";
 			Transform rt = root.transform, st = src.transform;
-			if (parent == null || worldStays) { rt.localPos = st.position; rt.localRot = st.rotation; }
-			if (parent != null)
+			if (parent == null) { rt.localPos = st.position; rt.localRot = st.rotation; }
+			else
 			{
 				rt.par = parent; parent.children.Add(rt);
-				if (worldStays) { rt.position = st.position; rt.rotation = st.rotation; var ps = parent.lossyScale; rt.localScl = new Vector3(st.lossyScale.x / ps.x, st.lossyScale.y / ps.y, st.lossyScale.z / ps.z); }
+				if (pos.HasValue) { var ps = parent.lossyScale; rt.localScl = new Vector3(st.lossyScale.x / ps.x, st.lossyScale.y / ps.y, st.lossyScale.z / ps.z); }
 			}
 			if (pos.HasValue) { rt.position = pos.Value; rt.rotation = rot.Value; }
 			if (parent == null || !parent.go.isAsset)

@@ -83,15 +83,21 @@ namespace UnityEngine
 		/// <summary>The inspector: sets a public or private field (or a settable property) by name, converting numbers, enums and lists.</summary>
 		public static void SetField(object target, string field, object value)
 		{
+			if (!Assign(target, field, t => Convert(value, t))) throw new MissingFieldException(target.GetType().Name, field);
+		}
+
+		/// <summary>Sets the field (any access) or settable property named member, on target's type or a base, to value(its type); whether there was one.</summary>
+		internal static bool Assign(object target, string member, Func<Type, object> value)
+		{
 			const BindingFlags all = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
 			for (var t = target.GetType(); t != null; t = t.BaseType)
 			{
-				var f = t.GetField(field, all);
-				if (f != null) { f.SetValue(target, Convert(value, f.FieldType)); return; }
-				var p = t.GetProperty(field, all);
-				if (p != null && p.CanWrite) { p.SetValue(target, Convert(value, p.PropertyType)); return; }
+				var f = t.GetField(member, all);
+				if (f != null) { f.SetValue(target, value(f.FieldType)); return true; }
+				var p = t.GetProperty(member, all);
+				if (p != null && p.CanWrite) { p.SetValue(target, value(p.PropertyType)); return true; }
 			}
-			throw new MissingFieldException(target.GetType().Name, field);
+			return false;
 		}
 
 		internal static object Convert(object value, Type type)
@@ -112,16 +118,10 @@ namespace UnityEngine
 		/// <summary>Pointer input for the following frames: GetMouseButtonDown is true in the first frame pressed, GetMouseButtonUp in the first frame after release.</summary>
 		public static void Mouse(Vector3 screenPosition, bool pressed) { Input.pos = screenPosition; Input.held = pressed; }
 
-		/// <summary>OnTriggerEnter(other) (or OnTriggerExit) to the behaviours of an active target.</summary>
-		public static void Trigger(GameObject target, Collider other, bool enter = true) => Send(target, enter ? "OnTriggerEnter" : "OnTriggerExit", other);
+		/// <summary>OnTriggerEnter(other) to the behaviours of an active target.</summary>
+		public static void Trigger(GameObject target, Collider other) { if (target != null) target.Send("OnTriggerEnter", other); }
 
 		/// <summary>OnCollisionEnter(Collision with other) to the behaviours of an active target.</summary>
-		public static void Collide(GameObject target, Collider other) => Send(target, "OnCollisionEnter", new Collision(other));
-
-		static void Send(GameObject target, string message, object arg)
-		{
-			if (target == null || !target.activeInHierarchy) return;
-			foreach (var c in target.components.ToArray()) if (c is MonoBehaviour m && !m.destroyed) Engine.Message(m, message, arg);
-		}
+		public static void Collide(GameObject target, Collider other) { if (target != null) target.Send("OnCollisionEnter", new Collision(other)); }
 	}
 }

@@ -84,9 +84,15 @@ namespace UnityEngine
 		/// <summary>Calls the named method on every MonoBehaviour of this (active) object, as animation events and SendMessage do.</summary>
 		public void SendMessage(string methodName)
 		{
+			if (!Send(methodName, null)) Debug.LogError("SendMessage " + methodName + " has no receiver!");
+		}
+
+		/// <summary>Calls the named method on every live MonoBehaviour of this object if it is active; whether one had it.</summary>
+		internal bool Send(string methodName, object arg)
+		{
 			bool found = false;
-			if (activeInHierarchy) foreach (var c in components.ToArray()) if (c is MonoBehaviour mb && !mb.destroyed) found |= Engine.Message(mb, methodName);
-			if (!found) Debug.LogError("SendMessage " + methodName + " has no receiver!");
+			if (activeInHierarchy) foreach (var c in components.ToArray()) if (c is MonoBehaviour mb && !mb.destroyed) found |= Engine.Message(mb, methodName, arg);
+			return found;
 		}
 	}
 

@@ -20,7 +20,7 @@ namespace UnityEngine
 		}
 		public void StopCoroutine(Coroutine routine) { if (routine != null && routine.owner == this) routine.done = true; }
 		public void StopCoroutine(IEnumerator routine) { foreach (var c in Engine.coroutines) if (c.owner == this && c.root == routine) c.done = true; }
-		public void StopAllCoroutines() { foreach (var c in Engine.coroutines) if (c.owner == this) c.done = true; }
+		public void StopAllCoroutines() => Engine.StopAll(this);
 
 		/// <summary>Calls the named method (any access) after time seconds of scaled time.</summary>
 		public void Invoke(string methodName, float time)

@@ -97,15 +97,8 @@ namespace UnityEngine
 
 		static void Set(object target, string member, JToken value, GameObject root)
 		{
-			const System.Reflection.BindingFlags all = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly;
-			for (var t = target.GetType(); t != null; t = t.BaseType)
-			{
-				var f = t.GetField(member, all);
-				if (f != null) { f.SetValue(target, Value(value, f.FieldType, root)); return; }
-				var p = t.GetProperty(member, all);
-				if (p != null && p.CanWrite) { p.SetValue(target, Value(value, p.PropertyType, root)); return; }
-			}
-			throw new InvalidDataException("prefab " + root.objName + ": no field " + member + " on " + target.GetType().Name);
+			if (!EngineHost.Assign(target, member, t => Value(value, t, root)))
+				throw new InvalidDataException("prefab " + root.objName + ": no field " + member + " on " + target.GetType().Name);
 		}
 
 		static object Value(JToken tok, Type t, GameObject root)
