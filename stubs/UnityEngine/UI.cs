@@ -1,6 +1,5 @@
 // Part of the Unity engine stand-in: uGUI (UnityEngine.UI) and the event system (UnityEngine.EventSystems); nothing is drawn.
 using System.Collections.Generic;
-using UnityEngine.EventSystems;
 
 namespace UnityEngine
 {
