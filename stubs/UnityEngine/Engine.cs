@@ -14,7 +14,7 @@ namespace UnityEngine
 		internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
 		internal static readonly List<Invocation> invokes = new List<Invocation>();
 		static readonly List<(Object obj, float at)> doomed = new List<(Object, float)>();
-		internal sealed class Invocation { public MonoBehaviour owner; public string name; public float at, rate; }
+		internal sealed class Invocation { public MonoBehaviour owner; public string name; public float at; }
 
 		// ---- messages: private/protected/virtual methods found by name, cached per type ----
 		internal sealed class Msg { public MethodInfo Method; public Type Param; }
@@ -155,7 +155,7 @@ namespace UnityEngine
 			{
 				Disable(m);
 				if (m.awoken) Message(m, "OnDestroy");
-				StopAll(m); invokes.RemoveAll(i => i.owner == m); behaviours.Remove(m);
+				StopAll(m); m.CancelInvoke(); behaviours.Remove(m);
 			}
 			c.destroyed = true;
 		}
@@ -191,7 +191,7 @@ namespace UnityEngine
 			foreach (var i in invokes.OrderBy(i => i.at).ToArray())
 			{
 				if (!invokes.Contains(i) || i.at > Time.time) continue;
-				if (i.rate <= 0) invokes.Remove(i); else i.at += i.rate;
+				invokes.Remove(i);
 				Message(i.owner, i.name);
 			}
 		}
@@ -203,7 +203,8 @@ namespace UnityEngine
 		}
 
 		// ---- Instantiate: copy of a hierarchy, its components and their serialized fields ----
-		internal static Object Clone(Object original, Transform parent, bool worldStays, Vector3? pos, Quaternion? rot)
+		/// <summary>pos/rot, when given, place the copy in world space (and it keeps its world scale under parent).</summary>
+		internal static Object Clone(Object original, Transform parent, Vector3? pos, Quaternion? rot)
 		{
 			if (original == null) throw new ArgumentException("The Object you want to instantiate is null.");
 			var map = new Dictionary<object, object>(ReferenceEqualityComparer.Instance);
@@ -219,11 +220,11 @@ namespace UnityEngine
 			foreach (var kv in map.ToArray()) if (kv.Key is Component) CopyFields(kv.Key, kv.Value, map, 0);
 			root.objName = src.objName + "(Clone)";
 			Transform rt = root.transform, st = src.transform;
-			if (parent == null || worldStays) { rt.localPos = st.position; rt.localRot = st.rotation; }
-			if (parent != null)
+			if (parent == null) { rt.localPos = st.position; rt.localRot = st.rotation; }
+			else
 			{
 				rt.par = parent; parent.children.Add(rt);
-				if (worldStays) { rt.position = st.position; rt.rotation = st.rotation; var ps = parent.lossyScale; rt.localScl = new Vector3(st.lossyScale.x / ps.x, st.lossyScale.y / ps.y, st.lossyScale.z / ps.z); }
+				if (pos.HasValue) { var ps = parent.lossyScale; rt.localScl = new Vector3(st.lossyScale.x / ps.x, st.lossyScale.y / ps.y, st.lossyScale.z / ps.z); }
 			}
 			if (pos.HasValue) { rt.position = pos.Value; rt.rotation = rot.Value; }
 			if (parent == null || !parent.go.isAsset)
