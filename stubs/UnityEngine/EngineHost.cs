@@ -118,8 +118,8 @@ namespace UnityEngine
 		/// <summary>Pointer input for the following frames: GetMouseButtonDown is true in the first frame pressed, GetMouseButtonUp in the first frame after release.</summary>
 		public static void Mouse(Vector3 screenPosition, bool pressed) { Input.pos = screenPosition; Input.held = pressed; }
 
-		/// <summary>OnTriggerEnter(other) to the behaviours of an active target.</summary>
-		public static void Trigger(GameObject target, Collider other) { if (target != null) target.Send("OnTriggerEnter", other); }
+		/// <summary>OnTriggerEnter(other) (or OnTriggerExit) to the behaviours of an active target.</summary>
+		public static void Trigger(GameObject target, Collider other, bool enter = true) { if (target != null) target.Send(enter ? "OnTriggerEnter" : "OnTriggerExit", other); }
 
 		/// <summary>OnCollisionEnter(Collision with other) to the behaviours of an active target.</summary>
 		public static void Collide(GameObject target, Collider other) { if (target != null) target.Send("OnCollisionEnter", new Collision(other)); }

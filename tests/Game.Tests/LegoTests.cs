@@ -33,6 +33,13 @@ public class LegoTests : GameTest
 		EngineHost.Run(0.2f);
 		Assert.True(Body.transform.position.z > from.z);
 
+		// Leaving a wind zone halves the speed.
+		float speed = CharacterLego.Instance.speed;
+		var wind = new GameObject("Wind") { tag = "Wind" };
+		EngineHost.Trigger(Body, wind.AddComponent<BoxCollider>(), false);
+		Assert.Equal(speed / 2f, CharacterLego.Instance.speed);
+		CharacterLego.Instance.speed = speed;
+
 		// The camera's home is the rig's starting angle, not zero.
 		CharacterLego.Instance.Cam_Home();
 		Assert.Equal(32f, GameObject.Find("LegoCameraRig").transform.eulerAngles.x, 1);
