@@ -55,11 +55,14 @@ public class MyIsland : MonoBehaviour
     }
 
     /// <summary>
-    /// Saves the next item of the island data as built, shows it in its place, then calls _done.
+    /// Saves the next item of the island data as built, with the share of the plan built (the win
+    /// screen's progress, in percent), shows it in its place, then calls _done.
     /// </summary>
     public void Build_Next(Action _done)
     {
-        var next = Plan()[DataManager.Instance.playerData.island.Count];
+        var plan = Plan();
+        var next = plan[DataManager.Instance.playerData.island.Count];
+        DataManager.Instance.playerData.BuildComplete_Get().ratio = (DataManager.Instance.playerData.island.Count + 1) * 100 / plan.Count;
         DataManager.Instance.Game_Add_Island(next.Value, () =>
         {
             Place(next.Key, next.Value);

@@ -18,6 +18,7 @@ public class IslandTests : GameTest
 		EngineHost.Run(4f);
 		Assert.Single(Data.island);
 		Assert.Equal(ID.House_1, Data.island[0].group[0].id);
+		Assert.Equal(25, Data.BuildComplete_Get().ratio);
 		Assert.Equal("Island/House_1(Clone)", Field<Transform>(Mine.items[0], "transHouse").GetChild(0).name);
 		Assert.False(GameManager.Instance.IsBuild);
 		Assert.Equal(GameState.Home, GameManager.Instance.GameState);
