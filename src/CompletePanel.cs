@@ -94,6 +94,12 @@ public class CompletePanel : MonoBehaviour
 
 	public void Continue()
 	{
+		// An island attack's end goes back home; the level stays.
+		if (GameManager.Instance.GameState == GameState.AttackAds)
+		{
+			UI_Build.Instance.Attack_Home();
+			return;
+		}
 		base.gameObject.SetActive(false);
 		GameManager.Instance.Button_Continue();
 	}

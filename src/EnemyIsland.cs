@@ -37,7 +37,8 @@ public class EnemyIsland : MonoBehaviour
         {
             return;
         }
-        if (GameManager.Instance.level == 0)
+        // The level shown is 0 only before the save is read: the island waits for it.
+        if (GameManager.Instance.level + 1 == 0)
         {
             Debug.LogError(">>>>>>>>>>>>>>");
             StartCoroutine(IE_SHowEnemy());
@@ -48,6 +49,8 @@ public class EnemyIsland : MonoBehaviour
         imgCountry.gameObject.SetActive(false);
         txtCountry.gameObject.SetActive(false);
         transIsland.localScale = Vector3.one * 0.7f;
+        // The last attack's buildings go at once, so Random_Build finds this country's first.
+        buildObj.ForEach(x => DestroyImmediate(x));
         buildObj.Clear();
 
         // An index of -1 means a random country. Any other value picks that entry from the
@@ -220,5 +223,13 @@ public class EnemyIsland : MonoBehaviour
     {
         bubbleAtk.ForEach(x => x.isDead = false);
         Bubble_Show_Island();
+    }
+    public bool isAllDead => bubbleAtk.TrueForAll(x => x.isDead);
+    /// <summary>
+    /// What the attack won: the level's reward in the share of the targets down.
+    /// </summary>
+    public int Reward(int _rewardLevel)
+    {
+        return _rewardLevel * bubbleAtk.FindAll(x => x.isDead).Count / bubbleAtk.Count;
     }
 }

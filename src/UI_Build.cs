@@ -119,11 +119,31 @@ public class UI_Build : MonoBehaviour
         enemyIsland.Rocket_Use();
     }
 
+    /// <summary>
+    /// The complete panel shows what the attack won (won when every target is down), at the level's
+    /// gold rate; its Continue comes back through Attack_Home.
+    /// </summary>
     public void Attack_End()
     {
         Show_Continue();
+        var rate = UIControl.Instance.LevelComplete_GoldRate;
+        UIManager.Ins.completePanel.Init(enemyIsland.isAllDead, DataManager.Instance.playerData.BuildComplete_Get()?.ratio ?? 0, enemyIsland.Reward(rate[GameManager.Instance.level % rate.Count]));
         UIManager.Ins.ShowComplete();
         GameManager.Instance.GameState = GameState.AttackAds;
+    }
+
+    /// <summary>
+    /// After the attack: the enemy island hides and the home shows again; the level stays.
+    /// </summary>
+    public void Attack_Home()
+    {
+        enemyIsland.Show(false);
+        UIManager.Ins.HideEndgame();
+        GameManager.Instance.GameState = GameState.Home;
+        GameManager.Instance.UIState = UIState.HomeUI;
+        Show_Home(true);
+        UIManager.Ins.ShowHome(true);
+        UIManager.Ins.ShowButtonBuild(true);
     }
 
     /// <summary>

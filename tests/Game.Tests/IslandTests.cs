@@ -54,13 +54,13 @@ public class IslandTests : GameTest
 	}
 
 	[Fact]
-	public void TheCatapultBlowsUpEachTappedTargetUntilTheAttackEnds()
+	public void TheCatapultBlowsUpEachTappedTargetAndTheAttackEndsBackHome()
 	{
 		Start();
-		Data.level = 1;
 		UI_Build.Instance.Button_Build_Attack();
 		Assert.True(Enemy.gameObject.activeSelf);
 		Assert.Equal(3, Enemy.rocket);
+		var houses = Field<Transform>(Enemy, "transHouse");
 		var bubbles = Field<List<BubbleChat>>(Enemy, "bubbleAtk");
 		var names = new HashSet<string>();
 		for (int i = 0; i < 40; i++)
@@ -69,6 +69,7 @@ public class IslandTests : GameTest
 			names.Add(Field<Text>(Enemy, "txtCountry").text);
 		}
 		Assert.Equal(3, names.Count);
+		Assert.Equal(1, houses.childCount);
 
 		var target = Field<Transform>(bubbles[0], "transTarget");
 		bubbles[0].SendMessage("OnMouseDown");
@@ -84,8 +85,23 @@ public class IslandTests : GameTest
 		bubbles[2].SendMessage("OnMouseDown");
 		Assert.Equal(GameState.AttackAds, GameManager.Instance.GameState);
 		Assert.False(Field<GameObject>(Enemy, "AttackContinue").activeSelf);
+		CompletePanel complete = UIManager.Ins.completePanel;
 		EngineHost.Run(2.5f);
-		Assert.True(UIManager.Ins.completePanel.gameObject.activeSelf);
+		Assert.True(complete.gameObject.activeSelf);
+		Assert.Equal("100", complete.txtRewardNormal.text);
+		complete.NoThanks();
+		Assert.Equal(1100, Data.gold);
+		complete.Continue();
+		Assert.False(Enemy.gameObject.activeSelf);
+		Assert.False(complete.gameObject.activeSelf);
+		Assert.Equal(GameState.Home, GameManager.Instance.GameState);
+		Assert.True(UIManager.Ins.mainMenu.activeSelf);
+		Assert.Equal(0, Data.level);
+
+		UI_Build.Instance.Button_Build_Attack();
+		Assert.Equal(1, houses.childCount);
+		Assert.Equal("Island/House_" + Field<Text>(Enemy, "txtCountry").text + "(Clone)", houses.GetChild(0).name);
+		Assert.DoesNotContain(EngineHost.Log, line => line.Contains(">>>>"));
 		NoException();
 	}
 
