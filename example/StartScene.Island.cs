@@ -87,7 +87,7 @@ public static partial class StartScene
 
 	/// <summary>
 	/// An IslandItem with its house, animal, statue and fly holders: a prefab asset when parent is null. With an animal
-	/// it has a walker going out and back along its path, whose gold bubble pays when claimed.
+	/// its animal holder has a walker going out and back along its path, whose gold bubble pays when claimed.
 	/// </summary>
 	static GameObject IslandPlace(string name, GameObject parent, bool animal)
 	{
@@ -96,7 +96,10 @@ public static partial class StartScene
 		Wire(item);
 		if (animal)
 		{
-			var walker = Add<AnimalMove>(Make("Walker", go, true));
+			// The walker is the animal place's: hidden until the animal is built there.
+			var place = go.transform.Find("transAnimal").gameObject;
+			place.SetActive(false);
+			var walker = Add<AnimalMove>(Make("Walker", place, true));
 			var bubble = Make("bubbleGold", walker.gameObject);
 			EngineHost.SetField(Add<BubbleGold>(Make("Claim", bubble, true)), "animalMove", walker);
 			EngineHost.SetField(walker, "bubbleGold", bubble);

@@ -40,6 +40,14 @@ public class IslandTests : GameTest
 		Start(1.5f);
 		var walker = Field<AnimalMove>(Mine.items[1], "animalMove");
 		var bubble = Field<GameObject>(walker, "bubbleGold");
+		Assert.False(walker.gameObject.activeInHierarchy);
+		Data.gold = 1500;
+		for (int i = 0; i < 3; i++)
+		{
+			UI_Build.Instance.Button_Build_Show();
+			EngineHost.Run(4f);
+		}
+		Assert.Equal(ID.Animal_Chicken, Data.island[2].group[0].id);
 		Assert.True(bubble.activeSelf);
 		int gold = Data.gold;
 
