@@ -41,7 +41,7 @@ public class MiniGameManager : MonoBehaviour
     {
         // A spin already in progress or a level below lvUnlock ignores the press; IE_Start clears
         // isSpin when the picked mode opens.
-        if (isSpin || GameManager.Instance.level < lvUnlock)
+        if (isSpin || GameManager.Instance.level + 1 < lvUnlock)
         {
             return;
         }
@@ -105,8 +105,8 @@ public class MiniGameManager : MonoBehaviour
     public void Open_Mode()
     {
         UI_ScaleTween component = groupSpin.GetComponent<UI_ScaleTween>();
-        minigame.ForEach(x => x.LoadData(GameManager.Instance.level));
-        if (GameManager.Instance.level < lvUnlock)
+        minigame.ForEach(x => x.LoadData(GameManager.Instance.level + 1));
+        if (GameManager.Instance.level + 1 < lvUnlock)
         {
             if (!isLock)
             {

@@ -149,10 +149,12 @@ public class IslandTests : GameTest
 		EngineHost.Run(0.5f);
 		Assert.True(spinner.gameObject.activeSelf);
 
-		Data.level = 4;
+		Data.level = 3;
 		spinner.Open_Mode();
 		Assert.True(Field<GameObject>(spinner, "objLock").activeSelf);
-		Data.level = 5;
+		Data.level = 4;
+		GameManager.Instance.Show_Game_Start();
+		Assert.Equal("LEVEL 5", Field<Text>(GameManager.Instance, "txtLevel").text);
 		spinner.Open_Mode();
 		Assert.False(Field<GameObject>(spinner, "objLock").activeSelf);
 		Assert.True(Field<CanvasGroup>(spinner, "groupSpin").gameObject.activeSelf);
