@@ -18,6 +18,7 @@ public class IslandTests : GameTest
 		EngineHost.Run(4f);
 		Assert.Single(Data.island);
 		Assert.Equal(ID.House_1, Data.island[0].group[0].id);
+		Assert.Equal(25, Data.BuildComplete_Get().ratio);
 		Assert.Equal("Island/House_1(Clone)", Field<Transform>(Mine.items[0], "transHouse").GetChild(0).name);
 		Assert.False(GameManager.Instance.IsBuild);
 		Assert.Equal(GameState.Home, GameManager.Instance.GameState);
@@ -39,6 +40,14 @@ public class IslandTests : GameTest
 		Start(1.5f);
 		var walker = Field<AnimalMove>(Mine.items[1], "animalMove");
 		var bubble = Field<GameObject>(walker, "bubbleGold");
+		Assert.False(walker.gameObject.activeInHierarchy);
+		Data.gold = 1500;
+		for (int i = 0; i < 3; i++)
+		{
+			UI_Build.Instance.Button_Build_Show();
+			EngineHost.Run(4f);
+		}
+		Assert.Equal(ID.Animal_Chicken, Data.island[2].group[0].id);
 		Assert.True(bubble.activeSelf);
 		int gold = Data.gold;
 
@@ -53,13 +62,13 @@ public class IslandTests : GameTest
 	}
 
 	[Fact]
-	public void TheCatapultBlowsUpEachTappedTargetUntilTheAttackEnds()
+	public void TheCatapultBlowsUpEachTappedTargetAndTheAttackEndsBackHome()
 	{
 		Start();
-		Data.level = 1;
 		UI_Build.Instance.Button_Build_Attack();
 		Assert.True(Enemy.gameObject.activeSelf);
 		Assert.Equal(3, Enemy.rocket);
+		var houses = Field<Transform>(Enemy, "transHouse");
 		var bubbles = Field<List<BubbleChat>>(Enemy, "bubbleAtk");
 		var names = new HashSet<string>();
 		for (int i = 0; i < 40; i++)
@@ -68,6 +77,7 @@ public class IslandTests : GameTest
 			names.Add(Field<Text>(Enemy, "txtCountry").text);
 		}
 		Assert.Equal(3, names.Count);
+		Assert.Equal(1, houses.childCount);
 
 		var target = Field<Transform>(bubbles[0], "transTarget");
 		bubbles[0].SendMessage("OnMouseDown");
@@ -83,8 +93,23 @@ public class IslandTests : GameTest
 		bubbles[2].SendMessage("OnMouseDown");
 		Assert.Equal(GameState.AttackAds, GameManager.Instance.GameState);
 		Assert.False(Field<GameObject>(Enemy, "AttackContinue").activeSelf);
+		CompletePanel complete = UIManager.Ins.completePanel;
 		EngineHost.Run(2.5f);
-		Assert.True(UIManager.Ins.completePanel.gameObject.activeSelf);
+		Assert.True(complete.gameObject.activeSelf);
+		Assert.Equal("100", complete.txtRewardNormal.text);
+		complete.NoThanks();
+		Assert.Equal(1100, Data.gold);
+		complete.Continue();
+		Assert.False(Enemy.gameObject.activeSelf);
+		Assert.False(complete.gameObject.activeSelf);
+		Assert.Equal(GameState.Home, GameManager.Instance.GameState);
+		Assert.True(UIManager.Ins.mainMenu.activeSelf);
+		Assert.Equal(0, Data.level);
+
+		UI_Build.Instance.Button_Build_Attack();
+		Assert.Equal(1, houses.childCount);
+		Assert.Equal("Island/House_" + Field<Text>(Enemy, "txtCountry").text + "(Clone)", houses.GetChild(0).name);
+		Assert.DoesNotContain(EngineHost.Log, line => line.Contains(">>>>"));
 		NoException();
 	}
 
@@ -124,10 +149,12 @@ public class IslandTests : GameTest
 		EngineHost.Run(0.5f);
 		Assert.True(spinner.gameObject.activeSelf);
 
-		Data.level = 4;
+		Data.level = 3;
 		spinner.Open_Mode();
 		Assert.True(Field<GameObject>(spinner, "objLock").activeSelf);
-		Data.level = 5;
+		Data.level = 4;
+		GameManager.Instance.Show_Game_Start();
+		Assert.Equal("LEVEL 5", Field<Text>(GameManager.Instance, "txtLevel").text);
 		spinner.Open_Mode();
 		Assert.False(Field<GameObject>(spinner, "objLock").activeSelf);
 		Assert.True(Field<CanvasGroup>(spinner, "groupSpin").gameObject.activeSelf);
