@@ -412,6 +412,10 @@ public class InputMove : MonoBehaviour
 			this.Character_Push();
 			this.anim.SetTrigger("attack");
 		}
+		else if (collision.CompareTag(Tag.Puzzle_Complete))
+		{
+			this.Character_Win();
+		}
 		else if (collision.CompareTag(Tag.Puzzle_Key))
 		{
 			collision.gameObject.SetActive(false);
@@ -596,6 +600,7 @@ public class InputMove : MonoBehaviour
 		this.isStart = false;
 		this.rig.velocity = Vector3.zero;
 		this.anim.SetTrigger("win");
+		this.Player_Dance_Equiped();
 		GameManager.Instance.Show_Game_End();
 	}
 

@@ -215,15 +215,24 @@ public class FlowTests : GameTest
 		NoException();
 	}
 
+	static void RunIntoTheFinishLine() => EngineHost.Trigger(Player.gameObject, new GameObject("Finish") { tag = Tag.Puzzle_Complete }.AddComponent<BoxCollider>());
+
 	[Fact]
 	public void AWonLevelPaysItsRewardAndTheNextLevelStarts()
 	{
 		Start();
+		// A dance bought earlier is the saved equipped one.
+		Data.dance.curType = Dance_Type.Win2;
 		Game.Button_TapToStart();
-		Player.SendMessage("Character_Win");
+		EngineHost.Run(0.5f);
+		RunIntoTheFinishLine();
+		float z = Player.transform.position.z;
 		CompletePanel complete = UIManager.Ins.completePanel;
 		EngineHost.Run(2.1f);
 		Assert.True(complete.gameObject.activeSelf);
+		// The runner stops at the line and plays its equipped dance.
+		Assert.Equal(z, Player.transform.position.z);
+		Assert.True(Field<Animator>(Player, "anim").GetCurrentAnimatorStateInfo(0).IsName("Win2"));
 		Assert.Equal("100", complete.txtRewardNormal.text);
 		Assert.Equal("LEVEL 1", complete.txtLevel.text);
 
@@ -237,7 +246,7 @@ public class FlowTests : GameTest
 		Assert.True(UIManager.Ins.unlockPanel.gameObject.activeSelf);
 
 		Game.Button_TapToStart();
-		Player.SendMessage("Character_Win");
+		RunIntoTheFinishLine();
 		EngineHost.Run(2.5f);
 		complete.OnRollClick();
 		EngineHost.Run(0.5f);
