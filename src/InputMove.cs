@@ -470,6 +470,7 @@ public class InputMove : MonoBehaviour
 		}
 		this.isEndGame = true;
 		this.isStart = false;
+		this.rig.velocity = Vector3.zero;
 		this.anim.SetTrigger("die");
 		UIManager.Ins.ShowLose();
 		FirebaseManager.Instance.Event_Level_Fail(GameManager.Instance.level + 1, ++GameManager.Instance.failCount);

@@ -92,8 +92,11 @@ public class RunnerTests : GameTest
 
 		Hit(Box(Tag.Puzzle_Lava));
 		Assert.True(player.isEndGame);
+		float z = player.transform.position.z;
 		EngineHost.Run(0.5f);
 		Assert.False(player.isStart);
+		// The dead runner stops where it died.
+		Assert.Equal(z, player.transform.position.z);
 		NoException();
 	}
 
