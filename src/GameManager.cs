@@ -138,6 +138,7 @@ public partial class GameManager : MonoBehaviour
 	/// </summary>
 	private void Start()
 	{
+		this.Update_Gold();
 		this.Show_Game_Start();
 		if (PlayerPrefs.GetInt("Tut", 0) == 0)
 		{

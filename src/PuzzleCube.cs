@@ -43,7 +43,7 @@ public class PuzzleCube : MonoBehaviour
 				SoundController.Instance.BackgroundSound.volume = 0f;
 			}
 			PoolingSystem.instance.SpawnOnNewPooling(this.idFx, this.transTree.position);
-			UIControl.Instance.Update_Gold(this.point);
+			GameManager.Instance.Update_Gold(this.point);
 			this.transTree.gameObject.SetActive(false);
 			base.StartCoroutine(this.IE_Hit());
 		}

@@ -141,6 +141,8 @@ public class FlowTests : GameTest
 	public void CountersAddTheirValueShowItAndBump()
 	{
 		Start();
+		Assert.Equal("1000", Field<Text>(Game, "txtGold").text);
+		Assert.Equal("1000", Field<Text>(UIControl.Instance, "txtGold").text);
 		Game.Update_Gold(50);
 		Assert.Equal(1050, Data.gold);
 		Assert.Equal("1050", Field<Text>(Game, "txtGold").text);

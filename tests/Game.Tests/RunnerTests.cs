@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 /// <summary>The runner on the track: steering, the camera, the tags it runs into, its puzzles and its small feedback.</summary>
