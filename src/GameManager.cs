@@ -20,6 +20,7 @@ public partial class GameManager : MonoBehaviour
 	public void Button_TapToStart()
 	{
 		UIControl.Instance.Button_TapToStart();
+		UIControl.Instance.uiTut.SetActive(false);
 		this.panelTapToStart.SetActive(false);
 		UIManager.Ins.ShowHome(false);
 		this.Gameplay_Show(true);

@@ -24,6 +24,7 @@ public class FlowTests : GameTest
 
 		Game.Button_TapToStart();
 		Assert.Equal(1, PlayerPrefs.GetInt("Tut", 0));
+		Assert.False(UIControl.Instance.uiTut.activeSelf);
 
 		Restart(1f);
 		Assert.False(UIControl.Instance.uiTut.activeSelf);
