@@ -54,8 +54,12 @@ public partial class DataManager : MonoBehaviour
     }
     private void OnApplicationPause(bool pause)
     {
-        // Only resuming is handled; pausing does nothing, so progress is not saved on pause.
-        if (pause) return;
+        // A paused app may be killed in the background, so pausing saves the progress; the rest is for resuming.
+        if (pause)
+        {
+            Game_Save();
+            return;
+        }
         // An ad that has not loaded is requested now and shown on a later resume; a loaded one is
         // shown only when a network is reachable.
         if (!MaxSdkManager.ins.IsLoaded())

@@ -95,11 +95,11 @@ public class LegoData : MonoBehaviour
 			JsonUtility.FromJsonOverwrite(SecurityUtils.Decrypt(PlayerPrefs.GetString("userData")), this.userData);
 			Debug.Log("게임 데이터를 로딩합니다 1");
 		}
-		GameManager.Instance.legoGold = this.userData.gold;
+		this.userData.gold = GameManager.Instance.legoGold;
 		GameManager.Instance.isHave_Hat = this.userData.haveHat;
 		GameManager.Instance.isHave_Car = this.userData.haveCar;
-		SoundController.Instance.OnSound = this.userData.isSoundVF;
-		SoundController.Instance.OnMusic = this.userData.isSoundBG;
+		this.userData.isSoundVF = SoundController.Instance.OnSound;
+		this.userData.isSoundBG = SoundController.Instance.OnMusic;
 		GameManager.Instance.legoCarrot = this.userData.carrotChance;
 		GameManager.Instance.isFarm = this.userData.isFarm;
 		GameManager.Instance.adsCount = this.userData.adsCount;

@@ -38,6 +38,28 @@ public class SaveTests : GameTest
 	}
 
 	[Fact]
+	public void ProgressSavedBeforeTheAppIsKilledComesBack()
+	{
+		Start();
+		Restart();
+		// A Lego win, saved after its panel; then the app is killed (no pause, no quit).
+		UIControl.Instance.Game_Complete();
+		EngineHost.Run(2.1f);
+		EngineHost.Reset(dataPath);
+		Start();
+		// The gold is PlayerData's alone: LegoData's copy from the last quit does not come back over it.
+		Assert.Equal(1150, Data.playerData.gold);
+
+		// A win, then the app goes to the background and is killed there: the pause saved it.
+		UIControl.Instance.Game_Complete();
+		EngineHost.Pause(true);
+		EngineHost.Reset(dataPath);
+		Start();
+		Assert.Equal(2, Data.playerData.level);
+		Assert.Equal(1350, Data.playerData.gold);
+	}
+
+	[Fact]
 	public void AnEmptySaveFileGivesTheDefaults()
 	{
 		Start();
