@@ -129,6 +129,7 @@ public class RunnerTests : GameTest
 		}
 		Assert.True(tree == null);
 		Assert.Equal(gold + 30, Data.gold);
+		Assert.Equal((gold + 30).ToString(), Field<Text>(GameManager.Instance, "txtGold").text);
 		Assert.True(GameObject.Find("Fx_Explosive(Clone)").activeSelf);
 		// Each popup removes itself after its second.
 		Assert.Empty(Object.FindObjectsOfType<Fx_Text>());
