@@ -20,6 +20,7 @@ public partial class GameManager : MonoBehaviour
 	public void Button_TapToStart()
 	{
 		UIControl.Instance.Button_TapToStart();
+		UIControl.Instance.uiTut.SetActive(false);
 		this.panelTapToStart.SetActive(false);
 		UIManager.Ins.ShowHome(false);
 		this.Gameplay_Show(true);
@@ -138,6 +139,7 @@ public partial class GameManager : MonoBehaviour
 	/// </summary>
 	private void Start()
 	{
+		this.Update_Gold();
 		this.Show_Game_Start();
 		if (PlayerPrefs.GetInt("Tut", 0) == 0)
 		{

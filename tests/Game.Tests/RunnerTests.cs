@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 /// <summary>The runner on the track: steering, the camera, the tags it runs into, its puzzles and its small feedback.</summary>
@@ -92,8 +93,11 @@ public class RunnerTests : GameTest
 
 		Hit(Box(Tag.Puzzle_Lava));
 		Assert.True(player.isEndGame);
+		float z = player.transform.position.z;
 		EngineHost.Run(0.5f);
 		Assert.False(player.isStart);
+		// The dead runner stops where it died.
+		Assert.Equal(z, player.transform.position.z);
 		NoException();
 	}
 
@@ -125,6 +129,7 @@ public class RunnerTests : GameTest
 		}
 		Assert.True(tree == null);
 		Assert.Equal(gold + 30, Data.gold);
+		Assert.Equal((gold + 30).ToString(), Field<Text>(GameManager.Instance, "txtGold").text);
 		Assert.True(GameObject.Find("Fx_Explosive(Clone)").activeSelf);
 		// Each popup removes itself after its second.
 		Assert.Empty(Object.FindObjectsOfType<Fx_Text>());
