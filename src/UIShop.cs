@@ -50,7 +50,7 @@ public class UIShop : MonoBehaviour
     public int current;
 
     /// <summary>
-    /// Builds one tile per catalog skin, the catalog split over the tabs in its order.
+    /// Builds one tile per catalog skin, the catalog split over the tabs in its order, and dresses the runner in the worn skin.
     /// </summary>
     public void StartShop()
     {
@@ -64,6 +64,7 @@ public class UIShop : MonoBehaviour
             dicSkin[texturePlayer[i].skinType] = item;
         }
         Refresh();
+        GameManager.Instance.SetLevelCharacterSkin();
     }
 
     /// <summary>

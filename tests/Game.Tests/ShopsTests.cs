@@ -82,6 +82,10 @@ public class ShopsTests : GameTest
 		Assert.False(shop.uiTabs[0].container.gameObject.activeSelf);
 		ShopManager.Ins.HideShop();
 		Assert.False(shop.gameObject.activeInHierarchy);
+
+		Skin_Type worn = Data.skins.Find(x => x.isWearing).skinType;
+		Restart();
+		Assert.Same(DataManager.Instance.Get_Skin(worn), Field<Material>(Player, "matPlayer").mainTexture);
 		NoException();
 	}
 
