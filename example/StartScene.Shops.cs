@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -54,15 +55,18 @@ public static partial class StartScene
 		var popup = Object.Instantiate(Resources.Load<GameObject>("CanvasFaceSkin"));
 		popup.SetActive(false);
 		Find<GameManager>(roots).SkinPopupObj = popup;
+		// The last unlock stage, whose price reads MAX.
+		Find<GameManager>(roots).unlockStageMax = 10;
 	}
 
-	/// <summary>The four tabs of a weapon or dance shop, each with every row.</summary>
+	/// <summary>The four tabs of a weapon or dance shop, each with its own copy of every row, as each inspector list holds.</summary>
 	static List<ShopTab<T>> Tabs<T>(List<T> rows)
 	{
 		var tabs = new List<ShopTab<T>>();
+		var copy = typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic);
 		for (int i = 0; i < 4; i++)
 		{
-			tabs.Add(new ShopTab<T> { m_listDance = new List<T>(rows) });
+			tabs.Add(new ShopTab<T> { m_listDance = rows.ConvertAll(x => (T)copy.Invoke(x, null)) });
 		}
 		return tabs;
 	}
@@ -86,6 +90,10 @@ public static partial class StartScene
 		EngineHost.SetField(view, "listDots", dots);
 		EngineHost.SetField(view, "skinItem", tile);
 		Wire(view);
+		// The ad button's Button and CanvasGroup, which the weapon and dance shops switch on.
+		var ads = view.transform.Find("btnAdsUnlock").gameObject;
+		ads.AddComponent<Button>();
+		ads.AddComponent<CanvasGroup>();
 		return view;
 	}
 }
