@@ -98,6 +98,22 @@ public class UIShopAnim : MonoBehaviour
         }
     }
 
+    /// <summary>
+    /// The locks StartShop sets, worked out again from the save.
+    /// </summary>
+    void LoadLocks()
+    {
+        var dance = DataManager.Instance.playerData.dance;
+        foreach (ShopTab<PlayerDance> tab in texturePlayer)
+        {
+            for (int k = 0; k < tab.m_listDance.Count; k++)
+            {
+                var skin = tab.m_listDance[k];
+                skin.isLocked = k > 0 && k < tab.m_listDance.Count - 1 && (skin.type == Dance_Type.DEFAULT || skin.indexInListSkm % 2 != 1) && (!dance.listUnLock.Contains((int)skin.type) || dance.listBooster.Contains((int)skin.type));
+            }
+        }
+    }
+
     public void Refresh()
     {
         txtPrice.text = GameManager.Instance.coinNeed.ToString();
@@ -429,6 +445,7 @@ public class UIShopAnim : MonoBehaviour
             _ = ShopManager.Ins.skinShop.RefreshStateUnlocked();
             DataManager.Instance.playerData.dance.curType = (Dance_Type)(GameManager.Instance.preStage == 5 ? 2 : DataManager.Instance.playerData.dance.LastUnlock());
             ReLoad();
+            RefreshShop();
 
             // The 0.2 s wait leaves time for ReLoad to run before the item is looked up by name in
             // tab 0.
@@ -605,6 +622,7 @@ public class UIShopAnim : MonoBehaviour
     /// </summary>
     public void RefreshShop()
     {
+        LoadLocks();
         dicSkin = new Dictionary<Dance_Type, SkinItem>();
         for (int i = 1; i <= 3; i++)
         {

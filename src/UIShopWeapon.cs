@@ -92,6 +92,23 @@ public class UIShopWeapon : MonoBehaviour
 
     }
 
+    /// <summary>
+    /// The locks StartShop sets, worked out again from the save; a weapon owned from a gate or the offer is unlocked too.
+    /// </summary>
+    void LoadLocks()
+    {
+        var gun = DataManager.Instance.playerData.gun;
+        foreach (ShopTab<PlayerWeapon> tab in texturePlayer)
+        {
+            for (int k = 0; k < tab.m_listDance.Count; k++)
+            {
+                var skin = tab.m_listDance[k];
+                bool unlocked = gun.listUnLock.Contains((int)skin.type) || DataManager.Instance.playerData.weapons.Exists(x => x.type == skin.type);
+                skin.isLocked = k > 0 && k < tab.m_listDance.Count - 1 && (skin.type == Weapon_Type.DEFAULT || skin.indexSkm % 2 != 1) && (!unlocked || gun.listBooster.Contains((int)skin.type));
+            }
+        }
+    }
+
     public void Refresh()
     {
         txtPrice.text = GameManager.Instance.coinNeed.ToString();
@@ -315,6 +332,7 @@ public class UIShopWeapon : MonoBehaviour
             _ = ShopManager.Ins.skinShop.RefreshStateUnlocked();
             DataManager.Instance.playerData.gun.curType = (Weapon_Type)(GameManager.Instance.preStage == 5 ? 2 : DataManager.Instance.playerData.gun.LastUnlock());
             ReLoad();
+            RefreshShop();
 
             // Waits 0.2 s after ReLoad before finding the item by name in tab 0.
             DOVirtual.DelayedCall(0.2f, () =>
@@ -462,6 +480,7 @@ public class UIShopWeapon : MonoBehaviour
     /// </summary>
     public void RefreshShop()
     {
+        LoadLocks();
         dicSkin = new Dictionary<Weapon_Type, SkinItem>();
         for (int i = 1; i <= 3; i++)
         {
