@@ -362,7 +362,7 @@ public class UIShopAnim : MonoBehaviour
 
     /// <summary>
     /// Takes coinNeed from the balance only when it is covered. The balance can therefore never go
-    /// negative here.
+    /// negative here. The paid purchase unlocks a dance as UnLockRandom does.
     /// </summary>
     public void Button_Buy_Gold()
     {
@@ -371,6 +371,7 @@ public class UIShopAnim : MonoBehaviour
             SoundController.PlaySoundEffect(SoundController.Instance.UI_Click);
             DataManager.Instance.playerData.gold -= GameManager.Instance.coinNeed;
             Skin_Unlock();
+            UnLockRandom();
         }
         else
         {
@@ -379,7 +380,7 @@ public class UIShopAnim : MonoBehaviour
     }
 
     /// <summary>
-    /// The reward callback grants coinNeed coins, which a later gold purchase can spend.
+    /// The reward callback grants coinNeed coins, which pay for a gold purchase at once.
     /// </summary>
     public void Button_Buy_Ads()
     {
@@ -391,7 +392,7 @@ public class UIShopAnim : MonoBehaviour
     {
         DataManager.Instance.playerData.gold += GameManager.Instance.coinNeed;
 
-        Skin_Unlock();
+        Button_Buy_Gold();
     }
 
     /// <summary>

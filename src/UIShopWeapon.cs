@@ -258,7 +258,8 @@ public class UIShopWeapon : MonoBehaviour
     }
 
     /// <summary>
-    /// Charges coinNeed only when the balance covers it.
+    /// Charges coinNeed only when the balance covers it; the paid purchase unlocks a weapon as UnLockRandom does, and the
+    /// ad's reward pays for one.
     /// </summary>
     public void Button_Buy_Gold()
     {
@@ -267,6 +268,7 @@ public class UIShopWeapon : MonoBehaviour
             SoundController.PlaySoundEffect(SoundController.Instance.UI_Click);
             DataManager.Instance.playerData.gold -= GameManager.Instance.coinNeed;
             Skin_Unlock();
+            UnLockRandom();
         }
         else
         {
@@ -284,7 +286,7 @@ public class UIShopWeapon : MonoBehaviour
     {
         DataManager.Instance.playerData.gold += GameManager.Instance.coinNeed;
 
-        Skin_Unlock();
+        Button_Buy_Gold();
     }
 
     /// <summary>

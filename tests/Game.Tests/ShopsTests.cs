@@ -138,17 +138,48 @@ public class ShopsTests : GameTest
 		Tile(shop.uiTabs, "skin3").Button_Click();
 		Assert.Equal("Weapons/skin3(Clone)", Weapon);
 
-		GameManager.Instance.coinNeed = 300;
-		shop.Button_Buy_Gold();
-		Assert.Equal(700, Data.gold);
-		shop.Button_Buy_Ads();
-		Assert.Equal(1000, Data.gold);
-
 		shop.UnLockRandom();
 		EngineHost.Run(0.3f);
 		Weapon_Type unlocked = (Weapon_Type)Assert.Single(Data.gun.listUnLock);
 		Assert.Equal(unlocked, Data.gun.curType);
 		Assert.Equal("Weapons/" + unlocked + "(Clone)", Weapon);
+
+		shop.Button_Buy_Ads();
+		EngineHost.Run(0.3f);
+		Assert.Equal(2, Data.gun.listUnLock.Distinct().Count());
+		Assert.Equal(1000, Data.gold);
+		NoException();
+	}
+
+	[Fact]
+	public void AWeaponBoughtWithGoldIsPaidAndShowsUnlockedWhenTheShopReopens()
+	{
+		Start();
+		// The odd weapons are free, so each purchase draws one that was locked.
+		Data.gun.listUnLock.AddRange(Enumerable.Range(1, 27).Where(i => i % 2 == 1));
+		Data.gold = 5000;
+		Restart();
+		ShopManager.Ins.OpenWeaponShop();
+		UIShopWeapon shop = ShopManager.Ins.weaponShop;
+		int paid = 0;
+		for (int i = 0; i < 2; i++)
+		{
+			paid += GameManager.Instance.coinNeed;
+			shop.Button_Buy_Gold();
+			EngineHost.Run(0.3f);
+		}
+		Assert.Equal(5000 - paid, Data.gold);
+		Assert.True(paid >= Cons.Price_IAPTimesUse);
+		List<int> bought = Data.gun.listUnLock.Skip(14).ToList();
+		Assert.Equal(2, bought.Distinct().Count());
+
+		ShopManager.Ins.HideShop();
+		ShopManager.Ins.ShowShop();
+		ShopManager.Ins.OpenWeaponShop();
+		EngineHost.Frame();
+		List<SkinItem> tiles = shop.uiTabs.SelectMany(t => t.skins).ToList();
+		Assert.All(tiles.FindAll(x => bought.Contains((int)x.skinWeapon.type)), x => Assert.False(x.isLocked));
+		Assert.Equal(4 * 11, tiles.Count(x => x.isLocked));
 		NoException();
 	}
 
