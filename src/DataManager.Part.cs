@@ -37,7 +37,7 @@ public partial class DataManager
 
     public string GetWeaponSkinItem()
     {
-        PlayerWeapon weapon = playerData.weapons.Find(x => x.isWearing);
+        PlayerWeapon weapon = playerData.weapons.Find(x => x.type == playerData.gun.curType);
         return weapon != null ? weapon.nameprefab : null;
     }
 

@@ -197,13 +197,13 @@ public partial class DataManager : MonoBehaviour
 
     public void UnWearWeapon()
     {
-        playerData.weapons.ForEach(t => t.isWearing = false);
+        playerData.gun.curType = Weapon_Type.DEFAULT;
         Game_Save();
     }
     public void Wear_Weapon(PlayerWeapon weapon)
     {
         UnWearWeapon();
-        playerData.weapons.Find(t => t.weaponType == weapon.weaponType).isWearing = true;
+        playerData.gun.curType = weapon.weaponType;
         Game_Save();
     }
     public PlayerWeapon Weapon_Get(Weapon_Type _type)

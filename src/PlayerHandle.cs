@@ -56,7 +56,7 @@ public class PlayerData
     public bool ShowWeaponOffer()
     {
         // True only when exactly four weapons are owned and none of them is equipped.
-        if (weapons != null && weapons.Count == 4 && !weapons.Exists(x => x.isWearing))
+        if (weapons != null && weapons.Count == 4 && !weapons.Exists(x => x.type == gun.curType))
         {
             return true;
         }

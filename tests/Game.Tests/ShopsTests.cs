@@ -208,7 +208,7 @@ public class ShopsTests : GameTest
 	{
 		Start();
 		UnlockPanel panel = UIManager.Ins.unlockPanel;
-		DataManager.Instance.weapons.Take(3).ToList().ForEach(DataManager.Instance.Game_Add_Weapon);
+		DataManager.Instance.weapons.Skip(1).Take(3).ToList().ForEach(DataManager.Instance.Game_Add_Weapon);
 		Assert.Equal(4, Data.weapons.Count);
 
 		UIManager.Ins.ShowUnlockPanel();
@@ -217,6 +217,7 @@ public class ShopsTests : GameTest
 
 		Assert.Equal(5, Data.weapons.Count);
 		Assert.Equal("Weapons/" + Data.weapons[4].type + "(Clone)", Weapon);
+		Assert.Equal(Data.weapons[4].type, Data.gun.curType);
 		Assert.False(Data.ShowWeaponOffer());
 		UIManager.Ins.ShowUnlockPanel();
 		Assert.True(panel.skinObj.activeSelf);
