@@ -92,6 +92,23 @@ public class UIShopWeapon : MonoBehaviour
 
     }
 
+    /// <summary>
+    /// The locks StartShop sets, worked out again from the save; a weapon owned from a gate or the offer is unlocked too.
+    /// </summary>
+    void LoadLocks()
+    {
+        var gun = DataManager.Instance.playerData.gun;
+        foreach (ShopTab<PlayerWeapon> tab in texturePlayer)
+        {
+            for (int k = 0; k < tab.m_listDance.Count; k++)
+            {
+                var skin = tab.m_listDance[k];
+                bool unlocked = gun.listUnLock.Contains((int)skin.type) || DataManager.Instance.playerData.weapons.Exists(x => x.type == skin.type);
+                skin.isLocked = k > 0 && k < tab.m_listDance.Count - 1 && (skin.type == Weapon_Type.DEFAULT || skin.indexSkm % 2 != 1) && (!unlocked || gun.listBooster.Contains((int)skin.type));
+            }
+        }
+    }
+
     public void Refresh()
     {
         txtPrice.text = GameManager.Instance.coinNeed.ToString();
@@ -241,7 +258,8 @@ public class UIShopWeapon : MonoBehaviour
     }
 
     /// <summary>
-    /// Charges coinNeed only when the balance covers it.
+    /// Charges coinNeed only when the balance covers it; the paid purchase unlocks a weapon as UnLockRandom does, and the
+    /// ad's reward pays for one.
     /// </summary>
     public void Button_Buy_Gold()
     {
@@ -250,6 +268,7 @@ public class UIShopWeapon : MonoBehaviour
             SoundController.PlaySoundEffect(SoundController.Instance.UI_Click);
             DataManager.Instance.playerData.gold -= GameManager.Instance.coinNeed;
             Skin_Unlock();
+            UnLockRandom();
         }
         else
         {
@@ -267,7 +286,7 @@ public class UIShopWeapon : MonoBehaviour
     {
         DataManager.Instance.playerData.gold += GameManager.Instance.coinNeed;
 
-        Skin_Unlock();
+        Button_Buy_Gold();
     }
 
     /// <summary>
@@ -315,6 +334,7 @@ public class UIShopWeapon : MonoBehaviour
             _ = ShopManager.Ins.skinShop.RefreshStateUnlocked();
             DataManager.Instance.playerData.gun.curType = (Weapon_Type)(GameManager.Instance.preStage == 5 ? 2 : DataManager.Instance.playerData.gun.LastUnlock());
             ReLoad();
+            RefreshShop();
 
             // Waits 0.2 s after ReLoad before finding the item by name in tab 0.
             DOVirtual.DelayedCall(0.2f, () =>
@@ -462,6 +482,7 @@ public class UIShopWeapon : MonoBehaviour
     /// </summary>
     public void RefreshShop()
     {
+        LoadLocks();
         dicSkin = new Dictionary<Weapon_Type, SkinItem>();
         for (int i = 1; i <= 3; i++)
         {
