@@ -33,6 +33,7 @@ public static partial class StartScene
 		var sound = Root("SoundController");
 		var controller = Add<SoundController>(sound);
 		controller.BackgroundSound = sound.AddComponent<AudioSource>();
+		controller.BackgroundSound.clip = Art<AudioClip>("Sounds/BackgroundSound");
 		controller.SoundFx = sound.AddComponent<AudioSource>();
 		controller.LoopSound.Add(sound.AddComponent<AudioSource>());
 

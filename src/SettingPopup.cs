@@ -15,7 +15,7 @@ public class SettingPopup : MonoBehaviour
 		{
 			this.isSound = true;
 			// On open the music source volume follows the stored flag, while the toggle below sets
-			// AudioListener.volume instead.
+			// AudioListener.volume and, switching on, the music source volume too.
 			SoundController.Instance.BackgroundSound.volume = 1f;
 			this.SoundOn.SetActive(true);
 			this.SoundOff.SetActive(false);
@@ -70,6 +70,7 @@ public class SettingPopup : MonoBehaviour
 		if (this.isSound)
 		{
 			AudioListener.volume = 1f;
+			SoundController.Instance.BackgroundSound.volume = 1f;
 			PlayerPrefs.SetInt("isMusic", 1);
 			return;
 		}

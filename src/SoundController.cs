@@ -13,16 +13,24 @@ public class SoundController : MonoBehaviour
 		MMVibrationManager.SetHapticsActive(PlayerPrefs.GetInt("isVibra", 0) == 1);
 	}
 
+	/// <summary>
+	/// The music starts with the game, on the music source's clip.
+	/// </summary>
+	private void Start()
+	{
+		this.PlayBg(this.BackgroundSound.clip);
+	}
+
+	/// <summary>
+	/// The music plays while sound is off too: the sound setting mutes and unmutes it (the listener and the source volume).
+	/// </summary>
 	public void PlayBg(AudioClip clip, float volume = 1f, bool loop = true)
 	{
 		SoundController.CurrentBgClip = clip;
 		this.BackgroundSound.clip = clip;
 		this.BackgroundSound.volume = volume;
 		this.BackgroundSound.loop = loop;
-		if (this.OnMusic)
-		{
-			this.BackgroundSound.Play();
-		}
+		this.BackgroundSound.Play();
 	}
 
 	/// <summary>

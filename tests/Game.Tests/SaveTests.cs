@@ -98,13 +98,18 @@ public class SaveTests : GameTest
 	public void TheSettingsSwitchSaveAndComeBack()
 	{
 		Start();
+		AudioSource music = SoundController.Instance.BackgroundSound;
+		Assert.True(music.isPlaying);
+		Assert.Equal(0f, AudioListener.volume);
 		UIManager.Ins.ShowSetting();
 		SettingPopup popup = UIManager.Ins.SettingPopup;
 		Assert.True(popup.gameObject.activeSelf);
 		Assert.True(popup.SoundOff.activeSelf);
 		popup.SwitchStageSound();
 		Assert.True(popup.SoundOn.activeSelf);
+		// The music, started while sound was off, is heard now.
 		Assert.Equal(1f, AudioListener.volume);
+		Assert.Equal(1f, music.volume);
 		Assert.True(SoundController.Instance.OnSound);
 		popup.SwitchStageVibration();
 		EngineHost.Run(0.6f);
@@ -115,12 +120,17 @@ public class SaveTests : GameTest
 		Restart();
 
 		Assert.True(SoundController.Instance.OnSound);
+		Assert.True(SoundController.Instance.BackgroundSound.isPlaying);
+		Assert.Equal(1f, AudioListener.volume);
 		UIManager.Ins.ShowSetting();
 		Assert.True(UIManager.Ins.SettingPopup.SoundOn.activeSelf);
 		Assert.True(UIManager.Ins.SettingPopup.VibraOn.activeSelf);
 		UIManager.Ins.SettingPopup.SwitchStageSound();
 		Assert.Equal(0f, AudioListener.volume);
 		Assert.False(SoundController.Instance.OnMusic);
+		UIManager.Ins.SettingPopup.SwitchStageSound();
+		Assert.Equal(1f, AudioListener.volume);
+		Assert.True(SoundController.Instance.BackgroundSound.isPlaying);
 		NoException();
 	}
 
@@ -132,8 +142,9 @@ public class SaveTests : GameTest
 		UIManager.Ins.ShowRate();
 		SoundController.PlayBackgroundSound(sound.Game_Win);
 		int loop = SoundController.PlayLoopSound(sound.CanGat);
-		Assert.DoesNotContain(EngineHost.Log, x => x.StartsWith("Audio"));
-		Assert.False(sound.BackgroundSound.isPlaying);
+		Assert.DoesNotContain(EngineHost.Log, x => x.StartsWith("Audio: PlayOneShot"));
+		// The music plays, muted by the listener.
+		Assert.Equal(0f, AudioListener.volume);
 		Assert.False(sound.LoopSound[loop].isPlaying);
 		Assert.Empty(MMVibrationManager.Haptics);
 
