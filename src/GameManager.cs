@@ -191,7 +191,7 @@ public partial class GameManager : MonoBehaviour
 
 	public void Restore()
 	{
-		IapServices.me.RestorePurchases();
+		IapServices.me.RestorePurchases(this.BuyNoAdsComplete);
 	}
 
 	public void Screen_AttackBoss(Action _action)

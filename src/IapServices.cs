@@ -42,14 +42,15 @@ public class IapServices : MonoBehaviour, IStoreListener
 	}
 
 	/// <summary>
-	/// The store hands each owned product to ProcessPurchase again.
+	/// The store hands each owned product to ProcessPurchase again, which runs callBackSuccess as a purchase would.
 	/// </summary>
-	public void RestorePurchases()
+	public void RestorePurchases(Action callBackSuccess)
 	{
 		if (!this.IsInitialized())
 		{
 			return;
 		}
+		this.callBackSuccess = callBackSuccess;
 		this.m_AppleExtensions.RestoreTransactions(delegate(bool result)
 		{
 			Debug.Log("RestorePurchases: " + result);

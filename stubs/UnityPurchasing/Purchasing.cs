@@ -69,7 +69,10 @@ namespace UnityEngine.Purchasing
 		/// <summary>Test-only switch: while true, a purchase is paid (ProcessPurchase); otherwise it fails (PaymentDeclined). Cleared when the host resets.</summary>
 		public static bool purchaseSucceedsForTest;
 
-		static UnityPurchasing() { EngineHost.OnReset += () => purchaseSucceedsForTest = false; }
+		/// <summary>Test-only: the ids the player's store account owns from before this install; a restore hands them back. Cleared when the host resets.</summary>
+		public static readonly List<string> ownedForTest = new List<string>();
+
+		static UnityPurchasing() { EngineHost.OnReset += () => { purchaseSucceedsForTest = false; ownedForTest.Clear(); }; }
 
 		public static void Initialize(IStoreListener listener, ConfigurationBuilder builder)
 		{
@@ -107,7 +110,7 @@ namespace UnityEngine.Purchasing
 
 			public void RestoreTransactions(Action<bool> callback)
 			{
-				foreach (Product p in products.FindAll(p => p.hasReceipt))
+				foreach (Product p in products.FindAll(p => p.hasReceipt || ownedForTest.Contains(p.id)))
 				{
 					listener.ProcessPurchase(new PurchaseEventArgs());
 				}

@@ -16,6 +16,7 @@ public class ServicesTests : GameTest
 	{
 		Start();
 		GameManager.Instance.Buy_NO_ADS();
+		GameManager.Instance.Restore();
 
 		Assert.False(Data.isNoAds);
 		Assert.True(UIManager.Ins.warning.gameObject.activeSelf);
@@ -47,6 +48,19 @@ public class ServicesTests : GameTest
 		EngineHost.Pause(false);
 		LevelEnd();
 		Assert.Empty(MaxSdkManager.ins.shown);
+		NoException();
+	}
+
+	[Fact]
+	public void ARestoreGrantsTheNoAdsTheStoreAccountOwns()
+	{
+		// A reinstall: nothing bought here, the account owns No Ads.
+		Start();
+		UnityPurchasing.ownedForTest.Add(G.NO_ADS);
+		GameManager.Instance.Restore();
+
+		Assert.True(Data.isNoAds);
+		Assert.False(MaxSdkManager.ins.bannerShown);
 		NoException();
 	}
 
