@@ -144,10 +144,8 @@ public partial class UIControl : MonoBehaviour
 
     public void Game_Complete()
     {
-        // The increment comes first, so the end event logs the same 1-based number the start event
-        // used. For example, finishing level 0 logs 1 in both.
+        // The win that reaches here (CharacterLego's, DragDrop's) has logged its game_complete.
         DataManager.Instance.playerData.level++;
-        FirebaseManager.Instance.Event_Level_Complete(DataManager.Instance.playerData.level, (int)Time.timeSinceLevelLoad);
         this.uiHome.GetComponent<CanvasGroup>().alpha = 0f;
         FirebaseManager.Instance.LogEvent("end_level");
         // This runs after the increment, so finishing level 0 pays the rate for index 1.

@@ -1,3 +1,4 @@
+using Firebase.Analytics;
 using UnityEngine;
 using Xunit;
 
@@ -85,6 +86,7 @@ public class LegoBridgeTests : GameTest
 		NoException();
 		Assert.True(UIControl.Instance.uiComplete.activeSelf);
 		Assert.Equal(1, GameManager.Instance.level);
+		Assert.Single(FirebaseAnalytics.Events, e => e.Name == "game_complete");
 	}
 
 	[Fact]

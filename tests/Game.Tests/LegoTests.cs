@@ -1,4 +1,5 @@
 using System.Linq;
+using Firebase.Analytics;
 using UnityEngine;
 using Xunit;
 
@@ -98,6 +99,7 @@ public class LegoTests : GameTest
 		EngineHost.Run(3f);
 		NoException();
 		Assert.Equal(1, GameManager.Instance.level);
+		Assert.Single(FirebaseAnalytics.Events, e => e.Name == "game_complete");
 
 		Restart();
 		Assert.Equal(1, Data.level);
