@@ -117,8 +117,16 @@ public partial class UIControl : MonoBehaviour
         this.Update_level(DataManager.Instance.playerData.level + 1);
     }
 
+    // A level starts once: the lever the turn piece prompts (or a turn after the lever) only turns.
+    private bool isStarted;
+
     public void Game_Start()
     {
+        if (this.isStarted)
+        {
+            return;
+        }
+        this.isStarted = true;
         FirebaseManager.Instance.Event_Level_Start(DataManager.Instance.playerData.level + 1, DataManager.Instance.playerData.gold);
         this.Game_Play();
         CharacterLego.Instance.Game_Start();

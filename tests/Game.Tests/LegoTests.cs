@@ -44,12 +44,18 @@ public class LegoTests : GameTest
 		CharacterLego.Instance.Cam_Home();
 		Assert.Equal(32f, GameObject.Find("LegoCameraRig").transform.eulerAngles.x, 1);
 
+		Hit("0");
 		Hit("1");
 		Hit("1");
+
+		// Pulling the lever the turn prompted only turns it: the level is not started again.
+		GameObject.Find("TapToPull").SendMessage("OnMouseDown");
+		EngineHost.Run(0.6f);
+		Assert.False(UIControl.Instance.uiTapToPull.activeSelf);
 		Hit("Finish");
 		EngineHost.Run(1f);
 		NoException();
-		Assert.Single(StarManager.Instance.listStar);
+		Assert.Equal(2, StarManager.Instance.listStar.Count);
 		Assert.True(UIControl.Instance.uiComplete.activeSelf);
 		Assert.False(CharacterLego.Instance.isMove);
 		Assert.True(Played("Game_Win"));
