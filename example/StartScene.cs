@@ -14,15 +14,20 @@ public static partial class StartScene
 {
 	/// <summary>
 	/// Builds the start objects inactive, sets their inspector values, then activates them in the scene's order
-	/// (Awake and OnEnable run then; Start runs on the first frame).
+	/// (Awake and OnEnable run then; Start runs on the first frame). A scene load builds them again, as the scene file would.
 	/// </summary>
 	public static void Build()
 	{
+		EngineHost.SceneBuilder = Build;
 		var roots = new List<GameObject>();
 		GameObject Root(string name) { var go = Make(name, null); roots.Add(go); return go; }
 
 		var data = Add<DataManager>(Root("DataManager"));
 		Catalog(data);
+		// The loading screen DataManager keeps across scene loads, its panel hidden until a load shows it.
+		data.loadingScreen = Add<LoadingScreen>(Make("LoadingScreen", data.gameObject, true));
+		EngineHost.SetField(data.loadingScreen, "loadingPanel", Make("LoadingPanel", data.loadingScreen.gameObject));
+		Wire(data.loadingScreen);
 
 		var lego = Add<LegoData>(Root("LegoData"));
 		foreach (EnumHat hat in Enum.GetValues(typeof(EnumHat)))

@@ -27,14 +27,18 @@ public partial class DataManager : MonoBehaviour
     public bool isShowingInter;
     private void Awake()
     {
-        // Only the first instance registers and persists across scenes; later copies stay live but
-        // never become Instance.
+        // Only the first instance registers and persists across scenes; the copy a reloaded scene
+        // brings destroys itself, so its empty data is never saved over the player's.
         if (Instance == null)
         {
             Instance = this;
             DontDestroyOnLoad(gameObject);
             // Loaded here (DataManager runs first) so playerData is set before the other Awakes.
             Game_Load();
+        }
+        else
+        {
+            Destroy(gameObject);
         }
     }
     private void Start()

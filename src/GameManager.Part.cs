@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using DG.Tweening;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 
 /// <summary>
 /// Play state of the island scene (build, attack, home).
@@ -196,12 +197,17 @@ public partial class GameManager
 
 	/// <summary>
 	/// After a finished level (UIControl.Game_Complete has already raised it): waits, saves the
-	/// new level and goes back home.
+	/// new level and goes back home; after a won Lego run the game scene loads again behind the
+	/// loading screen and plays the saved level.
 	/// </summary>
 	public IEnumerator Play_Complete()
 	{
 		yield return new WaitForSeconds(2f);
 		DataManager.Instance.Game_Save();
 		UIManager.Ins.ShowHome(true);
+		if (this.isWin)
+		{
+			DataManager.Instance.loadingScreen.Show(SceneManager.GetActiveScene().name);
+		}
 	}
 }

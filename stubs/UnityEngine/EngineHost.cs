@@ -19,6 +19,8 @@ namespace UnityEngine
 		public static event Action<float> OnFrame;
 		/// <summary>Raised at the end of Reset (stand-ins clear their own state there).</summary>
 		public static event Action OnReset;
+		/// <summary>Builds the scene's objects when a scene loads, as its scene file would (the start scene sets it; Reset clears it).</summary>
+		public static Action SceneBuilder;
 
 		/// <summary>A fresh start: every object gone, time 0, input cleared, persistentDataPath = dataPath (default ./persistent), PlayerPrefs re-read.</summary>
 		public static void Reset(string dataPath = null)
@@ -27,7 +29,7 @@ namespace UnityEngine
 			Time.Reset(); Input.Reset(); Log.Clear();
 			Resources.cache.Clear();
 			UnityEngine.EventSystems.EventSystem.current = null;
-			UnityEngine.SceneManagement.SceneManager.Reset();
+			UnityEngine.SceneManagement.SceneManager.Reset(); SceneBuilder = null;
 			AudioListener.volume = 1;
 			Physics.gravity = new Vector3(0, -9.81f, 0);
 			dataPath = Path.GetFullPath(dataPath ?? Path.Combine(Directory.GetCurrentDirectory(), "persistent"));

@@ -20,8 +20,8 @@ namespace UnityEngine.SceneManagement
 	}
 
 	/// <summary>
-	/// There are no scene files: loading a scene (over a few frames) destroys every root object not kept by DontDestroyOnLoad
-	/// and makes the named scene active.
+	/// There are no scene files: loading a scene (over a few frames) destroys every root object not kept by DontDestroyOnLoad,
+	/// makes the named scene active and builds its objects again with EngineHost.SceneBuilder (what Awake destroys goes at once).
 	/// </summary>
 	public static class SceneManager
 	{
@@ -47,6 +47,7 @@ namespace UnityEngine.SceneManagement
 				pending.Remove(p);
 				foreach (var go in Engine.objects.ToArray()) if (go.transform.parent == null && !go.persistent) Engine.DestroyNow(go);
 				active = p.scene; Time.levelLoad = Time.time;
+				EngineHost.SceneBuilder?.Invoke(); Engine.DestroyDue();
 				p.op.Finish();
 			}
 		}

@@ -1,5 +1,6 @@
 using System.Linq;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 public class LegoTests : GameTest
@@ -96,7 +97,7 @@ public class LegoTests : GameTest
 	}
 
 	[Fact]
-	public void TheFinishRaisesTheLevelOnceAndSavesIt()
+	public void TheFinishRaisesTheLevelOnceSavesItAndTheNextLevelPlays()
 	{
 		Start();
 		UIControl.Instance.Game_Start();
@@ -105,8 +106,21 @@ public class LegoTests : GameTest
 		NoException();
 		Assert.Equal(1, GameManager.Instance.level);
 
+		// The game scene has loaded again behind the loading screen, and its level plays the saved one.
+		LoadingScreen loading = DataManager.Instance.loadingScreen;
+		Assert.Equal("100%", Field<Text>(loading, "txtProgress").text);
+		Assert.False(Field<GameObject>(loading, "loadingPanel").activeSelf);
+		Assert.Single(Object.FindObjectsOfType<DataManager>());
+		GameObject.Find("TapToTurn").SendMessage("OnMouseDown");
+		EngineHost.Run(0.6f);
+		Assert.True(CharacterLego.Instance.isMove);
+		Hit("Finish");
+		EngineHost.Run(3f);
+		NoException();
+		Assert.Equal(2, GameManager.Instance.level);
+
 		Restart();
-		Assert.Equal(1, Data.level);
+		Assert.Equal(2, Data.level);
 	}
 
 	[Fact]
