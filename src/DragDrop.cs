@@ -53,6 +53,10 @@ public class DragDrop : MonoBehaviour
         foreach (LegoHide hide in FindObjectsOfType<LegoHide>())
         {
             hide.Bridge_Out();
+            foreach (LegoItem piece in hide.GetComponentsInChildren<LegoItem>(true))
+            {
+                Destroy(piece.gameObject);
+            }
         }
         Inventory_Clear();
     }
@@ -275,7 +279,8 @@ public class DragDrop : MonoBehaviour
 
     /// <summary>
     /// Returns the free bridge slot under the pointer, or null for no hit, no LegoHide, or an
-    /// already filled slot.
+    /// already filled slot. The held brick is paid for as it lands (Bridge_In): a slot left
+    /// unbuilt (no gold) refuses it, and it goes back as from a drop away from any slot.
     /// </summary>
     LegoHide CheckBridge()
     {
@@ -292,6 +297,11 @@ public class DragDrop : MonoBehaviour
                 {
                     if (!_hide.isBridge)
                     {
+                        _hide.Bridge_In(item);
+                        if (!_hide.isBridge)
+                        {
+                            return null;
+                        }
                         return _hide;
                     }
                 }

@@ -86,12 +86,14 @@ public class LegoHide : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Spends the dragged brick on this slot and keeps the bridge piece made for it here.
+	/// Spends the dragged brick on this slot and keeps the bridge piece made for it here, laid:
+	/// it can't be picked up again.
 	/// </summary>
 	public void Load_Bridge(GameObject _item, LegoItem _bridge, int _index)
 	{
 		this.index = _index;
 		this.Bridge_In(_item.GetComponent<LegoItem>());
 		_bridge.transform.SetParent(base.transform, true);
+		_bridge.coll.enabled = false;
 	}
 }

@@ -3,7 +3,7 @@ using Xunit;
 
 public class LegoBridgeTests : GameTest
 {
-	static readonly Vector3 pick = new Vector3(300, 1400, 0), drop = new Vector3(700, 600, 0);
+	static readonly Vector3 pick = new Vector3(300, 1400, 0), drop = new Vector3(700, 600, 0), away = new Vector3(900, 200, 0);
 
 	LegoHide slot;
 
@@ -23,9 +23,11 @@ public class LegoBridgeTests : GameTest
 		slot.transform.position = Camera.main.ScreenPointToRay(drop).GetPoint(10f);
 	}
 
-	static void Drag(Vector3 to)
+	static void Drag(Vector3 to) => Drag(pick, to);
+
+	static void Drag(Vector3 from, Vector3 to)
 	{
-		EngineHost.Mouse(pick, true);
+		EngineHost.Mouse(from, true);
 		EngineHost.Frame();
 		EngineHost.Mouse(to, true);
 		EngineHost.Frame();
@@ -49,12 +51,26 @@ public class LegoBridgeTests : GameTest
 		Assert.Equal(gold - 1, GameManager.Instance.legoGold);
 		Assert.Equal(bricks - 1, Bricks);
 
-		// The placed brick is let go, so the next one can be taken to the next slot.
+		// The laid piece stays where it was laid: a press over it (its slot moved under away) builds no other slot.
+		EngineHost.Mouse(away, false);
+		EngineHost.Frame();
+		slot.transform.position = DragDrop.Instance.GetWorldPosition() + Camera.main.transform.forward * 3f;
 		LegoHide next = GameObject.Find("Slot1").GetComponent<LegoHide>();
 		next.transform.position = Camera.main.ScreenPointToRay(drop).GetPoint(5f);
+		Drag(away, drop);
+		EngineHost.Run(0.5f);
+		Assert.False(next.isBridge);
+
+		// The placed brick is let go, so the next one can be taken to the next slot.
 		Drag(drop);
 		Assert.True(next.isBridge);
 		Assert.Equal(bricks - 2, Bricks);
+
+		// A new level starts with empty slots.
+		DragDrop.Instance.Game_Start();
+		EngineHost.Frame();
+		NoException();
+		Assert.Null(slot.GetComponentInChildren<LegoItem>(true));
 	}
 
 	[Fact]
@@ -63,7 +79,7 @@ public class LegoBridgeTests : GameTest
 		StartBridge();
 		LegoItem brick = GameObject.Find("Inventory").GetComponentInChildren<LegoItem>();
 		Vector3 home = brick.transform.position;
-		Drag(new Vector3(900, 200, 0));
+		Drag(away);
 		Assert.NotEqual(home, brick.transform.position);
 		EngineHost.Run(0.5f);
 		Assert.True(Vector3.Distance(home, brick.transform.position) < 0.001f);
@@ -73,6 +89,27 @@ public class LegoBridgeTests : GameTest
 		Drag(drop);
 		NoException();
 		Assert.True(slot.isBridge);
+	}
+
+	[Fact]
+	public void ADropWithNoGoldReturnsTheBrick()
+	{
+		StartBridge();
+		GameManager.Instance.legoGold = 0;
+		LegoItem brick = GameObject.Find("Inventory").GetComponentInChildren<LegoItem>();
+		Vector3 home = brick.transform.position;
+		Drag(drop);
+		EngineHost.Run(0.5f);
+		NoException();
+		Assert.False(slot.isBridge);
+		Assert.Null(slot.GetComponentInChildren<LegoItem>(true));
+		Assert.True(Vector3.Distance(home, brick.transform.position) < 0.001f);
+
+		// Still the inventory's: with gold the next drag places it.
+		GameManager.Instance.legoGold = 1;
+		Drag(drop);
+		Assert.True(slot.isBridge);
+		Assert.False(brick.gameObject.activeSelf);
 	}
 
 	[Fact]
