@@ -1,6 +1,7 @@
 using System.Linq;
 using Firebase.Analytics;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 public class LegoTests : GameTest
@@ -45,12 +46,18 @@ public class LegoTests : GameTest
 		CharacterLego.Instance.Cam_Home();
 		Assert.Equal(32f, GameObject.Find("LegoCameraRig").transform.eulerAngles.x, 1);
 
+		Hit("0");
 		Hit("1");
 		Hit("1");
+
+		// Pulling the lever the turn prompted only turns it: the level is not started again.
+		GameObject.Find("TapToPull").SendMessage("OnMouseDown");
+		EngineHost.Run(0.6f);
+		Assert.False(UIControl.Instance.uiTapToPull.activeSelf);
 		Hit("Finish");
 		EngineHost.Run(1f);
 		NoException();
-		Assert.Single(StarManager.Instance.listStar);
+		Assert.Equal(2, StarManager.Instance.listStar.Count);
 		Assert.True(UIControl.Instance.uiComplete.activeSelf);
 		Assert.False(CharacterLego.Instance.isMove);
 		Assert.True(Played("Game_Win"));
@@ -91,7 +98,7 @@ public class LegoTests : GameTest
 	}
 
 	[Fact]
-	public void TheFinishRaisesTheLevelOnceAndSavesIt()
+	public void TheFinishRaisesTheLevelOnceSavesItAndTheNextLevelPlays()
 	{
 		Start();
 		UIControl.Instance.Game_Start();
@@ -101,8 +108,21 @@ public class LegoTests : GameTest
 		Assert.Equal(1, GameManager.Instance.level);
 		Assert.Single(FirebaseAnalytics.Events, e => e.Name == "game_complete");
 
+		// The game scene has loaded again behind the loading screen, and its level plays the saved one.
+		LoadingScreen loading = DataManager.Instance.loadingScreen;
+		Assert.Equal("100%", Field<Text>(loading, "txtProgress").text);
+		Assert.False(Field<GameObject>(loading, "loadingPanel").activeSelf);
+		Assert.Single(Object.FindObjectsOfType<DataManager>());
+		GameObject.Find("TapToTurn").SendMessage("OnMouseDown");
+		EngineHost.Run(0.6f);
+		Assert.True(CharacterLego.Instance.isMove);
+		Hit("Finish");
+		EngineHost.Run(3f);
+		NoException();
+		Assert.Equal(2, GameManager.Instance.level);
+
 		Restart();
-		Assert.Equal(1, Data.level);
+		Assert.Equal(2, Data.level);
 	}
 
 	[Fact]
