@@ -45,12 +45,13 @@ public class KeyManager : MonoBehaviour
 	{
 		DataManager.Instance.playerData.key++;
 		DataManager.Instance.Game_Save();
+		UIManager.Ins.ShowKey(true);
 		base.StartCoroutine(this.IeShow(DataManager.Instance.playerData.key));
 	}
 
 	/// <summary>
 	/// The key row moves in from its root place, shows curKey keys for a second and moves back; at three
-	/// keys the chest room opens.
+	/// keys the chest room opens once the level is over (UIManager.ShowUnlockPanel).
 	/// </summary>
 	private IEnumerator IeShow(int curKey)
 	{
@@ -59,10 +60,6 @@ public class KeyManager : MonoBehaviour
 		this.UpdateKey();
 		yield return new WaitForSeconds(1f);
 		base.transform.localPosition = this._root;
-		if (UIManager.Ins.chestPanel.CheckCanOpen())
-		{
-			UIManager.Ins.ShowFx();
-		}
 	}
 
 	public void RemoveAllKey()

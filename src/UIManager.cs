@@ -143,6 +143,12 @@ public class UIManager : MonoBehaviour
     }
     public void ShowUnlockPanel()
     {
+        // Three keys open the chest room in place of both panels.
+        if (chestPanel.CheckCanOpen())
+        {
+            ShowFx();
+            return;
+        }
         // The weapon offer takes the place of the outfit progress when PlayerData says so.
         if (DataManager.Instance.playerData.ShowWeaponOffer())
             unlockPanel.OpenUnlockWeapon(DataManager.Instance.GetOfferWeapon());

@@ -18,10 +18,11 @@ public class ChestsTests : GameTest
 	}
 
 	[Fact]
-	public void ThreeKeysOpenTheChestRoomAndEachChestSpendsOneKey()
+	public void ThreeKeysFromARunOpenTheChestRoomAfterTheLevelAndEachChestSpendsOneKey()
 	{
 		Start();
 		Rewards(LuckyReward.Gold, 100, 100);
+		GameManager.Instance.Button_TapToStart();
 		for (int i = 0; i < 3; i++)
 		{
 			// The runner collects the keys on the track.
@@ -30,6 +31,17 @@ public class ChestsTests : GameTest
 			Assert.False(key.activeSelf);
 		}
 		EngineHost.Run(2.5f);
+		Assert.True(UIManager.Ins.keyPanel.activeSelf);
+		Assert.Equal("3/3", UIManager.Ins.txtKey.text);
+		Assert.False(room.gameObject.activeSelf);
+
+		InputMove.instance.SendMessage("Character_Win");
+		EngineHost.Run(2.1f);
+		CompletePanel complete = UIManager.Ins.completePanel;
+		complete.NoThanks();
+		complete.Continue();
+		EngineHost.Run(1.1f);
+		Assert.False(UIManager.Ins.unlockPanel.gameObject.activeSelf);
 		Assert.True(room.gameObject.activeSelf);
 		Assert.Equal(3, room.lstkey.FindAll(k => k.activeSelf).Count);
 		int gold = Data.gold;
