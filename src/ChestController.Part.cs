@@ -29,10 +29,10 @@ public partial class ChestController
         if (curKey <= 0) return false;
         curKey--;
         DataManager.Instance.playerData.key--;
-        DataManager.Instance.Game_Save();
         StartCoroutine(ChestActionDisable(curKey + 1, .2f));
         var rw = DrawReward();
         chest.Credit(rw, rw.value);
+        DataManager.Instance.Game_Save();
         chest.SetSpecialReward(false);
         chest.isOpened = true;
         if (curKey == 0)
@@ -57,7 +57,7 @@ public partial class ChestLucky
 
     /// <summary>
     /// Gives this chest its reward and credits it once: amount in gold, or for a lucky reward a skin
-    /// the player does not own yet.
+    /// the player does not own yet (none when no such skin is left).
     /// </summary>
     public void Credit(S_ChestRewardInfo rw, int amount)
     {
@@ -66,6 +66,7 @@ public partial class ChestLucky
         if (rw.type == LuckyReward.Gold) UIControl.Instance.Update_Gold(value);
         if (rw.type != LuckyReward.LUCKY) return;
         manager.skin = DataManager.Instance.GetFreeSkinNormal();
+        if (manager.skin.skinType == Skin_Type.None) return;
         Init(manager.skin);
         DataManager.Instance.Game_Add_Skin(manager.skin);
     }

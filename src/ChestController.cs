@@ -298,6 +298,7 @@ public partial class ChestController : MonoBehaviour
         // The ad's chest gets its reward like a chest opened with a key.
         var rw = DrawReward();
         GetLuckyReward(rw, rw.value, false);
+        DataManager.Instance.Game_Save();
         // Only the first unopened chest is revealed; the method returns before the continue button
         // is shown when a chest was found.
         foreach (var c in lstChest)

@@ -70,6 +70,10 @@ public class ChestsTests : GameTest
 		UIManager.Ins.ShowChest();
 		Assert.True(room.lstChest.TrueForAll(c => c.gameObject.activeSelf && !c.isOpened));
 		NoException();
+
+		// What the chests paid was saved with them.
+		Restart();
+		Assert.Equal(gold + 400, Data.gold);
 	}
 
 	[Fact]
@@ -97,7 +101,7 @@ public class ChestsTests : GameTest
 	{
 		Start();
 		Rewards(LuckyReward.Gold, 50, 5000);
-		Data.key = 2;
+		Data.key = 3;
 		UIManager.Ins.ShowChest();
 		int gold = Data.gold;
 		room.lstChest[4].OnClick();
@@ -105,13 +109,18 @@ public class ChestsTests : GameTest
 		EngineHost.Run(0.5f);
 		Tap(4);
 		Assert.Equal(gold + int.Parse(room.lstChest[4].rewardValue.text), Data.gold);
-		Assert.Equal(1, Data.key);
+		Assert.Equal(2, Data.key);
 
+		// A skin chest gives a skin the player lacks, and none once no such skin is left.
 		Rewards(LuckyReward.LUCKY, 1, 1);
+		DataManager.Instance.skins[3].IsHasFreeNormal = true;
 		int skins = Data.skins.Count;
 		Tap(5);
 		Assert.Equal(skins + 1, Data.skins.Count);
-		Assert.Same(room.skin, Data.skins[skins]);
+		Assert.Same(DataManager.Instance.skins[3], Data.skins[skins]);
+		Tap(6);
+		Assert.Equal(skins + 1, Data.skins.Count);
+		Assert.Equal(0, Data.key);
 		NoException();
 	}
 }
