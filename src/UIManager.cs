@@ -100,6 +100,8 @@ public class UIManager : MonoBehaviour
         }
         txt_LevelEarning.SetText("Lv." + DataManager.Instance.earningLevel.ToString());
         txt_CostEarning.SetText(DataManager.Instance.earningCost.Currency().ToString());
+        // The key label too: a key may have paid for the weapon.
+        KeyManager.Ins.UpdateKey();
     }
     public void ShowRate()
     {
@@ -206,6 +208,7 @@ public class UIManager : MonoBehaviour
     {
         mainMenu.SetActive(b);
         ShowTopBar(b);
+        if (b) ReloadUpgrade();
     }
 
     public void ShowChest()

@@ -85,6 +85,8 @@ public class ChestsTests : GameTest
 		EngineHost.Run(2.5f);
 		Assert.False(room.gameObject.activeSelf);
 		Assert.Equal("2/3", UIManager.Ins.txtKey.text);
+		Restart();
+		Assert.Equal("2/3", UIManager.Ins.txtKey.text);
 
 		Data.key = 0;
 		UIManager.Ins.ShowChest();
