@@ -59,6 +59,14 @@ public partial class DataManager
 
     public bool IsGoldUpgradeEarning => playerData.gold >= earningCost;
 
+    /// <summary>
+    /// A level's gold reward raised by the earnings level: each level adds a tenth (level 2 pays 120 %).
+    /// </summary>
+    public int EarningReward(int reward)
+    {
+        return reward * (10 + earningLevel) / 10;
+    }
+
     // The last row of the list prices every level past its end.
     private static int UpgradeCost(List<int> costs, int level)
     {

@@ -85,7 +85,7 @@ public partial class GameManager : MonoBehaviour
 	/// </summary>
 	public void Show_Game_End()
 	{
-		List<int> rate = UIControl.Instance.LevelComplete_GoldRate;
+		List<int> rate = UIControl.Instance.LevelComplete_GoldRate.ConvertAll(DataManager.Instance.EarningReward);
 		this.Gameplay_Show(false);
 		CameraManager.instance.Show_EndGame();
 		UIManager.Ins.completePanel.Init(true, DataManager.Instance.playerData.BuildComplete_Get()?.ratio ?? 0, rate[this.level % rate.Count]);

@@ -197,7 +197,7 @@ public partial class UIControl : MonoBehaviour
     {
         // The modulo cycles the rate list. With 5 entries, level 7 uses index 2. An empty
         // list throws DivideByZeroException.
-        this.Update_Gold(this.LevelComplete_GoldRate[DataManager.Instance.playerData.level % this.LevelComplete_GoldRate.Count]);
+        this.Update_Gold(DataManager.Instance.EarningReward(this.LevelComplete_GoldRate[DataManager.Instance.playerData.level % this.LevelComplete_GoldRate.Count]));
     }
 
     public void Show_TapToTurn(bool _b)

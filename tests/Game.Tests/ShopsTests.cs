@@ -283,5 +283,19 @@ public class ShopsTests : GameTest
 		Assert.Equal(2, Data.level_Weapon);
 		Assert.Equal(0, Data.key);
 		Assert.Equal(100, Data.gold);
+		Assert.Equal("0/3", ui.txtKey.text);
+		Assert.Same(ui.BGUpgradeOff, ui.img_BGWeapon.sprite);
+
+		// Earnings level 1 pays a tenth more for the level; back home the weapon button shows the gold now enough.
+		Data.gold = 200;
+		GameManager.Instance.Button_TapToStart();
+		Player.SendMessage("Character_Win");
+		EngineHost.Run(2.1f);
+		CompletePanel complete = ui.completePanel;
+		Assert.Equal("110", complete.txtRewardNormal.text);
+		complete.NoThanks();
+		complete.Continue();
+		Assert.Same(ui.BGUpgradeOn, ui.img_BGWeapon.sprite);
+		NoException();
 	}
 }
