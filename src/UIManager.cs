@@ -100,6 +100,8 @@ public class UIManager : MonoBehaviour
         }
         txt_LevelEarning.SetText("Lv." + DataManager.Instance.earningLevel.ToString());
         txt_CostEarning.SetText(DataManager.Instance.earningCost.Currency().ToString());
+        // The key label too: a key may have paid for the weapon.
+        KeyManager.Ins.UpdateKey();
     }
     public void ShowRate()
     {
@@ -143,6 +145,12 @@ public class UIManager : MonoBehaviour
     }
     public void ShowUnlockPanel()
     {
+        // Three keys open the chest room in place of both panels.
+        if (chestPanel.CheckCanOpen())
+        {
+            ShowFx();
+            return;
+        }
         // The weapon offer takes the place of the outfit progress when PlayerData says so.
         if (DataManager.Instance.playerData.ShowWeaponOffer())
             unlockPanel.OpenUnlockWeapon(DataManager.Instance.GetOfferWeapon());
@@ -200,6 +208,7 @@ public class UIManager : MonoBehaviour
     {
         mainMenu.SetActive(b);
         ShowTopBar(b);
+        if (b) ReloadUpgrade();
     }
 
     public void ShowChest()

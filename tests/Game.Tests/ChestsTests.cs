@@ -18,10 +18,11 @@ public class ChestsTests : GameTest
 	}
 
 	[Fact]
-	public void ThreeKeysOpenTheChestRoomAndEachChestSpendsOneKey()
+	public void ThreeKeysFromARunOpenTheChestRoomAfterTheLevelAndEachChestSpendsOneKey()
 	{
 		Start();
 		Rewards(LuckyReward.Gold, 100, 100);
+		GameManager.Instance.Button_TapToStart();
 		for (int i = 0; i < 3; i++)
 		{
 			// The runner collects the keys on the track.
@@ -30,6 +31,17 @@ public class ChestsTests : GameTest
 			Assert.False(key.activeSelf);
 		}
 		EngineHost.Run(2.5f);
+		Assert.True(UIManager.Ins.keyPanel.activeSelf);
+		Assert.Equal("3/3", UIManager.Ins.txtKey.text);
+		Assert.False(room.gameObject.activeSelf);
+
+		InputMove.instance.SendMessage("Character_Win");
+		EngineHost.Run(2.1f);
+		CompletePanel complete = UIManager.Ins.completePanel;
+		complete.NoThanks();
+		complete.Continue();
+		EngineHost.Run(1.1f);
+		Assert.False(UIManager.Ins.unlockPanel.gameObject.activeSelf);
 		Assert.True(room.gameObject.activeSelf);
 		Assert.Equal(3, room.lstkey.FindAll(k => k.activeSelf).Count);
 		int gold = Data.gold;
@@ -58,6 +70,10 @@ public class ChestsTests : GameTest
 		UIManager.Ins.ShowChest();
 		Assert.True(room.lstChest.TrueForAll(c => c.gameObject.activeSelf && !c.isOpened));
 		NoException();
+
+		// What the chests paid was saved with them.
+		Restart();
+		Assert.Equal(gold + 400, Data.gold);
 	}
 
 	[Fact]
@@ -68,6 +84,8 @@ public class ChestsTests : GameTest
 		KeyManager.Ins.AddKey();
 		EngineHost.Run(2.5f);
 		Assert.False(room.gameObject.activeSelf);
+		Assert.Equal("2/3", UIManager.Ins.txtKey.text);
+		Restart();
 		Assert.Equal("2/3", UIManager.Ins.txtKey.text);
 
 		Data.key = 0;
@@ -85,7 +103,7 @@ public class ChestsTests : GameTest
 	{
 		Start();
 		Rewards(LuckyReward.Gold, 50, 5000);
-		Data.key = 2;
+		Data.key = 3;
 		UIManager.Ins.ShowChest();
 		int gold = Data.gold;
 		room.lstChest[4].OnClick();
@@ -93,13 +111,18 @@ public class ChestsTests : GameTest
 		EngineHost.Run(0.5f);
 		Tap(4);
 		Assert.Equal(gold + int.Parse(room.lstChest[4].rewardValue.text), Data.gold);
-		Assert.Equal(1, Data.key);
+		Assert.Equal(2, Data.key);
 
+		// A skin chest gives a skin the player lacks, and none once no such skin is left.
 		Rewards(LuckyReward.LUCKY, 1, 1);
+		DataManager.Instance.skins[3].IsHasFreeNormal = true;
 		int skins = Data.skins.Count;
 		Tap(5);
 		Assert.Equal(skins + 1, Data.skins.Count);
-		Assert.Same(room.skin, Data.skins[skins]);
+		Assert.Same(DataManager.Instance.skins[3], Data.skins[skins]);
+		Tap(6);
+		Assert.Equal(skins + 1, Data.skins.Count);
+		Assert.Equal(0, Data.key);
 		NoException();
 	}
 }
