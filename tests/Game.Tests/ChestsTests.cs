@@ -35,7 +35,7 @@ public class ChestsTests : GameTest
 		Assert.Equal("3/3", UIManager.Ins.txtKey.text);
 		Assert.False(room.gameObject.activeSelf);
 
-		InputMove.instance.SendMessage("Character_Win");
+		RunIntoTheFinishLine();
 		EngineHost.Run(2.1f);
 		CompletePanel complete = UIManager.Ins.completePanel;
 		complete.NoThanks();

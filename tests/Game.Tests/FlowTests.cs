@@ -218,8 +218,6 @@ public class FlowTests : GameTest
 		NoException();
 	}
 
-	static void RunIntoTheFinishLine() => EngineHost.Trigger(Player.gameObject, new GameObject("Finish") { tag = Tag.Puzzle_Complete }.AddComponent<BoxCollider>());
-
 	[Fact]
 	public void AWonLevelPaysItsRewardAndTheNextLevelStarts()
 	{

@@ -39,6 +39,9 @@ public abstract class GameTest : IDisposable
 	/// <summary>A field as the inspector shows it, private or public.</summary>
 	protected static T Field<T>(object owner, string name) => (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(owner);
 
+	/// <summary>The runner runs into the level's finish line.</summary>
+	protected static void RunIntoTheFinishLine() => EngineHost.Trigger(InputMove.instance.gameObject, new GameObject("Finish") { tag = Tag.Puzzle_Complete }.AddComponent<BoxCollider>());
+
 	/// <summary>Exceptions the engine caught in lifecycle methods, coroutines and messages.</summary>
 	protected void NoException()
 	{

@@ -325,7 +325,7 @@ public class ShopsTests : GameTest
 		// Earnings level 1 pays a tenth more for the level; back home the weapon button shows the gold now enough.
 		Data.gold = 200;
 		GameManager.Instance.Button_TapToStart();
-		Player.SendMessage("Character_Win");
+		RunIntoTheFinishLine();
 		EngineHost.Run(2.1f);
 		CompletePanel complete = ui.completePanel;
 		Assert.Equal("110", complete.txtRewardNormal.text);
