@@ -74,22 +74,22 @@ public class ArcherEnemy : EnemyController
 
     Vector3 CalculateLaunchSpeed(Vector3 direction, float height)
     {
-        // Mathf trig takes radians, so 45 here is treated as radians, not degrees.
-        float angle = 45.0f;
+        // The launch is 45 degrees above the ground direction; Mathf trig takes radians.
+        float angle = 45.0f * Mathf.Deg2Rad;
         float gforcey = Mathf.Abs(gravity);
 
         Vector3 dirxz = direction;
+        dirxz.y = 0f;
         Vector3 dirz = Vector3.Normalize(dirxz);
-        float dsarq = Mathf.Pow(direction.y, 2);
-        float num = Mathf.Cos(angle) * dirxz.magnitude * (Mathf.Sin(angle) * dirxz.magnitude - Mathf.Sqrt(2 * gforcey * dirxz.magnitude * (gforcey * dirxz.magnitude + direction.y)));
+        float dsarq = Mathf.Pow(dirxz.magnitude, 2);
+        // The ground speed vz that lands the arc on the target: height = d tan(angle) - g d^2 / (2 vz^2).
+        float num = gforcey * dsarq;
 
-        float den = (-2) * (Mathf.Cos(angle) * dirxz.magnitude * direction.y + gforcey * dsarq + gforcey * dirxz.magnitude * direction.y);
-        float vz = num / den;
+        float den = 2 * (dirxz.magnitude * Mathf.Tan(angle) - direction.y);
+        float vz = Mathf.Sqrt(num / den);
         float vy = Mathf.Tan(angle) * vz;
 
-        float tangle = angle;
-
-        Vector3 veloc = dirz * vy / (Mathf.Sin(tangle));
+        Vector3 veloc = dirz * vz + Vector3.up * vy;
 
         return veloc;
     }

@@ -198,8 +198,7 @@ public class PoolingSystem : MonoBehaviour
     }
 
     /// <summary>
-    /// The free-object search always looks at Man entries, whatever _objectName is; only the
-    /// Resources path uses it.
+    /// A free Man object is reused only when it was made from the prefab of that name.
     /// </summary>
     public void SpawnEnemyOnPoolingSystem(string _objectName)
     {
@@ -209,7 +208,7 @@ public class PoolingSystem : MonoBehaviour
             {
                 for (int j = 0; j < Prefabs[i].lstPool.Count; j++)
                 {
-                    if (Prefabs[i].lstPool[j].activeInHierarchy == false)
+                    if (Prefabs[i].lstPool[j].activeInHierarchy == false && Prefabs[i].lstPool[j].name == "Pooling" + _objectName + "(Clone)")
                     {
                         Prefabs[i].lstPool[j].SetActive(true);
                         return;

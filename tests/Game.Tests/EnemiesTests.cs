@@ -75,17 +75,26 @@ public class EnemiesTests : GameTest
 		EngineHost.Run(1.1f);
 		Assert.False(walker.activeSelf);
 
-		// The next enemy reuses the returned one, its health reset by OnEnable.
-		var go = Spawned("ArcherEnemy");
-		Assert.Same(walker, go);
+		// A returned enemy is reused only for its own prefab, its health reset by OnEnable.
+		var archer = Spawned("ArcherEnemy");
+		Assert.NotNull(archer.GetComponent<ArcherEnemy>());
+		Assert.False(walker.activeSelf);
+		PoolingSystem.instance.SpawnEnemyOnPoolingSystem("WalkingEnemy");
+		Assert.True(walker.activeSelf);
 		Assert.Equal(2, walker.GetComponent<WalkingEnemy>().hp);
 
-		var archer = Spawned("ArcherEnemy");
+		// An archer on the floor (no ground holds it in this engine) lobs its arrow onto the runner, which kills.
+		archer.GetComponent<CharacterController>().enabled = false;
 		archer.transform.position = new Vector3(3, 0, 10);
-		EngineHost.Run(2.5f);
+		EngineHost.Run(2.4f);
 		Assert.True(archer.transform.forward.z < -0.9f);
 		var bullet = Object.FindObjectOfType<Bullet>();
-		Assert.True(bullet.GetComponent<Rigidbody>().velocity.z < 0);
+		while (bullet != null && Vector3.Distance(bullet.transform.position, player.transform.position) > 0.5f)
+		{
+			EngineHost.Frame();
+		}
+		EngineHost.Trigger(player.gameObject, bullet.GetComponent<Collider>());
+		Assert.True(player.isEndGame);
 
 		// A player arrow takes one point; a hit that leaves health does not kill.
 		var enemy = archer.GetComponent<ArcherEnemy>();
