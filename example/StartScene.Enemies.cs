@@ -5,7 +5,7 @@ using UnityEngine;
 public static partial class StartScene
 {
 	/// <summary>
-	/// The pool's rows, a blank template for each kind of pooled object; the player's bow shoots the arrow prefab.
+	/// The pool's rows, a blank template for each kind of pooled object; the player's bow, hidden until the boss, shoots the arrow prefab from posArrow.
 	/// </summary>
 	static partial void Enemies(List<GameObject> roots, GameObject canvas)
 	{
@@ -17,6 +17,8 @@ public static partial class StartScene
 		Wire(pool);
 		var player = Find<InputMove>(roots);
 		player.arrowObj = Resources.Load<GameObject>("Prefabs/Bullet/Arrow");
+		player.bowObj = Make("Bow", player.trans.gameObject);
+		player.posArrow = Make("PosArrow", player.trans.gameObject, true).transform;
 		player.velocityArrow = new Vector3(0, 0, 20);
 		player.attackSpeed = 1f;
 	}

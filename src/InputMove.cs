@@ -421,6 +421,17 @@ public class InputMove : MonoBehaviour
 		{
 			this.Character_Die();
 		}
+		else if (this.isStart && collision.GetComponentInParent<Lego_Boss>() != null)
+		{
+			// The boss's colliders carry no tag: the runner stops before it, and the boss phase starts after its screen.
+			Transform boss = collision.GetComponentInParent<Lego_Boss>().transform;
+			this.isStart = false;
+			this.rig.velocity = Vector3.zero;
+			GameManager.Instance.Screen_AttackBoss(delegate
+			{
+				this.Character_Boss_Start(boss);
+			});
+		}
 	}
 
 	/// <summary>
@@ -724,6 +735,7 @@ public class InputMove : MonoBehaviour
 		// takes the hit, and the arrow is gone once it arrives.
 		GameObject arrow = UnityEngine.Object.Instantiate<GameObject>(this.arrowObj, _StartPos, Quaternion.identity);
 		arrow.SetActive(true);
+		arrow.GetComponent<Rigidbody>().useGravity = false;
 		while (arrow != null && arrow.transform.position != _transTarget.position)
 		{
 			arrow.transform.LookAt(_transTarget);

@@ -105,5 +105,8 @@ public class Lego_Boss_1 : Lego_Boss
         
         // After landing home, one of two finishing animations is picked with equal chance.
         anim.SetTrigger(Random.Range(0, 2) == 0 ? "Back_Flip" : "Dance");
+
+        // The boss's death ends the boss phase, and with it the level.
+        InputMove.instance.Character_Boss_End(GameManager.Instance.Show_Game_End);
     }
 }

@@ -161,25 +161,35 @@ public class EnemiesTests : GameTest
 	}
 
 	[Fact]
-	public void BossPhaseShootsTheBossWhoseDeathEndsIt()
+	public void TheRunnerReachingTheBossShootsItAndItsDeathEndsTheLevel()
 	{
 		PlayerPrefs.SetInt("isVibra", 1);
 		Start();
-		var player = Player();
+		GameManager.Instance.Button_TapToStart();
+		var player = InputMove.instance;
 		var bossGo = StartScene.Make("Boss", null);
-		bossGo.transform.position = new Vector3(0, 0, 30);
+		bossGo.transform.position = player.transform.position + new Vector3(0, 0, 30);
 		var boss = Live<Lego_Boss_1>(bossGo);
 		var check = Live<Lego_Boss_Check>(StartScene.Make("Check", bossGo, true));
 		check.boss = boss;
 		bossGo.SetActive(true);
+		EngineHost.Frame();
 
-		GameManager.Instance.Screen_AttackBoss(() => player.Character_Boss_Start(bossGo.transform));
+		// The runner reaching a collider of the boss stops; after the attack-boss screen it shoots at the boss.
+		EngineHost.Trigger(player.gameObject, check.hitBox);
+		var screen = Field<GameObject>(GameManager.Instance, "screenAtkBoss");
+		Assert.True(screen.activeSelf);
+		float z = player.transform.position.z;
 		EngineHost.Run(1.2f);
+		Assert.Equal(z, player.transform.position.z);
+		Assert.False(screen.activeSelf);
 		Assert.True(player.bowObj.activeSelf);
 		var arrow = Object.FindObjectOfType<BulletPlayer>();
-		Assert.InRange(arrow.transform.position.z, 0.5f, 29f);
+		Assert.InRange(arrow.transform.position.z - z, 0.5f, 29f);
+		// Moved by hand, the arrow keeps to its line: gravity does not pull it.
+		Assert.Equal(player.posArrow.position.y, arrow.transform.position.y, 3);
 
-		// The arrow's hit kills the boss: it leaps home, then dances or flips.
+		// The arrow's hit kills the boss: it leaps home, then dances or flips, and the level ends.
 		EngineHost.Trigger(check.gameObject, arrow.GetComponent<Collider>());
 		Assert.False(check.hitBox.enabled);
 		var anim = Field<Animator>(boss, "anim");
@@ -187,12 +197,13 @@ public class EnemiesTests : GameTest
 		EngineHost.Run(1.5f);
 		Assert.Contains(MoreMountains.NiceVibrations.HapticTypes.MediumImpact, MoreMountains.NiceVibrations.MMVibrationManager.Haptics);
 		Assert.True(anim.GetBool("Back_Flip") || anim.GetBool("Dance"));
-
-		bool ended = false;
-		player.Character_Boss_End(() => ended = true);
-		Assert.True(ended);
 		Assert.False(player.isShoot);
 		Assert.False(player.bowObj.activeSelf);
+
+		// The complete panel shows; no arrow is shot any more, and those in flight are removed at the boss.
+		EngineHost.Run(2.1f);
+		Assert.True(UIManager.Ins.completePanel.gameObject.activeSelf);
+		Assert.Null(Object.FindObjectOfType<BulletPlayer>());
 		NoException();
 
 		// The boss ground hurts the Lego player once.
