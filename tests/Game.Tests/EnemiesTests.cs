@@ -93,6 +93,7 @@ public class EnemiesTests : GameTest
 		{
 			EngineHost.Frame();
 		}
+		Assert.True(bullet != null);
 		EngineHost.Trigger(player.gameObject, bullet.GetComponent<Collider>());
 		Assert.True(player.isEndGame);
 
