@@ -67,7 +67,7 @@ public partial class GameManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// After a won level: the next level starts, and the outfit progress (or the weapon offer) shows over it.
+	/// After a won level: the next level starts, and the outfit progress (or the weapon offer, or with three keys the chest room) shows over it.
 	/// </summary>
 	public void Button_Continue()
 	{
