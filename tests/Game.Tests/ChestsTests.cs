@@ -113,16 +113,17 @@ public class ChestsTests : GameTest
 		Assert.Equal(gold + int.Parse(room.lstChest[4].rewardValue.text), Data.gold);
 		Assert.Equal(2, Data.key);
 
-		// A skin chest gives a skin the player lacks, and none once no such skin is left.
+		// A skin chest gives one of the scene's free skins the player lacks, and none once no such skin is left.
 		Rewards(LuckyReward.LUCKY, 1, 1);
-		DataManager.Instance.skins[3].IsHasFreeNormal = true;
 		int skins = Data.skins.Count;
 		Tap(5);
-		Assert.Equal(skins + 1, Data.skins.Count);
-		Assert.Same(DataManager.Instance.skins[3], Data.skins[skins]);
 		Tap(6);
-		Assert.Equal(skins + 1, Data.skins.Count);
+		Assert.Equal(skins + 2, Data.skins.Count);
+		Assert.True(Data.skins.GetRange(skins, 2).TrueForAll(s => s.IsHasFreeNormal));
+		Assert.NotEqual(Data.skins[skins].skinType, Data.skins[skins + 1].skinType);
 		Assert.Equal(0, Data.key);
+		room.OnShowAdsDone();
+		Assert.Equal(skins + 2, Data.skins.Count);
 		NoException();
 	}
 }

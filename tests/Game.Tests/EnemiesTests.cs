@@ -181,6 +181,14 @@ public class EnemiesTests : GameTest
 		var screen = Field<GameObject>(GameManager.Instance, "screenAtkBoss");
 		Assert.True(screen.activeSelf);
 		float z = player.transform.position.z;
+		// The first arrow leaves the bow ahead of the runner, clear of his collider, which would take it.
+		BulletPlayer first = null;
+		while (first == null)
+		{
+			EngineHost.Frame();
+			first = Object.FindObjectOfType<BulletPlayer>();
+		}
+		Assert.True(first.GetComponent<Collider>().bounds.min.z > player.GetComponent<Collider>().bounds.max.z);
 		EngineHost.Run(1.2f);
 		Assert.Equal(z, player.transform.position.z);
 		Assert.False(screen.activeSelf);
