@@ -99,7 +99,7 @@ public static partial class StartScene
 		int i = 0;
 		foreach (Skin_Type type in Enum.GetValues(typeof(Skin_Type)))
 		{
-			// The last two skins are the chests' free skins.
+			// The chests' free skins: the last two before None.
 			data.skins.Add(new PlayerSkin { skinType = type, cost = 100 * i++, IsHasFreeNormal = type == Skin_Type.skin35 || type == Skin_Type.skin36, texture = Art<Texture>("Skins/" + type), sprAvatar = Art<Sprite>("Skins/" + type), namePrefab = type.ToString() });
 		}
 		i = 0;
