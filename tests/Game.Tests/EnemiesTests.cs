@@ -183,11 +183,12 @@ public class EnemiesTests : GameTest
 		float z = player.transform.position.z;
 		// The first arrow leaves the bow ahead of the runner, clear of his collider, which would take it.
 		BulletPlayer first = null;
-		while (first == null)
+		for (int i = 0; first == null && i < 300; i++)
 		{
 			EngineHost.Frame();
 			first = Object.FindObjectOfType<BulletPlayer>();
 		}
+		Assert.NotNull(first);
 		Assert.True(first.GetComponent<Collider>().bounds.min.z > player.GetComponent<Collider>().bounds.max.z);
 		EngineHost.Run(1.2f);
 		Assert.Equal(z, player.transform.position.z);
