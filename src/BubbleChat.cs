@@ -9,11 +9,12 @@ public class BubbleChat : MonoBehaviour
 
     public bool isDead;
     /// <summary>
-    /// While the attack lasts, the target is shot: it is down, and one TNT is spent on it.
+    /// While the attack lasts and the catapult is not already shooting, the target is shot: it is
+    /// down, and one TNT is spent on it.
     /// </summary>
     public void Button_Shot()
     {
-        if (GameManager.Instance.GameState != GameState.Boom)
+        if (GameManager.Instance.GameState != GameState.Boom || GameManager.Instance.catapult.isShoot)
         {
             return;
         }

@@ -82,14 +82,19 @@ public class IslandTests : GameTest
 		var target = Field<Transform>(bubbles[0], "transTarget");
 		bubbles[0].SendMessage("OnMouseDown");
 		EngineHost.Run(0.6f);
+		// A target tapped while the catapult shoots is not shot.
+		bubbles[1].SendMessage("OnMouseDown");
+		Assert.False(bubbles[1].isDead);
 		GameManager.Instance.catapult.SendMessage("Event_Attack");
 		EngineHost.Run(1.6f);
+		GameManager.Instance.catapult.SendMessage("Event_AttackEnd");
 		Assert.False(target.gameObject.activeSelf);
 		Assert.Equal(2, Enemy.rocket);
 		bubbles[0].SendMessage("OnMouseDown");
 		Assert.Equal(2, Enemy.rocket);
 
 		bubbles[1].SendMessage("OnMouseDown");
+		GameManager.Instance.catapult.SendMessage("Event_AttackEnd");
 		bubbles[2].SendMessage("OnMouseDown");
 		Assert.Equal(GameState.AttackAds, GameManager.Instance.GameState);
 		Assert.False(Field<GameObject>(Enemy, "AttackContinue").activeSelf);
