@@ -69,6 +69,9 @@ public static partial class StartScene
 		var spinner = Add<MiniGameManager>(Make("MiniGame", canvas, true));
 		EngineHost.SetField(spinner, "sprMode", new List<Sprite> { Art<Sprite>("Minigame/Mode0"), Art<Sprite>("Minigame/Mode1"), Art<Sprite>("Minigame/Mode2") });
 		Wire(spinner);
+		var spin = Art<AnimationClip>("Anim/animSpin");
+		EngineHost.SetField(spin, "m_Length", 2f);
+		spinner.transform.Find("animSpin").GetComponent<Animation>().clip = spin;
 		var group = spinner.transform.Find("groupSpin").gameObject;
 		Add<UI_ScaleTween>(group);
 		group.SetActive(false);

@@ -46,6 +46,8 @@ public class MiniGameManager : MonoBehaviour
             return;
         }
         isSpin = true;
+        // The icon cycling stops, so the spun mode's icon stays shown.
+        StopAllCoroutines();
         // The roll draws from sprMode.Count, but the switch reads only indices 0 to 2. Roll 0
         // shows mode 1, roll 1 shows mode 2, and any other roll shows mode 0. sprMode and minigame
         // need at least three entries each.
@@ -147,8 +149,8 @@ public class MiniGameManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Runs until the component is disabled or destroyed, swapping the icon every 0.5 s with the
-    /// same index mapping as Button_Spin.
+    /// Runs until a spin, or until the component is disabled or destroyed, swapping the icon every
+    /// 0.5 s with the same index mapping as Button_Spin.
     /// </summary>
     private IEnumerator IE_RandomIcon()
     {

@@ -164,7 +164,14 @@ public class IslandTests : GameTest
 		Assert.False(Field<GameObject>(spinner, "objLock").activeSelf);
 		Assert.True(Field<CanvasGroup>(spinner, "groupSpin").gameObject.activeSelf);
 		spinner.Button_Spin();
-		EngineHost.Run(0.5f);
+		// The spun mode's icon stays while the spinner turns, until the mode opens.
+		var icon = Field<Image>(spinner, "imgModeCur");
+		var spun = icon.sprite;
+		for (int i = 0; i < 4; i++)
+		{
+			EngineHost.Run(0.6f);
+			Assert.Same(spun, icon.sprite);
+		}
 		Assert.Single(Object.FindObjectsOfType<GameObject>(), g => g.name.Contains("Eff"));
 		Assert.False(spinner.gameObject.activeSelf);
 		Assert.True(UIManager.Ins.mainMenu.activeSelf);
