@@ -39,10 +39,11 @@ public class IslandItem : MonoBehaviour
     int _sum;
     public void Show(IslandType _type,bool _active, bool _complete = false)
     {
-        // All three groups are hidden first, so at most one is active after the switch.
+        // All four groups are hidden first, so at most one is active after the switch.
         transHouse.gameObject.SetActive(false);
         transAnimal.gameObject.SetActive(false );
         transStatue.gameObject.SetActive(false );
+        transFly.gameObject.SetActive(false);
         switch (_type)
         {
             case IslandType.House:
@@ -80,6 +81,9 @@ public class IslandItem : MonoBehaviour
 
             case IslandType.Statue:
                 transStatue.gameObject.SetActive(_active || _complete);
+                break;
+            case IslandType.Fly:
+                transFly.gameObject.SetActive(_active || _complete);
                 break;
         }
     }
