@@ -82,14 +82,19 @@ public class IslandTests : GameTest
 		var target = Field<Transform>(bubbles[0], "transTarget");
 		bubbles[0].SendMessage("OnMouseDown");
 		EngineHost.Run(0.6f);
+		// A target tapped while the catapult shoots is not shot.
+		bubbles[1].SendMessage("OnMouseDown");
+		Assert.False(bubbles[1].isDead);
 		GameManager.Instance.catapult.SendMessage("Event_Attack");
 		EngineHost.Run(1.6f);
+		GameManager.Instance.catapult.SendMessage("Event_AttackEnd");
 		Assert.False(target.gameObject.activeSelf);
 		Assert.Equal(2, Enemy.rocket);
 		bubbles[0].SendMessage("OnMouseDown");
 		Assert.Equal(2, Enemy.rocket);
 
 		bubbles[1].SendMessage("OnMouseDown");
+		GameManager.Instance.catapult.SendMessage("Event_AttackEnd");
 		bubbles[2].SendMessage("OnMouseDown");
 		Assert.Equal(GameState.AttackAds, GameManager.Instance.GameState);
 		Assert.False(Field<GameObject>(Enemy, "AttackContinue").activeSelf);
@@ -159,7 +164,14 @@ public class IslandTests : GameTest
 		Assert.False(Field<GameObject>(spinner, "objLock").activeSelf);
 		Assert.True(Field<CanvasGroup>(spinner, "groupSpin").gameObject.activeSelf);
 		spinner.Button_Spin();
-		EngineHost.Run(0.5f);
+		// The spun mode's icon stays while the spinner turns, until the mode opens.
+		var icon = Field<Image>(spinner, "imgModeCur");
+		var spun = icon.sprite;
+		for (int i = 0; i < 4; i++)
+		{
+			EngineHost.Run(0.6f);
+			Assert.Same(spun, icon.sprite);
+		}
 		Assert.Single(Object.FindObjectsOfType<GameObject>(), g => g.name.Contains("Eff"));
 		Assert.False(spinner.gameObject.activeSelf);
 		Assert.True(UIManager.Ins.mainMenu.activeSelf);
