@@ -46,7 +46,7 @@ public class Lego_Boss_1 : Lego_Boss
         {
             yield return 0;
 
-            _t += _speedJump * Time.deltaTime;
+            _t = Mathf.Min(_t + _speedJump * Time.deltaTime, 1);
 
             Vector3 Vec3Pos = Vector3.Lerp(_StartPos, _EndPos, _t);
 
@@ -95,7 +95,7 @@ public class Lego_Boss_1 : Lego_Boss
         {
             yield return 0;
 
-            _t += _speedJump * Time.deltaTime;
+            _t = Mathf.Min(_t + _speedJump * Time.deltaTime, 1);
 
             Vector3 Vec3Pos = Vector3.Lerp(_StartPos, _EndPos, _t);
 

@@ -204,7 +204,9 @@ public class EnemiesTests : GameTest
 		Assert.False(check.hitBox.enabled);
 		var anim = Field<Animator>(boss, "anim");
 		Assert.True(anim.GetBool("Jump"));
-		EngineHost.Run(1.5f);
+		// At 50 frames a second the leap's last step overshoots its end, and the boss still lands at home.
+		EngineHost.Run(1.5f, 0.02f);
+		Assert.Equal(Field<Vector3>(boss, "_posStart").y, bossGo.transform.position.y, 3);
 		Assert.Contains(MoreMountains.NiceVibrations.HapticTypes.MediumImpact, MoreMountains.NiceVibrations.MMVibrationManager.Haptics);
 		Assert.True(anim.GetBool("Back_Flip") || anim.GetBool("Dance"));
 		Assert.False(player.isShoot);
