@@ -74,20 +74,16 @@ public class ArcherEnemy : EnemyController
 
     Vector3 CalculateLaunchSpeed(Vector3 direction, float height)
     {
-        // The launch is 45 degrees above the ground direction; Mathf trig takes radians.
-        float angle = 45.0f * Mathf.Deg2Rad;
+        // The lob rises height above the start (vy = sqrt(2 g height)), then falls onto the target.
         float gforcey = Mathf.Abs(gravity);
 
         Vector3 dirxz = direction;
         dirxz.y = 0f;
         Vector3 dirz = Vector3.Normalize(dirxz);
-        float dsarq = Mathf.Pow(dirxz.magnitude, 2);
-        // The ground speed vz that lands the arc on the target: height = d tan(angle) - g d^2 / (2 vz^2).
-        float num = gforcey * dsarq;
-
-        float den = 2 * (dirxz.magnitude * Mathf.Tan(angle) - direction.y);
-        float vz = Mathf.Sqrt(num / den);
-        float vy = Mathf.Tan(angle) * vz;
+        float vy = Mathf.Sqrt(2 * gforcey * height);
+        // Flight time: up to the apex in vy / g, then down the height less direction.y; vz covers the ground in it.
+        float time = vy / gforcey + Mathf.Sqrt(2 * (height - direction.y) / gforcey);
+        float vz = dirxz.magnitude / time;
 
         Vector3 veloc = dirz * vz + Vector3.up * vy;
 

@@ -89,11 +89,15 @@ public class EnemiesTests : GameTest
 		EngineHost.Run(2.4f);
 		Assert.True(archer.transform.forward.z < -0.9f);
 		var bullet = Object.FindObjectOfType<Bullet>();
+		float top = 0f;
 		while (bullet != null && Vector3.Distance(bullet.transform.position, player.transform.position) > 0.5f)
 		{
+			top = Mathf.Max(top, bullet.transform.position.y);
 			EngineHost.Frame();
 		}
 		Assert.True(bullet != null);
+		// The lob tops out three units above the runner.
+		Assert.InRange(top, 2.9f, 3.1f);
 		EngineHost.Trigger(player.gameObject, bullet.GetComponent<Collider>());
 		Assert.True(player.isEndGame);
 
