@@ -236,12 +236,12 @@ public partial class CharacterLego : MonoBehaviour
 
 	private IEnumerator IE_CameraStart()
 	{
-		// camHome stores the starting rig rotation with yaw folded into 0..180 and every axis
-		// rounded to whole degrees; a yaw of 314.5 becomes 45.5 then rounds to 46.
+		// camHome stores the starting rig rotation with yaw brought into -180..180 and every axis
+		// rounded to whole degrees; a yaw of 314.5 becomes -45.5 then rounds to -46.
 		this.camHome = this.transCam.transform.parent.transform.rotation.eulerAngles;
 		if (this.camHome.y > 180f)
 		{
-			this.camHome.y = 360f - this.camHome.y;
+			this.camHome.y -= 360f;
 		}
 		this.camHome.y = (float)Mathf.RoundToInt(this.camHome.y);
 		this.camHome.z = (float)Mathf.RoundToInt(this.camHome.z);

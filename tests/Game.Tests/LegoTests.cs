@@ -45,6 +45,7 @@ public class LegoTests : GameTest
 		// The camera's home is the rig's starting angle, not zero.
 		CharacterLego.Instance.Cam_Home();
 		Assert.Equal(32f, GameObject.Find("LegoCameraRig").transform.eulerAngles.x, 1);
+		Assert.InRange(GameObject.Find("LegoCameraRig").transform.eulerAngles.y, 313f, 315f);
 
 		Hit("0");
 		Hit("1");
