@@ -18,10 +18,10 @@ public class Movie_Tutorial : MonoBehaviour
 
     public void Event_Sound_Jump()
     {
-        bool flag = UIControl.Instance != null;
+        bool flag = SoundController.Instance != null;
         if (flag)
         {
-            UIControl.Instance.Game_Tut_On();
+            SoundController.PlaySoundEffect(SoundController.Instance.Boss_Jump);
         }
     }
 }

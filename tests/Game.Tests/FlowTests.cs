@@ -18,6 +18,11 @@ public class FlowTests : GameTest
 		Start();
 		Assert.True(UIControl.Instance.uiTut.activeSelf);
 		Assert.True(Game.panelTapToStart.activeSelf);
+		// The movie's jump plays the jump sound and leaves the tutorial to the movie's end.
+		SoundController.Instance.OnSound = true;
+		GameObject.Find("Movie_Tutorial").SendMessage("Event_Sound_Jump");
+		Assert.Contains(EngineHost.Log, line => line.StartsWith("Audio:") && line.Contains("Boss_Jump"));
+		Assert.False(UIControl.Instance.uiGameplay.activeSelf);
 		GameObject.Find("Movie_Tutorial").SendMessage("Event_End");
 		Assert.True(UIControl.Instance.uiGameplay.activeSelf);
 		Assert.False(UIControl.Instance.uiGo.activeSelf);
