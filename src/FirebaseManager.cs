@@ -169,7 +169,7 @@ public class FirebaseManager : MonoBehaviour
 
 	public void Event_Ads_Inter_Fail(int _errorCode)
 	{
-		FirebaseAnalytics.LogEvent("inter_callback_success", new Parameter[]
+		FirebaseAnalytics.LogEvent("inter_callback_fail", new Parameter[]
 		{
 			new Parameter("inter_callback_value", _errorCode),
 			new Parameter("inter_callback_currency", "GOLD"),
