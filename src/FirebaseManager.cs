@@ -14,12 +14,12 @@ public class FirebaseManager : MonoBehaviour
 		FirebaseManager.Instance = this;
 		this.stringBuilder = new StringBuilder();
 		// The continuation runs off the main thread, so it only raises a flag for Start to poll.
-		// It raises it whatever status the check returns.
+		// It raises it only when the check answers available (a faulted check throws on Result).
 		FirebaseApp.CheckAndFixDependenciesAsync().ContinueWith(delegate(Task<DependencyStatus> task)
 		{
 			FirebaseApp.LogLevel = LogLevel.Debug;
 			FirebaseApp firebaseApp = FirebaseApp.DefaultInstance;
-			this.fireBaseReady = true;
+			this.fireBaseReady = task.Result == DependencyStatus.Available;
 		});
 		// Rewarded ads report through the ad wrapper's callbacks.
 		MaxSdkManager.ins.OnRewardShown += this.Event_Ads_Reward_Show;
