@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public abstract class Singleton<T> where T : new()
 {
-	public static T Instance { get; }
+	public static T Instance { get { if (instance == null) instance = new T(); return instance; } }
 
 	public static void ResetKey()
 	{
