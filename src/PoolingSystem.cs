@@ -239,7 +239,7 @@ public class PoolingSystem : MonoBehaviour
         GameObject _g = (GameObject)Resources.Load<GameObject>(_objectName);
 
         _g = (GameObject)Instantiate<GameObject>(_g, new Vector3(_g.transform.position.x, _g.transform.position.y, _g.transform.position.z
-                ), Quaternion.Euler(_g.transform.rotation.x, _g.transform.rotation.y, _value));
+                ), Quaternion.Euler(_g.transform.eulerAngles.x, _g.transform.eulerAngles.y, _value));
         _g.transform.SetParent(PoolingSystem.instance.pools);
     }
     public void SpawnBulletOnPoolingSystemPlayer(string _objectName, int _value)
