@@ -83,7 +83,7 @@ public class NotificationManager : MonoBehaviour
     public void GetDayData()
     {
         SendDayNotification(10);
-        SendDayNotification(13);
+        SendDayNotification(14);
     }
 
     /// <summary>

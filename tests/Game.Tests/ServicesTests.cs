@@ -115,23 +115,24 @@ public class ServicesTests : GameTest
 		Assert.True(GameNotificationsManager.Channels.ContainsKey("move_stop_move"));
 		var pending = GameNotificationsManager.Pending;
 		Assert.Equal(75, pending.Count(n => n.RepeatInterval.HasValue));
-		var day10 = Assert.Single(pending, n => !n.RepeatInterval.HasValue);
+		var day10 = pending.First(n => !n.RepeatInterval.HasValue);
 		Assert.Equal(DateTime.Today.AddDays(10), day10.FireTime.Date);
 		Assert.Contains("lumber", day10.Text);
+		Assert.Equal(DateTime.Today.AddDays(14), pending.Last().FireTime.Date);
 
 		NotificationManager.Instance.SendDayNotification(13);
-		Assert.Equal(76, pending.Count);
+		Assert.Equal(77, pending.Count);
 
 		EngineHost.Quit();
-		Assert.Equal(77, pending.Count);
-		Assert.True(pending[76].FireTime > DateTime.Now.AddHours(23));
+		Assert.Equal(78, pending.Count);
+		Assert.True(pending[77].FireTime > DateTime.Now.AddHours(23));
 
 		// The device keeps what was scheduled while the game is closed.
 		var kept = pending.ToList();
 		EngineHost.Reset(dataPath);
 		pending.AddRange(kept);
 		Start();
-		Assert.Equal(76, pending.Count);
+		Assert.Equal(77, pending.Count);
 		Assert.DoesNotContain(pending, kept.Contains);
 		NoException();
 	}
