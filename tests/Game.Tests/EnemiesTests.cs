@@ -89,11 +89,15 @@ public class EnemiesTests : GameTest
 		EngineHost.Run(2.4f);
 		Assert.True(archer.transform.forward.z < -0.9f);
 		var bullet = Object.FindObjectOfType<Bullet>();
+		float top = 0f;
 		while (bullet != null && Vector3.Distance(bullet.transform.position, player.transform.position) > 0.5f)
 		{
+			top = Mathf.Max(top, bullet.transform.position.y);
 			EngineHost.Frame();
 		}
 		Assert.True(bullet != null);
+		// The lob tops out three units above the runner.
+		Assert.InRange(top, 2.9f, 3.1f);
 		EngineHost.Trigger(player.gameObject, bullet.GetComponent<Collider>());
 		Assert.True(player.isEndGame);
 
@@ -204,7 +208,9 @@ public class EnemiesTests : GameTest
 		Assert.False(check.hitBox.enabled);
 		var anim = Field<Animator>(boss, "anim");
 		Assert.True(anim.GetBool("Jump"));
-		EngineHost.Run(1.5f);
+		// At 50 frames a second the leap's last step overshoots its end, and the boss still lands at home.
+		EngineHost.Run(1.5f, 0.02f);
+		Assert.Equal(Field<Vector3>(boss, "_posStart").y, bossGo.transform.position.y, 3);
 		Assert.Contains(MoreMountains.NiceVibrations.HapticTypes.MediumImpact, MoreMountains.NiceVibrations.MMVibrationManager.Haptics);
 		Assert.True(anim.GetBool("Back_Flip") || anim.GetBool("Dance"));
 		Assert.False(player.isShoot);
