@@ -128,10 +128,9 @@ public partial class ChestController : MonoBehaviour
                     }
                     else
                     {
-                        // This takes the first entry of allRw, which may not be lucky, while also
-                        // dropping the first lucky entry.
-                        var r0 = allRw[0];
-                        allRw.RemoveAt(0);
+                        // This takes the first lucky entry and removes it from both lists.
+                        var r0 = allLuckyRw[0];
+                        allRw.Remove(r0);
                         allLuckyRw.RemoveAt(0);
                         StartCoroutine(IeVibrationChest());
                         timeDelay = .2f;
@@ -144,6 +143,9 @@ public partial class ChestController : MonoBehaviour
                             GetLuckyReward(r0, r0.value, false);
                         }
 
+                        // The chest just given the reward counts as opened, so the next key fills
+                        // the next chest.
+                        lstChest.Find(c => !c.isOpened).isOpened = true;
                         // The chest index passed is one-based, i + 1.
                         StartCoroutine(ChestActionDisable(i + 1, timeDelay));
                         // Clearing every makes the special pick happen at most once per call.
@@ -175,10 +177,9 @@ public partial class ChestController : MonoBehaviour
                     }
                     else
                     {
-                        // Here the first lucky entry is taken, while the first entry of allRw is
-                        // removed alongside it.
+                        // Here the first lucky entry is taken and removed from both lists.
                         var r0 = allLuckyRw[0];
-                        allRw.RemoveAt(0);
+                        allRw.Remove(r0);
                         allLuckyRw.RemoveAt(0);
                         StartCoroutine(IeVibrationChest());
                         timeDelay = .2f;
@@ -191,6 +192,7 @@ public partial class ChestController : MonoBehaviour
                             GetLuckyReward(r0, r0.value, false);
                         }
 
+                        lstChest.Find(c => !c.isOpened).isOpened = true;
                         StartCoroutine(ChestActionDisable(i + 1, timeDelay));
                         every = false;
                         continue;
@@ -226,6 +228,7 @@ public partial class ChestController : MonoBehaviour
                 GetLuckyReward(reward, reward.value, false);
             }
 
+            lstChest.Find(c => !c.isOpened).isOpened = true;
             StartCoroutine(ChestActionDisable(i + 1, timeDelay));
         }
 
