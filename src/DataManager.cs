@@ -170,8 +170,12 @@ public partial class DataManager : MonoBehaviour
     public PlayerSkin GetFreeSkinReward()
     {
         List<PlayerSkin> list = skins.FindAll(x => !playerData.skins.Exists(t => t.skinType == x.skinType) && x.IsHasFreeOffer);
-        // Random.Range with int bounds excludes the maximum; an empty list gives index 0 and
-        // throws.
+        // As in GetFreeSkinNormal, an empty list falls back to the last catalog entry of type None.
+        if (list.Count == 0)
+        {
+            list.Add(skins.FindLast(t => t.skinType == Skin_Type.None));
+        }
+        // Random.Range with int bounds excludes the maximum.
         int ran = UnityEngine.Random.Range(0, list.Count);
         return list[ran];
     }
