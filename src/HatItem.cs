@@ -114,8 +114,8 @@ public class HatItem : MonoBehaviour
         bool isLock = this.hatData.isLock;
         if (isLock)
         {
-            // A locked hat clears the manager's selection instead of equipping.
-            this.skinManager.hatEquip = null;
+            // A locked hat is not equipped, and the equipped hat stays selected.
+            return;
         }
         else
         {

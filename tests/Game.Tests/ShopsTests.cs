@@ -116,6 +116,11 @@ public class ShopsTests : GameTest
 		hats[EnumHat.Hat_Chicken].Button_Buy_Gold();
 		hats[EnumHat.Hat_Thor].Button_Buy_Gold();
 		Assert.Single(hats.Values, x => x.hatData.isEquip);
+		// A tap on a locked hat, then on another owned one.
+		hats[EnumHat.Hat_Ninja].Pick();
+		hats[EnumHat.Hat_Chicken].Pick();
+		Assert.Single(hats.Values, x => x.hatData.isEquip);
+		Assert.Equal((int)EnumHat.Hat_Chicken, ResourceManager.Instance.HatIndex);
 
 		ShopManager.Ins.ShowShop();
 		List<UITab> tabs = ShopManager.Ins.skinShop.uiTabs;
