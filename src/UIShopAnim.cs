@@ -173,18 +173,17 @@ public class UIShopAnim : MonoBehaviour
 
                 if (curDance > 0)
                 {
-                    // Find returns null when no dance on the current tab has that index, and the
-                    // next line would then throw.
+                    // Find returns null when no dance on the current tab has that index, and then
+                    // no tick is cleared.
                     PlayerDance daceItem = texturePlayer[curTab].m_listDance.Find(x => x.indexInListSkm == curDance);
-                    skinContainers[curTab].Find(daceItem.type.ToString()).Find("TickIcon").gameObject.SetActive(false);
+                    if (daceItem != null)
+                        skinContainers[curTab].Find(daceItem.type.ToString()).Find("TickIcon").gameObject.SetActive(false);
                 }
 
                 skinPicked = _skinItem;
 
                 if (isUse)
                     GameManager.Instance.UseDance(dance.indexInListSkm);
-
-                _skinItem.showNoFaceWarning = true;
             }
             else // With faces dance and faces
             {
@@ -206,7 +205,8 @@ public class UIShopAnim : MonoBehaviour
                     if (curDance > 0)
                     {
                         PlayerDance daceItem = texturePlayer[curTab].m_listDance.Find(x => x.indexInListSkm == curDance);
-                        skinContainers[curTab].Find(daceItem.type.ToString()).Find("TickIcon").gameObject.SetActive(false);
+                        if (daceItem != null)
+                            skinContainers[curTab].Find(daceItem.type.ToString()).Find("TickIcon").gameObject.SetActive(false);
                     }
 
                     if (dance.type > Dance_Type.DEFAULT && showTick)

@@ -159,17 +159,16 @@ public class UIShopWeapon : MonoBehaviour
                 if (curWeapon > 0)
                 {
                     // Find returns null when the current tab has no weapon with that index, and
-                    // the next line would then throw.
+                    // then no tick is cleared.
                     PlayerWeapon weaponItem = texturePlayer[curTab].m_listDance.Find(x => x.indexSkm == curWeapon);
-                    skinContainers[curTab].Find(weaponItem.type.ToString()).Find("TickIcon").gameObject.SetActive(false);
+                    if (weaponItem != null)
+                        skinContainers[curTab].Find(weaponItem.type.ToString()).Find("TickIcon").gameObject.SetActive(false);
                 }
 
                 skinPicked = _skinItem;
 
                 if (isUse)
                     GameManager.Instance.UseWeapon(weapon.indexSkm);
-
-                _skinItem.showNoFaceWarning = true;
             }
             else // With faces weapon and faces
             {
@@ -183,7 +182,8 @@ public class UIShopWeapon : MonoBehaviour
                     if (curWeapon > 0)
                     {
                         PlayerWeapon weaponItem = texturePlayer[curTab].m_listDance.Find(x => x.indexSkm == curWeapon);
-                        skinContainers[curTab].Find(weaponItem.type.ToString()).Find("TickIcon").gameObject.SetActive(false);
+                        if (weaponItem != null)
+                            skinContainers[curTab].Find(weaponItem.type.ToString()).Find("TickIcon").gameObject.SetActive(false);
                     }
 
                     if (weapon.type > Weapon_Type.DEFAULT && showTick)

@@ -142,6 +142,12 @@ public class ShopsTests : GameTest
 
 		Tile(shop.uiTabs, "skin3").Button_Click();
 		Assert.Equal("Weapons/skin3(Clone)", Weapon);
+		// A weapon picked before can be picked again after another one.
+		foreach (string name in new[] { "skin5", "skin3", "skin3" })
+		{
+			Tile(shop.uiTabs, name).Button_Click();
+		}
+		Assert.Equal(Weapon_Type.skin3, Data.gun.curType);
 
 		shop.UnLockRandom();
 		EngineHost.Run(0.3f);
@@ -242,6 +248,12 @@ public class ShopsTests : GameTest
 
 		Tile(tabs, "Win").Button_Click();
 		Assert.True(Dancing("Win"));
+		Assert.Equal(Dance_Type.Win, Data.dance.curType);
+		// A dance picked before can be picked again after another one.
+		foreach (string name in new[] { "Win2", "Win", "Win" })
+		{
+			Tile(tabs, name).Button_Click();
+		}
 		Assert.Equal(Dance_Type.Win, Data.dance.curType);
 
 		Tile(tabs, "Win1").Button_Click();
