@@ -116,6 +116,11 @@ public class ShopsTests : GameTest
 		hats[EnumHat.Hat_Chicken].Button_Buy_Gold();
 		hats[EnumHat.Hat_Thor].Button_Buy_Gold();
 		Assert.Single(hats.Values, x => x.hatData.isEquip);
+		// A tap on a locked hat, then on another owned one.
+		hats[EnumHat.Hat_Ninja].Pick();
+		hats[EnumHat.Hat_Chicken].Pick();
+		Assert.Single(hats.Values, x => x.hatData.isEquip);
+		Assert.Equal((int)EnumHat.Hat_Chicken, ResourceManager.Instance.HatIndex);
 
 		ShopManager.Ins.ShowShop();
 		List<UITab> tabs = ShopManager.Ins.skinShop.uiTabs;
@@ -137,6 +142,12 @@ public class ShopsTests : GameTest
 
 		Tile(shop.uiTabs, "skin3").Button_Click();
 		Assert.Equal("Weapons/skin3(Clone)", Weapon);
+		// A weapon picked before can be picked again after another one.
+		foreach (string name in new[] { "skin5", "skin3", "skin3" })
+		{
+			Tile(shop.uiTabs, name).Button_Click();
+		}
+		Assert.Equal(Weapon_Type.skin3, Data.gun.curType);
 
 		shop.UnLockRandom();
 		EngineHost.Run(0.3f);
@@ -237,6 +248,12 @@ public class ShopsTests : GameTest
 
 		Tile(tabs, "Win").Button_Click();
 		Assert.True(Dancing("Win"));
+		Assert.Equal(Dance_Type.Win, Data.dance.curType);
+		// A dance picked before can be picked again after another one.
+		foreach (string name in new[] { "Win2", "Win", "Win" })
+		{
+			Tile(tabs, name).Button_Click();
+		}
 		Assert.Equal(Dance_Type.Win, Data.dance.curType);
 
 		Tile(tabs, "Win1").Button_Click();
