@@ -86,9 +86,14 @@ public class EnemiesTests : GameTest
 		// An archer on the floor (no ground holds it in this engine) lobs its arrow onto the runner, which kills.
 		archer.GetComponent<CharacterController>().enabled = false;
 		archer.transform.position = new Vector3(3, 0, 10);
-		EngineHost.Run(2.4f);
+		// The arrow is followed from its first frame, whichever moment the cooldown shoots it.
+		Bullet bullet = null;
+		for (int i = 0; i < 300 && bullet == null; i++)
+		{
+			EngineHost.Frame();
+			bullet = Object.FindObjectOfType<Bullet>();
+		}
 		Assert.True(archer.transform.forward.z < -0.9f);
-		var bullet = Object.FindObjectOfType<Bullet>();
 		float top = 0f;
 		while (bullet != null && Vector3.Distance(bullet.transform.position, player.transform.position) > 0.5f)
 		{
