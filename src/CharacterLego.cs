@@ -91,8 +91,6 @@ public partial class CharacterLego : MonoBehaviour
 	{
 		this.rig = base.GetComponent<Rigidbody>();
 		this.isMove = false;
-		// speedTrans follows speed in Move, so its changes (Game_Start, Character_Carrot, wind halving) set the pace.
-		this.speedTrans = this.speed + 1.5f;
 		this.moveLeft = false;
 		this.Hat_Default();
 		base.StartCoroutine(this.IE_CameraStart());
@@ -157,6 +155,7 @@ public partial class CharacterLego : MonoBehaviour
 		// pathValue comes from saved prefs in Awake and is used as an index without a bounds
 		// check, so it must be below path.Count when movement starts.
 		Vector3 point = this.path[this.pathValue].position;
+		// speedTrans follows speed, so its changes (Game_Start, Character_Carrot, wind halving) set the pace.
 		this.speedTrans = this.speed + 1.5f;
 		base.transform.position = Vector3.MoveTowards(base.transform.position, point, Time.deltaTime * this.speedTrans);
 		if (base.transform.position == point)
