@@ -27,6 +27,18 @@ public class EnemiesTests : GameTest
 		return c;
 	}
 
+	/// <summary>The first T that appears within 300 frames, or null.</summary>
+	static T FirstOf<T>() where T : Object
+	{
+		T found = null;
+		for (int i = 0; found == null && i < 300; i++)
+		{
+			EngineHost.Frame();
+			found = Object.FindObjectOfType<T>();
+		}
+		return found;
+	}
+
 	static GameObject Spawned(string name)
 	{
 		var pool = PoolingSystem.instance;
@@ -87,12 +99,7 @@ public class EnemiesTests : GameTest
 		archer.GetComponent<CharacterController>().enabled = false;
 		archer.transform.position = new Vector3(3, 0, 10);
 		// The arrow is followed from its first frame, whichever moment the cooldown shoots it.
-		Bullet bullet = null;
-		for (int i = 0; i < 300 && bullet == null; i++)
-		{
-			EngineHost.Frame();
-			bullet = Object.FindObjectOfType<Bullet>();
-		}
+		var bullet = FirstOf<Bullet>();
 		Assert.True(archer.transform.forward.z < -0.9f);
 		float top = 0f;
 		while (bullet != null && Vector3.Distance(bullet.transform.position, player.transform.position) > 0.5f)
@@ -191,12 +198,7 @@ public class EnemiesTests : GameTest
 		Assert.True(screen.activeSelf);
 		float z = player.transform.position.z;
 		// The first arrow leaves the bow ahead of the runner, clear of his collider, which would take it.
-		BulletPlayer first = null;
-		for (int i = 0; first == null && i < 300; i++)
-		{
-			EngineHost.Frame();
-			first = Object.FindObjectOfType<BulletPlayer>();
-		}
+		var first = FirstOf<BulletPlayer>();
 		Assert.NotNull(first);
 		Assert.True(first.GetComponent<Collider>().bounds.min.z > player.GetComponent<Collider>().bounds.max.z);
 		EngineHost.Run(1.2f);
