@@ -171,14 +171,14 @@ public partial class CharacterLego : MonoBehaviour
 		}
 		// Direction is taken after the index may have advanced, so on the arrival frame it is zero
 		// before the bias below is added.
-		Vector3 normalized = (point - base.transform.position).normalized;
-		normalized.y = 0f;
+		Vector3 facing = (point - base.transform.position).normalized;
+		facing.y = 0f;
 		// The constant x bias keeps the facing vector non-zero and tilts the model toward +x; for
 		// a straight +z heading (0,0,1) the look direction becomes (0.45,0,1).
-		normalized += new Vector3(0.45f, 0f, 0f);
-		if (normalized != Vector3.zero)
+		facing += new Vector3(0.45f, 0f, 0f);
+		if (facing != Vector3.zero)
 		{
-			base.transform.GetChild(0).rotation = Quaternion.Slerp(base.transform.GetChild(0).rotation, Quaternion.LookRotation(normalized), Time.deltaTime * 10f);
+			base.transform.GetChild(0).rotation = Quaternion.Slerp(base.transform.GetChild(0).rotation, Quaternion.LookRotation(facing), Time.deltaTime * 10f);
 		}
 		// wave 1 is set by the Finish trigger; crossing x = 143.5 moves it to 2 so the
 		// end-of-level interstitial event is posted only once.
@@ -253,10 +253,10 @@ public partial class CharacterLego : MonoBehaviour
 		{
 			// CameraManager is turned off during the scripted fly-in so it does not fight the
 			// tweens, and turned back on before the rig swings toward home.
-			CameraManager component = this.transCam.GetComponent<CameraManager>();
-			if (component != null)
+			CameraManager cameraManager = this.transCam.GetComponent<CameraManager>();
+			if (cameraManager != null)
 			{
-				component.enabled = false;
+				cameraManager.enabled = false;
 			}
 			this.transCam.transform.parent.rotation = Quaternion.Euler(-66f, -221.5f, 0f);
 			this.transCam.transform.parent.GetChild(0).rotation = Quaternion.Euler(36.31f, 355f, 0f);
@@ -265,9 +265,9 @@ public partial class CharacterLego : MonoBehaviour
 			this.transCam.transform.GetChild(0).DOLocalMove(new Vector3(0f, 0f, -10f), 2f, false);
 			yield return new WaitForSeconds(1.5f);
 			yield return new WaitForSeconds(0.25f);
-			if (component != null)
+			if (cameraManager != null)
 			{
-				component.enabled = true;
+				cameraManager.enabled = true;
 			}
 			// camHome.y is already folded below 180 above, so under that folding the first branch
 			// is the one taken.
@@ -378,9 +378,9 @@ public partial class CharacterLego : MonoBehaviour
 			GameManager.Instance.isWin = true;
 			PlayerPrefs.SetInt("CharacterInFinnishState", 1);
 			DOTween.Kill(this.transCharacter, false);
-			// num is the level number reported to analytics; it is remapped through listHard
+			// reportedLevel is the level number reported to analytics; it is remapped through listHard
 			// rather than taken from GameManager directly.
-			int num = GameManager.Instance.level;
+			int reportedLevel = GameManager.Instance.level;
 			if (ResourceManager.Instance.dailyReward)
 			{
 				GameManager.Instance.NextLevel();
@@ -394,30 +394,30 @@ public partial class CharacterLego : MonoBehaviour
 					{
 						// Beyond the hard-level list the game restarts from level 0, and that
 						// level is reported.
-						if (num < GameManager.Instance.listHard.Count)
+						if (reportedLevel < GameManager.Instance.listHard.Count)
 						{
-							num = GameManager.Instance.listHard[num];
+							reportedLevel = GameManager.Instance.listHard[reportedLevel];
 						}
 						else
 						{
 							GameManager.Instance.SetLevel(0, true);
-							num = GameManager.Instance.level;
+							reportedLevel = GameManager.Instance.level;
 						}
 					}
 				}
 				else
 				{
-					num++;
+					reportedLevel++;
 					// Reaching level 6 from the early levels unlocks the character skin setup.
-					if (num >= 6)
+					if (reportedLevel >= 6)
 					{
 						GameManager.Instance.SetLevelCharacterSkin();
 					}
 					if (GameManager.Instance != null)
 					{
-						// Indexes listHard at num + 1, so the list must hold at least num + 2
+						// Indexes listHard at reportedLevel + 1, so the list must hold at least reportedLevel + 2
 						// entries for early levels.
-						num = GameManager.Instance.listHard[num + 1] - 1;
+						reportedLevel = GameManager.Instance.listHard[reportedLevel + 1] - 1;
 					}
 				}
 				if (GameManager.Instance.level == 0)
@@ -465,7 +465,7 @@ public partial class CharacterLego : MonoBehaviour
 			{
 				GameManager.Instance.SetLevelCharacterSkin();
 			}
-			FirebaseManager.Instance.Event_Level_Complete(num, (int)Time.timeSinceLevelLoad);
+			FirebaseManager.Instance.Event_Level_Complete(reportedLevel, (int)Time.timeSinceLevelLoad);
 		}
 		// The farm pieces on the track: the character stops while it pulls the carrot, works the
 		// lever or goes through the portal, then runs on.
@@ -655,8 +655,8 @@ public partial class CharacterLego : MonoBehaviour
 		this.Cam_Shoot_Init();
 		// Range(0,10) yields 0..9, so values 8 and 9 give a 20% chance of spawning a helicopter
 		// when none exists.
-		bool flag = UnityEngine.Random.Range(0, 10) > 7;
-		if (HelicopterManager.Instance.Count == 0 && flag)
+		bool spawnHelicopter = UnityEngine.Random.Range(0, 10) > 7;
+		if (HelicopterManager.Instance.Count == 0 && spawnHelicopter)
 		{
 			EventDispatcher.Post(EventID.ShowHelicopter, null);
 		}
