@@ -50,26 +50,26 @@ public class ArcherEnemy : EnemyController
 
     public void LookAtPlayer()
     {
-        Vector3 vector = (player.position - transform.position);
-        vector.y = 0;
-        transform.localRotation = Quaternion.Slerp(transform.localRotation, Quaternion.LookRotation(vector), Time.deltaTime * 20f);
+        Vector3 toPlayer = (player.position - transform.position);
+        toPlayer.y = 0;
+        transform.localRotation = Quaternion.Slerp(transform.localRotation, Quaternion.LookRotation(toPlayer), Time.deltaTime * 20f);
     }
 
     public void AttackPlayer()
     {
-        GameObject move = Instantiate(bulletObj, canonPos.position, Quaternion.identity, null);
-        move.gameObject.SetActive(true);
-        Vector3 dir = player.position - move.transform.position;
+        GameObject bullet = Instantiate(bulletObj, canonPos.position, Quaternion.identity, null);
+        bullet.gameObject.SetActive(true);
+        Vector3 dir = player.position - bullet.transform.position;
         // Aim apex is three units above the height difference, floored at 0.5 so the arc always
         // rises.
-        float h = player.position.y - move.transform.position.y + 3;
+        float h = player.position.y - bullet.transform.position.y + 3;
         if (h < 0.5f)
             h = 0.5f;
         velocity = CalculateLaunchSpeed(dir, h);
         // Flight time is horizontal-ish distance over the velocity component along dir, plus 0.1
         // seconds of slack.
         float time = dir.magnitude / (velocity.magnitude * Mathf.Cos(Vector3.Angle(dir, velocity) * Mathf.Deg2Rad)) + 0.1f;
-        move.GetComponent<Bullet>().Shoot(velocity, time);
+        bullet.GetComponent<Bullet>().Shoot(velocity, time);
     }
 
     Vector3 CalculateLaunchSpeed(Vector3 direction, float height)
