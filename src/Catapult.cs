@@ -26,39 +26,39 @@ public class Catapult : MonoBehaviour
     }
     IEnumerator IE_Rotate(Transform _transTarget)
     {
-        Quaternion q = transAtk.rotation;
+        Quaternion startRotation = transAtk.rotation;
         transAtk.LookAt(_transTarget.position);
-        Quaternion q2 = transAtk.rotation;
-        transAtk.rotation = q;
+        Quaternion facing = transAtk.rotation;
+        transAtk.rotation = startRotation;
 
         float _timeStart = Time.time;
         while (Time.time < _timeStart + 0.5f)
         {
             // The factor reaches 1 at 0.5 s, so the turn completes as the loop ends.
-            transAtk.rotation = Quaternion.Lerp(q, q2, (Time.time - _timeStart) * 2);
+            transAtk.rotation = Quaternion.Lerp(startRotation, facing, (Time.time - _timeStart) * 2);
             yield return null;
         }
         // Snaps to the exact facing, since the last frame may stop short of t = 1. Only then does
         // the attack animation start.
-        transAtk.rotation = q2;
+        transAtk.rotation = facing;
         anim.Play("atk", 0);
 
         SoundController.PlaySoundEffect(SoundController.Instance.Lego_Shoot);
     }
     IEnumerator IE_Shot(Vector3 _StartPos, Transform _transTarget)
     {
-        float height = 0f;
+        float controlZ = 0f;
         // The third control point sits 40 units past the start on the near side. Example: start z
         // 0 and target z -100 give z 40; start z 0 and target z 100 give z 60.
         if (_transTarget.position.z < _StartPos.z)
         {
-            height = _StartPos.z + 40;
+            controlZ = _StartPos.z + 40;
         }
         else
         {
-            height = _transTarget.position.z - 40;
+            controlZ = _transTarget.position.z - 40;
         }
-        Vector3 endPointPos = new Vector3(_transTarget.position.x, _StartPos.y, height);
+        Vector3 endPointPos = new Vector3(_transTarget.position.x, _StartPos.y, controlZ);
         // The flight lasts 1 s. The curve parameter runs from 0 to 1 over that time.
         float time_bullet = 1f;
         float _timeStart = Time.time;
