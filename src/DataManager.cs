@@ -176,8 +176,7 @@ public partial class DataManager : MonoBehaviour
             list.Add(skins.FindLast(t => t.skinType == Skin_Type.None));
         }
         // Random.Range with int bounds excludes the maximum.
-        int ran = UnityEngine.Random.Range(0, list.Count);
-        return list[ran];
+        return list[UnityEngine.Random.Range(0, list.Count)];
     }
     public PlayerSkin GetFreeSkinNormal()
     {
