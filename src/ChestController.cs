@@ -282,10 +282,10 @@ public partial class ChestController : MonoBehaviour
         // One chest is chosen at random and left closed; every other chest is marked opened so
         // OnShowAds reveals only that one.
         var closed = lstChest.FindAll(c => !c.isOpened);
-        var comp = closed[Random.Range(0, closed.Count)];
+        var adChest = closed[Random.Range(0, closed.Count)];
         foreach (var c in lstChest)
         {
-            if (c != comp) c.isOpened = true;
+            if (c != adChest) c.isOpened = true;
         }
 
         btnAction.transform.parent.gameObject.SetActive(true);
