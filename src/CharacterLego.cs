@@ -242,9 +242,9 @@ public partial class CharacterLego : MonoBehaviour
 		{
 			this.camHome.y -= 360f;
 		}
-		this.camHome.y = (float)Mathf.RoundToInt(this.camHome.y);
-		this.camHome.z = (float)Mathf.RoundToInt(this.camHome.z);
-		this.camHome.x = (float)Mathf.RoundToInt(this.camHome.x);
+		this.camHome.y = Mathf.RoundToInt(this.camHome.y);
+		this.camHome.z = Mathf.RoundToInt(this.camHome.z);
+		this.camHome.x = Mathf.RoundToInt(this.camHome.x);
 		this.transCam.orthographicSize = 10f;
 		// GameManager may be created after this object, so the intro waits for it before reading
 		// firstPlay and level.
