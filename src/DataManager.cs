@@ -85,16 +85,16 @@ public partial class DataManager : MonoBehaviour
 
     public void Game_Save()
     {
-        string s = JsonConvert.SerializeObject(playerData);
-        AANC.writeLocalFile(V4.DataResource, KEY.GAME_DATA, s);
+        string json = JsonConvert.SerializeObject(playerData);
+        AANC.writeLocalFile(V4.DataResource, KEY.GAME_DATA, json);
         // The same JSON goes to a second "_2" key; Game_Load reads only the first one.
-        AANC.writeLocalFile(V4.DataResource, KEY.GAME_DATA + "_2", s);
+        AANC.writeLocalFile(V4.DataResource, KEY.GAME_DATA + "_2", json);
     }
 
     private void Game_Load()
     {
-        string s = AANC.readLocalFile(V4.DataResource, KEY.GAME_DATA);
-        playerData = JsonConvert.DeserializeObject<PlayerData>(s);
+        string json = AANC.readLocalFile(V4.DataResource, KEY.GAME_DATA);
+        playerData = JsonConvert.DeserializeObject<PlayerData>(json);
         // A missing or empty file deserializes to null, which resets progress to defaults and
         // saves them.
         if (playerData == null)
