@@ -1,4 +1,3 @@
-using System.Runtime.CompilerServices;
 using EasyMobile;
 using UnityEngine;
 using UnityEngine.UI;
@@ -55,8 +54,7 @@ public class HatItem : MonoBehaviour
         this.txtAds.text = ((this.hatData.priceAds <= 0) ? "Free" : this.hatData.priceAds.ToString());
         // The saved equip ID is compared against this hat's id value.
         this.hatData.isEquip = (PlayerPrefs.GetInt("EquipHat_ID", -1) == (int)this.hatData.id);
-        bool flag = this.hatData.priceGold == 0 && this.hatData.priceAds == 0;
-        if (flag)
+        if (this.hatData.priceGold == 0 && this.hatData.priceAds == 0)
         {
             this.hatData.isLock = false;
         }
@@ -74,13 +72,11 @@ public class HatItem : MonoBehaviour
                 this.hatData.isLock = false;
             }
         }
-        bool isLock = this.hatData.isLock;
-        if (isLock)
+        if (this.hatData.isLock)
         {
             this.btnEquip.sprite = this.sprUnequip;
             this.txtEquip.text = "Buy";
-            bool flag3 = this.hatData.priceAds > 0;
-            if (flag3)
+            if (this.hatData.priceAds > 0)
             {
                 // A locked ad hat shows the ads still needed out of 10. For example, with 3
                 // watched the label shows 7.
@@ -89,8 +85,7 @@ public class HatItem : MonoBehaviour
         }
         else
         {
-            bool isEquip = this.hatData.isEquip;
-            if (isEquip)
+            if (this.hatData.isEquip)
             {
                 this.btnEquip.sprite = this.sprEquip;
                 this.txtEquip.text = "Equip";
@@ -106,21 +101,18 @@ public class HatItem : MonoBehaviour
     public void Pick()
     {
         // Picking the hat that is already equipped does nothing.
-        bool isEquip = this.hatData.isEquip;
-        if (isEquip)
+        if (this.hatData.isEquip)
         {
             return;
         }
-        bool isLock = this.hatData.isLock;
-        if (isLock)
+        if (this.hatData.isLock)
         {
             // A locked hat is not equipped, and the equipped hat stays selected.
             return;
         }
         else
         {
-            bool flag = this.skinManager.hatEquip != null;
-            if (flag)
+            if (this.skinManager.hatEquip != null)
             {
                 // The previous hat must be unequipped before Hat_Equip. UnEquip writes -1 to the
                 // saved ID, and Hat_Equip then overwrites it with this hat's value.
@@ -136,12 +128,10 @@ public class HatItem : MonoBehaviour
     public void Button_Buy_Gold()
     {
         // The purchase happens only when gold covers the full price.
-        bool flag = DataManager.Instance.playerData.gold >= this.hatData.priceGold;
-        if (flag)
+        if (DataManager.Instance.playerData.gold >= this.hatData.priceGold)
         {
             DataManager.Instance.playerData.gold -= this.hatData.priceGold;
-            bool flag2 = UIControl.Instance != null;
-            if (flag2)
+            if (UIControl.Instance != null)
             {
                 // Passing 0 refreshes the gold label without adding gold or playing the gold
                 // animation.
@@ -159,8 +149,7 @@ public class HatItem : MonoBehaviour
     public void Button_Buy_Ads()
     {
         // An ad purchase needs 10 completed ads; until then each tap shows one more rewarded ad.
-        bool flag = this.hatData.adsWatched >= 10;
-        if (flag)
+        if (this.hatData.adsWatched >= 10)
         {
             this.Buy_Success();
             this.Pick();
@@ -178,8 +167,7 @@ public class HatItem : MonoBehaviour
         // automatically.
         this.hatData.adsWatched++;
         this.txtAds.text = (10 - this.hatData.adsWatched).ToString();
-        bool flag = this.hatData.adsWatched >= 10;
-        if (flag)
+        if (this.hatData.adsWatched >= 10)
         {
             this.Button_Buy_Ads();
         }
