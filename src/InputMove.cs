@@ -274,7 +274,7 @@ public class InputMove : MonoBehaviour
 			// The drag since the last frame, as a share of the screen width, steers by speedMove.
 			this.diff = Input.mousePosition - this.lastMousePosition;
 			this.lastMousePosition = Input.mousePosition;
-			this.speedHori += this.diff.x / (float)Screen.width * this.speedMove;
+			this.speedHori += this.diff.x / Screen.width * this.speedMove;
 		}
 	}
 
