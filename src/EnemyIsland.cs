@@ -105,8 +105,8 @@ public class EnemyIsland : MonoBehaviour
         {
             // A house shows when the roll is 71–99 of 0–99, about a 29% chance. Animals and
             // statues always show.
-            var ss = Random.RandomRange(0, 100);
-            itemHouse.Show(_type, ss > 70);
+            var roll = Random.RandomRange(0, 100);
+            itemHouse.Show(_type, roll > 70);
         }
         else
         {
