@@ -187,10 +187,10 @@ public class DragDrop : MonoBehaviour
                         inventory.Remove(item.gameObject);
                         
                         int index = itemHide.index;
-                        Vector3 vectorY = itemHide.transform.position;
-                        Quaternion quaternion  = itemHide.transform.rotation;
+                        Vector3 slotPos = itemHide.transform.position;
+                        Quaternion slotRot = itemHide.transform.rotation;
                         
-                        GameObject _bridge = Instantiate(prefabBridge, vectorY, quaternion);
+                        GameObject _bridge = Instantiate(prefabBridge, slotPos, slotRot);
                         
                         itemHide.Load_Bridge(item.gameObject, _bridge.transform.GetComponent<LegoItem>(), index);
                         //Drop item
@@ -407,9 +407,9 @@ public class DragDrop : MonoBehaviour
             inventory.Remove(item.gameObject);
 
             int index = itemHide.index;
-            Vector3 vectorY = itemHide.transform.position;
+            Vector3 slotPos = itemHide.transform.position;
                         
-            GameObject _bridge = Instantiate(prefabBridge, vectorY, Quaternion.identity);
+            GameObject _bridge = Instantiate(prefabBridge, slotPos, Quaternion.identity);
                         
             itemHide.Load_Bridge(item.gameObject, _bridge.transform.GetComponent<LegoItem>(), index);
             //Drop item
