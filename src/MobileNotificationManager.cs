@@ -1,6 +1,5 @@
 using NotificationSamples;
 using System;
-using System.Runtime.CompilerServices;
 using UnityEngine;
 
 // Starts before NotificationManager, so its cancel comes before the day reminders are scheduled.
