@@ -10,14 +10,12 @@ public class LegoTapToPull : MonoBehaviour
     {
         // isRotate latches on the first tap, so later taps are ignored and the rotation starts
         // only once.
-        bool flag = !this.isRotate;
-        if (flag)
+        if (!this.isRotate)
         {
             this.isRotate = true;
             // When distance is zero, the rotation is applied at once and Game_Start is not called
             // from here.
-            bool flag2 = this.distance == 0f;
-            if (flag2)
+            if (this.distance == 0f)
             {
                 base.transform.parent.localEulerAngles = this.angleTarget;
             }

@@ -9,8 +9,7 @@ public class LegoTapToTurn : MonoBehaviour
     private void OnMouseDown()
     {
         // isRotate latches on the first tap, so the turn tween cannot be started twice.
-        bool flag = !this.isRotate;
-        if (flag)
+        if (!this.isRotate)
         {
             this.isRotate = true;
             // Once the 0.5 second turn finishes, the pull prompt appears and the game starts.

@@ -9,8 +9,7 @@ public class Movie_Tutorial : MonoBehaviour
     {
         // These are called as animation events. UIControl.Instance is set in Awake and may be
         // missing here.
-        bool flag = UIControl.Instance != null;
-        if (flag)
+        if (UIControl.Instance != null)
         {
             UIControl.Instance.Game_Tut_On();
         }
@@ -18,8 +17,7 @@ public class Movie_Tutorial : MonoBehaviour
 
     public void Event_Sound_Jump()
     {
-        bool flag = SoundController.Instance != null;
-        if (flag)
+        if (SoundController.Instance != null)
         {
             SoundController.PlaySoundEffect(SoundController.Instance.Boss_Jump);
         }
