@@ -12,39 +12,39 @@ public class SetPosTree : MonoBehaviour
 	[ContextMenu("Resize")]
 	public void resize()
 	{
-		// num walks slots 0 to 299 and num2 counts previews placed, so each placed preview sits
+		// slot walks 0 to 299 and placed counts previews placed, so each placed preview sits
 		// 350 units right of the last.
-		int num = 0;
-		int num2 = 0;
+		int slot = 0;
+		int placed = 0;
 		do
 		{
-			bool flag = true;
-			string hat = "Hat" + num;
+			bool missing = true;
+			string hat = "Hat" + slot;
 			for (int i = 0; i < this.parent.childCount; i++)
 			{
 				// A child already named "<hat>_<slot>" is just repositioned, so rerunning this
 				// creates no duplicates.
-				if (this.parent.GetChild(i).name == hat + "_" + num)
+				if (this.parent.GetChild(i).name == hat + "_" + slot)
 				{
-					flag = false;
-					this.parent.GetChild(i).localPosition = new Vector3(this.parent.localPosition.x + (float)(num2 * 350), this.parent.localPosition.y, 530f);
-					num2++;
+					missing = false;
+					this.parent.GetChild(i).localPosition = new Vector3(this.parent.localPosition.x + placed * 350, this.parent.localPosition.y, 530f);
+					placed++;
 				}
 			}
-			if (flag)
+			if (missing)
 			{
 				// Hat0 reuses the first child instead of instantiating, renaming it so later runs
 				// find it by name.
 				if (hat == "Hat0")
 				{
-					this.parent.GetChild(0).localPosition = new Vector3(this.parent.localPosition.x + (float)(num2 * 350), this.parent.localPosition.y, 530f);
-					this.parent.GetChild(0).name = hat + "_" + num;
-					num2++;
+					this.parent.GetChild(0).localPosition = new Vector3(this.parent.localPosition.x + placed * 350, this.parent.localPosition.y, 530f);
+					this.parent.GetChild(0).name = hat + "_" + slot;
+					placed++;
 				}
 				else
 				{
-					GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(Resources.Load<GameObject>("Menu"), this.parent);
-					gameObject.transform.localPosition = new Vector3(this.parent.localPosition.x + (float)(num2 * 350), this.parent.localPosition.y, 0f);
+					GameObject preview = UnityEngine.Object.Instantiate<GameObject>(Resources.Load<GameObject>("Menu"), this.parent);
+					preview.transform.localPosition = new Vector3(this.parent.localPosition.x + placed * 350, this.parent.localPosition.y, 0f);
 					// Hides any child named with the bare hat name, leaving only the slot-suffixed
 					// copy visible.
 					for (int j = 0; j < this.parent.childCount; j++)
@@ -54,19 +54,18 @@ public class SetPosTree : MonoBehaviour
 							this.parent.GetChild(j).gameObject.SetActive(false);
 						}
 					}
-					CharacterMenuPos component = gameObject.GetComponent<CharacterMenuPos>();
-					component.ResizePart(hat);
-					gameObject.SetActive(true);
+					preview.GetComponent<CharacterMenuPos>().ResizePart(hat);
+					preview.SetActive(true);
 					// The new preview is first placed at depth 0 and only moved to depth 530 after
 					// ResizePart and activation.
-					gameObject.transform.localPosition = new Vector3(this.parent.localPosition.x + (float)(num2 * 350), this.parent.localPosition.y, 530f);
-					gameObject.transform.name = hat + "_" + num;
-					num2++;
+					preview.transform.localPosition = new Vector3(this.parent.localPosition.x + placed * 350, this.parent.localPosition.y, 530f);
+					preview.transform.name = hat + "_" + slot;
+					placed++;
 				}
 			}
-			num++;
+			slot++;
 		}
-		while (num < 300);
+		while (slot < 300);
 	}
 
 	[SerializeField]
