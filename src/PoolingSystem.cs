@@ -135,7 +135,7 @@ public class PoolingSystem : MonoBehaviour
             });
         if (g == null)
         {
-            g = (GameObject)Instantiate<GameObject>(Prefabs.Find(x => x.prefab == _id).originalPrfab, _pos, Quaternion.identity);
+            g = Instantiate<GameObject>(Prefabs.Find(x => x.prefab == _id).originalPrfab, _pos, Quaternion.identity);
             // If Awake made no holder for this kind, point is null and the clone stays at the
             // scene root.
             g.transform.parent = point;
@@ -178,11 +178,11 @@ public class PoolingSystem : MonoBehaviour
         // entries.
         if (_number >= _maxValue) return;
 
-        GameObject _g = (GameObject)Resources.Load<GameObject>(_path);
+        GameObject _g = Resources.Load<GameObject>(_path);
 
         // New objects start far below the scene at y = -10000 so they are out of view until
         // placed.
-        _g = (GameObject)Instantiate<GameObject>(_g, new Vector3(0, -10000, 0), transform.rotation);
+        _g = Instantiate<GameObject>(_g, new Vector3(0, -10000, 0), transform.rotation);
         _g.transform.SetParent(PoolingSystem.instance.pools);
 
         if (Prefabs.Find(x => x.prefab == (EnumPrefab)System.Enum.Parse(typeof(EnumPrefab), _objectName)) == null)
@@ -216,10 +216,10 @@ public class PoolingSystem : MonoBehaviour
                 }
             }
         }
-        GameObject _g = (GameObject)Resources.Load<GameObject>("Pooling" + _objectName);
+        GameObject _g = Resources.Load<GameObject>("Pooling" + _objectName);
 
         // Unlike the y = -10000 above, enemies start far above the scene.
-        _g = (GameObject)Instantiate<GameObject>(_g, new Vector3(0, 10000, 0), transform.rotation);
+        _g = Instantiate<GameObject>(_g, new Vector3(0, 10000, 0), transform.rotation);
         _g.transform.SetParent(PoolingSystem.instance.pools);
 
 
@@ -236,9 +236,9 @@ public class PoolingSystem : MonoBehaviour
     }
     public void SpawnEffectOnPoolingSystem(string _objectName, int _value)
     {
-        GameObject _g = (GameObject)Resources.Load<GameObject>(_objectName);
+        GameObject _g = Resources.Load<GameObject>(_objectName);
 
-        _g = (GameObject)Instantiate<GameObject>(_g, new Vector3(_g.transform.position.x, _g.transform.position.y, _g.transform.position.z
+        _g = Instantiate<GameObject>(_g, new Vector3(_g.transform.position.x, _g.transform.position.y, _g.transform.position.z
                 ), Quaternion.Euler(_g.transform.eulerAngles.x, _g.transform.eulerAngles.y, _value));
         _g.transform.SetParent(PoolingSystem.instance.pools);
     }
