@@ -51,8 +51,7 @@ public class MiniGameManager : MonoBehaviour
         // The roll draws from sprMode.Count, but the switch reads only indices 0 to 2. Roll 0
         // shows mode 1, roll 1 shows mode 2, and any other roll shows mode 0. sprMode and minigame
         // need at least three entries each.
-        int num = UnityEngine.Random.Range(0, sprMode.Count);
-        switch (num)
+        switch (UnityEngine.Random.Range(0, sprMode.Count))
         {
             case 0:
                 imgModeCur.sprite = sprMode[1];
@@ -74,7 +73,7 @@ public class MiniGameManager : MonoBehaviour
         this.animSpin.Play();
         // Randomly mirrors the spin animation on X. Rolls 0 to 5 keep scale 1 and rolls 6 to 9
         // flip it, so about 60% of spins are not mirrored.
-        this.animSpin.transform.localScale = new Vector3((float)((UnityEngine.Random.Range(0, 10) <= 5) ? 1 : -1), 1f, 1f);
+        this.animSpin.transform.localScale = new Vector3((UnityEngine.Random.Range(0, 10) <= 5) ? 1 : -1, 1f, 1f);
         UI_ScaleTween component = this.groupSpin.GetComponent<UI_ScaleTween>();
         // A spin started while the panel is open closes the panel, which keeps isShow in step with
         // the canvas.
@@ -156,8 +155,7 @@ public class MiniGameManager : MonoBehaviour
     {
         while (true)
         {
-            int num = UnityEngine.Random.Range(0, sprMode.Count);
-            switch (num)
+            switch (UnityEngine.Random.Range(0, sprMode.Count))
             {
                 case 0:
                     imgModeCur.sprite = sprMode[1];
