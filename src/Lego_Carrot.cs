@@ -80,7 +80,7 @@ public class Lego_Carrot : MonoBehaviour
 	{
 		// Once the last hit has landed the carrot is pulled out: the planted look gives way to the
 		// dropped one.
-		yield return new WaitForSeconds(timeHit * (float)this.life);
+		yield return new WaitForSeconds(timeHit * this.life);
 		this.objON.SetActive(false);
 		this.objOFF.SetActive(true);
 		SoundController.PlaySoundEffect(SoundController.Instance.Get_Hammer_Finish);

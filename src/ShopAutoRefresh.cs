@@ -15,7 +15,7 @@ public class ShopAutoRefresh : MonoBehaviour, IEndDragHandler, IEventSystemHandl
 		{
 			// Rounds the distance to the shown item down to a whole number of 350-unit steps; for
 			// example 800 becomes 700.
-			this.dis = (float)((int)((base.transform.position - this.shop.isShowCurr.transform.position).magnitude / 350f) * 350);
+			this.dis = (int)((base.transform.position - this.shop.isShowCurr.transform.position).magnitude / 350f) * 350;
 			// A drag that ends more than half a step (175) below the shown item counts as a move
 			// forward.
 			if (-(base.transform.position.y - this.shop.isShowCurr.transform.position.y) - 175f >= 0f)
@@ -44,7 +44,7 @@ public class ShopAutoRefresh : MonoBehaviour, IEndDragHandler, IEventSystemHandl
 		}
 		else
 		{
-			this.dis = (float)((int)((base.transform.position - this.shopWeapon.isShowCurr.transform.position).magnitude / 350f) * 350);
+			this.dis = (int)((base.transform.position - this.shopWeapon.isShowCurr.transform.position).magnitude / 350f) * 350;
 			if (-(base.transform.position.y - this.shopWeapon.isShowCurr.transform.position.y) - 175f >= 0f)
 			{
 				this.shopWeapon.uiItem.pers[this.shopWeapon.current].transform.position = this.shopWeapon.uiItem.pers[this.shopWeapon.current].transform.position + new Vector3(0f, this.dis, 0f);
