@@ -74,13 +74,13 @@ public class MiniGameManager : MonoBehaviour
         // Randomly mirrors the spin animation on X. Rolls 0 to 5 keep scale 1 and rolls 6 to 9
         // flip it, so about 60% of spins are not mirrored.
         this.animSpin.transform.localScale = new Vector3((UnityEngine.Random.Range(0, 10) <= 5) ? 1 : -1, 1f, 1f);
-        UI_ScaleTween component = this.groupSpin.GetComponent<UI_ScaleTween>();
+        UI_ScaleTween scaleTween = this.groupSpin.GetComponent<UI_ScaleTween>();
         // A spin started while the panel is open closes the panel, which keeps isShow in step with
         // the canvas.
         if (isShow)
         {
             isShow = false;
-            component.Canvas_UnActive();
+            scaleTween.Canvas_UnActive();
         }
         StartCoroutine(IE_Start());
     }
@@ -105,7 +105,7 @@ public class MiniGameManager : MonoBehaviour
     /// </summary>
     public void Open_Mode()
     {
-        UI_ScaleTween component = groupSpin.GetComponent<UI_ScaleTween>();
+        UI_ScaleTween scaleTween = groupSpin.GetComponent<UI_ScaleTween>();
         minigame.ForEach(x => x.LoadData(GameManager.Instance.level + 1));
         if (GameManager.Instance.level + 1 < lvUnlock)
         {
@@ -136,12 +136,12 @@ public class MiniGameManager : MonoBehaviour
                 if (!isShow)
                 {
                     isShow = true;
-                    component.Canvas_Active();
+                    scaleTween.Canvas_Active();
                 }
                 else
                 {
                     isShow = false;
-                    component.Canvas_UnActive();
+                    scaleTween.Canvas_UnActive();
                 }
             }
         }
@@ -173,11 +173,11 @@ public class MiniGameManager : MonoBehaviour
 
     public void Button_Close()
     {
-        UI_ScaleTween component = this.groupSpin.GetComponent<UI_ScaleTween>();
+        UI_ScaleTween scaleTween = this.groupSpin.GetComponent<UI_ScaleTween>();
         if (isShow)
         {
             isShow = false;
-            component.Canvas_UnActive();
+            scaleTween.Canvas_UnActive();
         }
     }
 
