@@ -26,14 +26,14 @@ public class PuzzleCube : MonoBehaviour
 			float x = this.forcePush / 2f;
 			float y = this.forcePush / 1.5f;
 			float z = this.forcePush;
-			Vector3 vector = new Vector3(x, y, z);
+			Vector3 offset = new Vector3(x, y, z);
 			// Flips the sideways push on every even hit so the tree alternates direction; with
 			// forcePush 3 the offset is (±1.5, 2, 3).
 			if (this.countHit % 2 == 0)
 			{
-				vector.x = -vector.x;
+				offset.x = -offset.x;
 			}
-			this.transTree.DOLocalJump(vector + this.transTree.localPosition, 1f, 1, 1.5f, false).OnStart(() => _actionStart?.Invoke()).OnComplete(() => _actionEnd?.Invoke());
+			this.transTree.DOLocalJump(offset + this.transTree.localPosition, 1f, 1, 1.5f, false).OnStart(() => _actionStart?.Invoke()).OnComplete(() => _actionEnd?.Invoke());
 		}
 		else
 		{
