@@ -51,8 +51,7 @@ public class MiniGameManager : MonoBehaviour
         // The roll draws from sprMode.Count, but the switch reads only indices 0 to 2. Roll 0
         // shows mode 1, roll 1 shows mode 2, and any other roll shows mode 0. sprMode and minigame
         // need at least three entries each.
-        int num = UnityEngine.Random.Range(0, sprMode.Count);
-        switch (num)
+        switch (UnityEngine.Random.Range(0, sprMode.Count))
         {
             case 0:
                 imgModeCur.sprite = sprMode[1];
@@ -74,14 +73,14 @@ public class MiniGameManager : MonoBehaviour
         this.animSpin.Play();
         // Randomly mirrors the spin animation on X. Rolls 0 to 5 keep scale 1 and rolls 6 to 9
         // flip it, so about 60% of spins are not mirrored.
-        this.animSpin.transform.localScale = new Vector3((float)((UnityEngine.Random.Range(0, 10) <= 5) ? 1 : -1), 1f, 1f);
-        UI_ScaleTween component = this.groupSpin.GetComponent<UI_ScaleTween>();
+        this.animSpin.transform.localScale = new Vector3((UnityEngine.Random.Range(0, 10) <= 5) ? 1 : -1, 1f, 1f);
+        UI_ScaleTween scaleTween = this.groupSpin.GetComponent<UI_ScaleTween>();
         // A spin started while the panel is open closes the panel, which keeps isShow in step with
         // the canvas.
         if (isShow)
         {
             isShow = false;
-            component.Canvas_UnActive();
+            scaleTween.Canvas_UnActive();
         }
         StartCoroutine(IE_Start());
     }
@@ -106,7 +105,7 @@ public class MiniGameManager : MonoBehaviour
     /// </summary>
     public void Open_Mode()
     {
-        UI_ScaleTween component = groupSpin.GetComponent<UI_ScaleTween>();
+        UI_ScaleTween scaleTween = groupSpin.GetComponent<UI_ScaleTween>();
         minigame.ForEach(x => x.LoadData(GameManager.Instance.level + 1));
         if (GameManager.Instance.level + 1 < lvUnlock)
         {
@@ -137,12 +136,12 @@ public class MiniGameManager : MonoBehaviour
                 if (!isShow)
                 {
                     isShow = true;
-                    component.Canvas_Active();
+                    scaleTween.Canvas_Active();
                 }
                 else
                 {
                     isShow = false;
-                    component.Canvas_UnActive();
+                    scaleTween.Canvas_UnActive();
                 }
             }
         }
@@ -156,8 +155,7 @@ public class MiniGameManager : MonoBehaviour
     {
         while (true)
         {
-            int num = UnityEngine.Random.Range(0, sprMode.Count);
-            switch (num)
+            switch (UnityEngine.Random.Range(0, sprMode.Count))
             {
                 case 0:
                     imgModeCur.sprite = sprMode[1];
@@ -175,11 +173,11 @@ public class MiniGameManager : MonoBehaviour
 
     public void Button_Close()
     {
-        UI_ScaleTween component = this.groupSpin.GetComponent<UI_ScaleTween>();
+        UI_ScaleTween scaleTween = this.groupSpin.GetComponent<UI_ScaleTween>();
         if (isShow)
         {
             isShow = false;
-            component.Canvas_UnActive();
+            scaleTween.Canvas_UnActive();
         }
     }
 
