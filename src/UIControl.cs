@@ -1,5 +1,4 @@
 using System.Collections;
-using System.Runtime.CompilerServices;
 using DG.Tweening;
 using DG.Tweening.Core;
 using DG.Tweening.Plugins.Options;
@@ -50,8 +49,7 @@ public partial class UIControl : MonoBehaviour
 
     public void Update_level(int _lv)
     {
-        bool flag = this.txtLevel != null;
-        if (flag)
+        if (this.txtLevel != null)
         {
             this.txtLevel.text = "LEVEL " + _lv.ToString();
         }
@@ -62,19 +60,15 @@ public partial class UIControl : MonoBehaviour
         // _value is added to saved gold. A negative value subtracts, and zero only refreshes the
         // label.
         DataManager.Instance.playerData.gold += _value;
-        bool flag = this.txtGold != null;
-        if (flag)
+        if (this.txtGold != null)
         {
             this.txtGold.text = DataManager.Instance.playerData.gold.ToString();
         }
-        bool flag2 = _value > 0;
-        if (flag2)
+        if (_value > 0)
         {
-            bool flag3 = this.animGold != null;
-            if (flag3)
+            if (this.animGold != null)
             {
-                bool isPlaying = this.animGold.isPlaying;
-                if (isPlaying)
+                if (this.animGold.isPlaying)
                 {
                     // Stopping first makes the animation restart from its beginning on repeated
                     // rewards.
