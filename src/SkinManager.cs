@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Runtime.CompilerServices;
 using DG.Tweening;
 using EasyMobile;
 using UnityEngine;
@@ -55,8 +54,7 @@ public class SkinManager : MonoBehaviour
             keyValuePair.Value.UnEquip();
         }
         this.hatEquip = null;
-        bool flag = _id != EnumHat.Default;
-        if (flag)
+        if (_id != EnumHat.Default)
         {
             // The dictionary indexer throws KeyNotFoundException if _id has no entry. Default
             // skips the lookup.
