@@ -114,12 +114,12 @@ public class SkinItem : MonoBehaviour
 
             // The lookup reads the equipped name before Show_Skin runs, so it finds the
             // previously chosen tile and clears its tick.
-            bool flag = uiShop.uiTabs[0].skins.Exists(delegate (SkinItem x)
+            bool hasPrevious = uiShop.uiTabs[0].skins.Exists(delegate (SkinItem x)
             {
                 return x.skin.namePrefab == DataManager.Instance.GetSkinItem();
             });
 
-            if (flag)
+            if (hasPrevious)
             {
                 uiShop.uiTabs[0].skins.Find(delegate (SkinItem x)
                 {
@@ -140,12 +140,12 @@ public class SkinItem : MonoBehaviour
             if (skinWeapon.nameprefab == DataManager.Instance.GetWeaponSkinItem()) return;
             Button_Show(false);
 
-            bool flag = uiShopWeapon.uiTabs[0].skins.Exists(delegate (SkinItem x)
+            bool hasPrevious = uiShopWeapon.uiTabs[0].skins.Exists(delegate (SkinItem x)
             {
                 return x.skinWeapon.nameprefab == DataManager.Instance.GetWeaponSkinItem();
             });
 
-            if (flag)
+            if (hasPrevious)
             {
                 uiShopWeapon.uiTabs[0].skins.Find(delegate (SkinItem x)
                 {
@@ -164,12 +164,12 @@ public class SkinItem : MonoBehaviour
             if (skinDance.namePrefab == DataManager.Instance.GetDanceSkinItem()) return;
             Button_Show(false);
 
-            bool flag = uiShopAnim.uiTabs[0].skins.Exists(delegate (SkinItem x)
+            bool hasPrevious = uiShopAnim.uiTabs[0].skins.Exists(delegate (SkinItem x)
             {
                 return x.skinDance.namePrefab == DataManager.Instance.GetDanceSkinItem();
             });
 
-            if (flag)
+            if (hasPrevious)
             {
                 uiShopAnim.uiTabs[0].skins.Find(delegate (SkinItem x)
                 {
