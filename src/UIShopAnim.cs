@@ -82,7 +82,7 @@ public class UIShopAnim : MonoBehaviour
             texturePlayer[i].m_listDance.Sort((x, y) => ((int)x.type).CompareTo((int)y.type));
             // Dances with an odd indexInListSkm, other than DEFAULT, are always shown unlocked.
             // The rest follow the save data.
-            List<PlayerDance> dancesWithPairIndex = texturePlayer[i].m_listDance.FindAll(x => x.type != Dance_Type.DEFAULT && x.indexInListSkm % 2 == 1);
+            List<PlayerDance> alwaysUnlocked = texturePlayer[i].m_listDance.FindAll(x => x.type != Dance_Type.DEFAULT && x.indexInListSkm % 2 == 1);
 
             for (int k = 1; k < texturePlayer[i].m_listDance.Count - 1; k++)
             {
@@ -90,7 +90,7 @@ public class UIShopAnim : MonoBehaviour
 
                 var dance = DataManager.Instance.playerData.dance;
 
-                if (!dancesWithPairIndex.Contains(skin))
+                if (!alwaysUnlocked.Contains(skin))
                     skin.isLocked = !dance.listUnLock.Contains((int)skin.type) || dance.listBooster.Contains((int)skin.type);
                 else
                     skin.isLocked = false;
@@ -175,9 +175,9 @@ public class UIShopAnim : MonoBehaviour
                 {
                     // Find returns null when no dance on the current tab has that index, and then
                     // no tick is cleared.
-                    PlayerDance daceItem = texturePlayer[curTab].m_listDance.Find(x => x.indexInListSkm == curDance);
-                    if (daceItem != null)
-                        skinContainers[curTab].Find(daceItem.type.ToString()).Find("TickIcon").gameObject.SetActive(false);
+                    PlayerDance danceItem = texturePlayer[curTab].m_listDance.Find(x => x.indexInListSkm == curDance);
+                    if (danceItem != null)
+                        skinContainers[curTab].Find(danceItem.type.ToString()).Find("TickIcon").gameObject.SetActive(false);
                 }
 
                 skinPicked = _skinItem;
@@ -204,9 +204,9 @@ public class UIShopAnim : MonoBehaviour
                 {
                     if (curDance > 0)
                     {
-                        PlayerDance daceItem = texturePlayer[curTab].m_listDance.Find(x => x.indexInListSkm == curDance);
-                        if (daceItem != null)
-                            skinContainers[curTab].Find(daceItem.type.ToString()).Find("TickIcon").gameObject.SetActive(false);
+                        PlayerDance danceItem = texturePlayer[curTab].m_listDance.Find(x => x.indexInListSkm == curDance);
+                        if (danceItem != null)
+                            skinContainers[curTab].Find(danceItem.type.ToString()).Find("TickIcon").gameObject.SetActive(false);
                     }
 
                     if (dance.type > Dance_Type.DEFAULT && showTick)
