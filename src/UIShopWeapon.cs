@@ -77,13 +77,13 @@ public class UIShopWeapon : MonoBehaviour
             texturePlayer[i].m_listDance.Sort((x, y) => ((int)x.type).CompareTo((int)y.type));
             // Weapons with an odd indexSkm, other than DEFAULT, are always unlocked. For the rest,
             // an unlocked type is still locked if it is in listBooster.
-            List<PlayerWeapon> dancesWithPairIndex = texturePlayer[i].m_listDance.FindAll(x => x.type != Weapon_Type.DEFAULT && x.indexSkm % 2 == 1);
+            List<PlayerWeapon> alwaysUnlocked = texturePlayer[i].m_listDance.FindAll(x => x.type != Weapon_Type.DEFAULT && x.indexSkm % 2 == 1);
             for (int k = 1; k < texturePlayer[i].m_listDance.Count - 1; k++)
             {
                 var skin = texturePlayer[i].m_listDance[k];
 
                 var gun = DataManager.Instance.playerData.gun;
-                if (!dancesWithPairIndex.Contains(skin))
+                if (!alwaysUnlocked.Contains(skin))
                     skin.isLocked = !gun.listUnLock.Contains((int)skin.type) || gun.listBooster.Contains((int)skin.type);
                 else
                     skin.isLocked = false;
