@@ -48,14 +48,14 @@ public class UnlockPanel : MonoBehaviour
 
 	private UnlockItem	item;
 
-	private PlayerWeapon	wType;
+	private PlayerWeapon	weaponOffer;
 
 	private int	id;
 
 	public void OpenUnlockPanel()
 	{
 		base.gameObject.SetActive(true);
-		this.wType = null;
+		this.weaponOffer = null;
 		this.title.sprite = this.txtSkin;
 		this.skinObj.SetActive(true);
 		this.weaponObj.SetActive(false);
@@ -69,7 +69,7 @@ public class UnlockPanel : MonoBehaviour
 	public void OpenUnlockWeapon(PlayerWeapon type)
 	{
 		base.gameObject.SetActive(true);
-		this.wType = type;
+		this.weaponOffer = type;
 		this.title.sprite = this.txtWeapon;
 		this.skinObj.SetActive(false);
 		this.weaponObj.SetActive(true);
@@ -146,11 +146,11 @@ public class UnlockPanel : MonoBehaviour
 	public void ClaimDone()
 	{
 		base.gameObject.SetActive(false);
-		if (this.wType != null)
+		if (this.weaponOffer != null)
 		{
-			DataManager.Instance.Game_Add_Weapon(this.wType);
-			DataManager.Instance.Wear_Weapon(this.wType);
-			GameManager.Instance.UseWeapon((int)this.wType.type);
+			DataManager.Instance.Game_Add_Weapon(this.weaponOffer);
+			DataManager.Instance.Wear_Weapon(this.weaponOffer);
+			GameManager.Instance.UseWeapon((int)this.weaponOffer.type);
 			return;
 		}
 		DataManager.Instance.Game_Add_Skin_Claim(this._info.outfitId);
@@ -170,7 +170,7 @@ public class UnlockPanel : MonoBehaviour
 	/// </summary>
 	public void LoseIt()
 	{
-		if (this.wType == null)
+		if (this.weaponOffer == null)
 		{
 			this._info.Randome();
 			DataManager.Instance.Game_Save();
