@@ -9,7 +9,7 @@ public class Trap_CollumRandom : MonoBehaviour
     [SerializeField] private Animator anim = null;
     [SerializeField] private Collider hitBox = null;
     private List<Vector3> trans = new List<Vector3>();
-    private int rd;
+    private int standingIndex;
 
     int i;
 
@@ -24,8 +24,8 @@ public class Trap_CollumRandom : MonoBehaviour
         if (trap == null || trap.Count <= 1)
             return;
 
-        // rd starts at 0, so the first call never picks index 0.
-        int currentIndex = rd;
+        // standingIndex starts at 0, so the first call never picks index 0.
+        int currentIndex = standingIndex;
 
         // Tạo một danh sách các chỉ số có thể chọn, không bao gồm chỉ số hiện tại
         List<int> availableIndexes = new List<int>();
@@ -40,13 +40,13 @@ public class Trap_CollumRandom : MonoBehaviour
         // Chọn ngẫu nhiên từ các chỉ số còn lại
         int randomIndex = availableIndexes[UnityEngine.Random.Range(0, availableIndexes.Count)];
 
-        // Bây giờ không thể bằng với rd nữa vì đã được loại bỏ
-        rd = randomIndex;
+        // Bây giờ không thể bằng với standingIndex nữa vì đã được loại bỏ
+        standingIndex = randomIndex;
 
         // Only the picked column stands.
         for (int i = 0; i < trap.Count; i++)
         {
-            trap[i].SetActive(i == rd);
+            trap[i].SetActive(i == standingIndex);
         }
     }
 
