@@ -425,17 +425,17 @@ public class UIShopAnim : MonoBehaviour
         }
         else
         {
-            List<int> listLockDeFault = new List<int>();
+            List<int> lockedIndexes = new List<int>();
             // Candidates are the indexes 1 to Count-2 that are not yet unlocked. If none are left,
             // index 0 is added.
             for (int i = 1; i < texturePlayer[0].m_listDance.Count - 1; i++)
             {
                 if (!DataManager.Instance.playerData.dance.listUnLock.Contains(i))
-                    listLockDeFault.Add(i);
+                    lockedIndexes.Add(i);
             }
             int indexLock = 0;
-            if (listLockDeFault.Count > 0)
-                indexLock = listLockDeFault[UnityEngine.Random.Range(0, listLockDeFault.Count)];
+            if (lockedIndexes.Count > 0)
+                indexLock = lockedIndexes[UnityEngine.Random.Range(0, lockedIndexes.Count)];
             DataManager.Instance.playerData.dance.listUnLock.Add(indexLock);
         }
 

@@ -315,15 +315,15 @@ public class UIShopWeapon : MonoBehaviour
         }
         else
         {
-            List<int> listLockDeFault = new List<int>();
+            List<int> lockedIndexes = new List<int>();
             for (int i = 1; i < texturePlayer[0].m_listDance.Count - 1; i++)
             {
                 if (!DataManager.Instance.playerData.gun.listUnLock.Contains(i))
-                    listLockDeFault.Add(i);
+                    lockedIndexes.Add(i);
             }
             int indexLock = 0;
-            if (listLockDeFault.Count > 0)
-                indexLock = listLockDeFault[UnityEngine.Random.Range(0, listLockDeFault.Count)];
+            if (lockedIndexes.Count > 0)
+                indexLock = lockedIndexes[UnityEngine.Random.Range(0, lockedIndexes.Count)];
             DataManager.Instance.playerData.gun.listUnLock.Add(indexLock);
         }
 
