@@ -77,13 +77,13 @@ public class UIShopWeapon : MonoBehaviour
             texturePlayer[i].m_listDance.Sort((x, y) => ((int)x.type).CompareTo((int)y.type));
             // Weapons with an odd indexSkm, other than DEFAULT, are always unlocked. For the rest,
             // an unlocked type is still locked if it is in listBooster.
-            List<PlayerWeapon> dancesWithPairIndex = texturePlayer[i].m_listDance.FindAll(x => x.type != Weapon_Type.DEFAULT && x.indexSkm % 2 == 1);
+            List<PlayerWeapon> alwaysUnlocked = texturePlayer[i].m_listDance.FindAll(x => x.type != Weapon_Type.DEFAULT && x.indexSkm % 2 == 1);
             for (int k = 1; k < texturePlayer[i].m_listDance.Count - 1; k++)
             {
                 var skin = texturePlayer[i].m_listDance[k];
 
                 var gun = DataManager.Instance.playerData.gun;
-                if (!dancesWithPairIndex.Contains(skin))
+                if (!alwaysUnlocked.Contains(skin))
                     skin.isLocked = !gun.listUnLock.Contains((int)skin.type) || gun.listBooster.Contains((int)skin.type);
                 else
                     skin.isLocked = false;
@@ -315,15 +315,15 @@ public class UIShopWeapon : MonoBehaviour
         }
         else
         {
-            List<int> listLockDeFault = new List<int>();
+            List<int> lockedIndexes = new List<int>();
             for (int i = 1; i < texturePlayer[0].m_listDance.Count - 1; i++)
             {
                 if (!DataManager.Instance.playerData.gun.listUnLock.Contains(i))
-                    listLockDeFault.Add(i);
+                    lockedIndexes.Add(i);
             }
             int indexLock = 0;
-            if (listLockDeFault.Count > 0)
-                indexLock = listLockDeFault[UnityEngine.Random.Range(0, listLockDeFault.Count)];
+            if (lockedIndexes.Count > 0)
+                indexLock = lockedIndexes[UnityEngine.Random.Range(0, lockedIndexes.Count)];
             DataManager.Instance.playerData.gun.listUnLock.Add(indexLock);
         }
 
