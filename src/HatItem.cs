@@ -54,7 +54,8 @@ public class HatItem : MonoBehaviour
         this.txtAds.text = ((this.hatData.priceAds <= 0) ? "Free" : this.hatData.priceAds.ToString());
         // The saved equip ID is compared against this hat's id value.
         this.hatData.isEquip = (PlayerPrefs.GetInt("EquipHat_ID", -1) == (int)this.hatData.id);
-        if (this.hatData.priceGold == 0 && this.hatData.priceAds == 0)
+        bool flag = this.hatData.priceGold == 0 && this.hatData.priceAds == 0;
+        if (flag)
         {
             this.hatData.isLock = false;
         }
@@ -128,7 +129,8 @@ public class HatItem : MonoBehaviour
     public void Button_Buy_Gold()
     {
         // The purchase happens only when gold covers the full price.
-        if (DataManager.Instance.playerData.gold >= this.hatData.priceGold)
+        bool flag = DataManager.Instance.playerData.gold >= this.hatData.priceGold;
+        if (flag)
         {
             DataManager.Instance.playerData.gold -= this.hatData.priceGold;
             if (UIControl.Instance != null)
@@ -149,7 +151,8 @@ public class HatItem : MonoBehaviour
     public void Button_Buy_Ads()
     {
         // An ad purchase needs 10 completed ads; until then each tap shows one more rewarded ad.
-        if (this.hatData.adsWatched >= 10)
+        bool flag = this.hatData.adsWatched >= 10;
+        if (flag)
         {
             this.Buy_Success();
             this.Pick();
@@ -167,7 +170,8 @@ public class HatItem : MonoBehaviour
         // automatically.
         this.hatData.adsWatched++;
         this.txtAds.text = (10 - this.hatData.adsWatched).ToString();
-        if (this.hatData.adsWatched >= 10)
+        bool flag = this.hatData.adsWatched >= 10;
+        if (flag)
         {
             this.Button_Buy_Ads();
         }
