@@ -109,9 +109,7 @@ public partial class MobileNotificationManager : MonoBehaviour
             DateTime date = new DateTime(now.Year, now.Month, now.Day, hourNoti, 0, 0, 0, DateTimeKind.Local).AddDays(dayNext);
             TimeSpan timeSpan = new TimeSpan(dayRepeatInterval, 0, 0, 0);
 
-            string content = "";
-            int rd = UnityEngine.Random.Range(0, contents.Length);
-            content = contents[rd];
+            string content = contents[UnityEngine.Random.Range(0, contents.Length)];
 
 
             // "@#%" becomes the slot number, 1 to 25.

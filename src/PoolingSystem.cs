@@ -55,13 +55,12 @@ public class PoolingSystem : MonoBehaviour
             Prefabs[n].myId = n;
             if (Prefabs[n].originalPrfab != null)
             {
-                string _s = "";
-                _s = Prefabs[n].prefab.ToString();
+                string holderName = Prefabs[n].prefab.ToString();
                 // GameObject.Find sees only active objects, so an inactive object with this name
                 // still leads to a new holder being made.
-                if (GameObject.Find(_s) == null)
+                if (GameObject.Find(holderName) == null)
                 {
-                    GameObject g = new GameObject(_s);
+                    GameObject g = new GameObject(holderName);
 
                     g.transform.parent = transform;
                     // Hashtable.Add throws on a duplicate key, so two entries of the same kind

@@ -7,7 +7,7 @@ public class RatePopup : MonoBehaviour
 {
 	private void OnEnable()
 	{
-		this._startChoose = 0;
+		this._starsChosen = 0;
 		this.btnSure.interactable = false;
 		this.disableAll();
 	}
@@ -26,7 +26,7 @@ public class RatePopup : MonoBehaviour
 		{
 			// Tapping the star already chosen clears every star; any other tap lights stars 1
 			// through t.
-			if (this._startChoose != t)
+			if (this._starsChosen != t)
 			{
 				this.starOn[i].SetActive(i <= t - 1);
 			}
@@ -37,13 +37,13 @@ public class RatePopup : MonoBehaviour
 		}
 		// A repeat tap resets the choice to 0 and disables the confirm button, so Sure only runs
 		// with a rating of 1 or more.
-		if (this._startChoose != t)
+		if (this._starsChosen != t)
 		{
-			this._startChoose = t;
+			this._starsChosen = t;
 			this.btnSure.interactable = true;
 			return;
 		}
-		this._startChoose = 0;
+		this._starsChosen = 0;
 		this.btnSure.interactable = false;
 	}
 
@@ -51,7 +51,7 @@ public class RatePopup : MonoBehaviour
 	{
 		// Ratings of 4 or 5 only mark the game rated; lower ratings also open the store page for
 		// this app.
-		if (this._startChoose >= 4)
+		if (this._starsChosen >= 4)
 		{
 			this.ShowThank();
 			this.hasRate = true;
@@ -91,7 +91,7 @@ public class RatePopup : MonoBehaviour
 
 	public Button btnSure;
 
-	private int _startChoose;
+	private int _starsChosen;
 
 	public bool hasRate;
 }
